@@ -1,0 +1,10 @@
+namespace DataLink.DataLinkLogic
+{
+	public enum NlisAccountType
+	{
+        Unknown,
+        Producer,
+        Agent,
+        Saleyard,
+    }
+}

@@ -1,0 +1,12 @@
+namespace DataLink.Model
+{
+	public enum NaitLoginResponseCode
+	{
+        Unknown,
+        Success,
+        Failure,
+        ConnectionIssue,
+        InvalidLogin,
+        TooManyTries
+    }
+}

@@ -1,0 +1,11 @@
+using DataLink.DataLinkLogic;
+
+namespace DataLink.Services
+{
+    public interface IApplicationModelRetrieval
+    {
+        void SaveApplicationState(ApplicationModel state);
+
+        ApplicationModel GetApplicationState();
+    }
+}

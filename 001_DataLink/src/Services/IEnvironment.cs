@@ -1,0 +1,7 @@
+namespace DataLink.Services
+{
+	public interface IEnvironment
+	{
+		void SetupMobileEnvironment();
+	}
+}

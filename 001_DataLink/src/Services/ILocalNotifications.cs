@@ -1,0 +1,7 @@
+namespace DataLink.Services
+{
+	public interface ILocalNotifications
+	{
+		void SendNotification(string name, string description);
+	}
+}

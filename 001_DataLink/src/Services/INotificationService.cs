@@ -1,0 +1,7 @@
+namespace DataLink.Services
+{
+    public interface INotificationService
+    {
+        void SendLocalNotification(string title, string message);
+    }
+}

@@ -1,0 +1,11 @@
+namespace DataLink.Services.Interfaces
+{
+    public interface IDeviceSettingsService
+    {
+        void ShowLocationSettings();
+
+        void ShowAppPermissionsSettings();
+
+        void ShowWifiSettings();
+    }
+}

@@ -1,0 +1,7 @@
+namespace DataLink.Services.Interfaces
+{
+    public interface IKeyboardService
+    {
+        void DismissKeyboard();
+    }
+}

@@ -1,0 +1,15 @@
+using Xamarin.Forms.Xaml;
+
+namespace DataLink.UI.Pages.SessionRecording
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SessionRecordingDiagnosticsPage
+    {
+        public SessionRecordingDiagnosticsPage()
+        {
+            // No BindingContext is set here, so bound values show blank until a caller assigns
+            // one.
+            InitializeComponent();
+        }
+    }
+}
