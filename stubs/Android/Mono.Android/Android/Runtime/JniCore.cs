@@ -1,0 +1,211 @@
+// Stand-in for the JNI layer of Mono.Android (Android.Runtime.JNIEnv, JValue, JNINativeWrapper,
+// JniHandleOwnership, XAPeerMembers, IJavaObject). There is no Java VM here: a handle is a number from
+// a managed table that maps it to its managed peer or string, so handles round-trip between managed
+// calls; calls into Java are inert (void calls do nothing, others return the default value).
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+
+namespace Android.Runtime
+{
+    public enum JniHandleOwnership
+    {
+        DoNotTransfer = 0,
+        TransferLocalRef = 1,
+        TransferGlobalRef = 2,
+    }
+
+    public interface IJavaObject : IDisposable
+    {
+        IntPtr Handle { get; }
+    }
+
+    /// <summary>The managed table behind the handles.</summary>
+    static class JniHandles
+    {
+        static long last;
+        static readonly ConcurrentDictionary<IntPtr, object> values = new ConcurrentDictionary<IntPtr, object>();
+
+        public static IntPtr New(object value = null)
+        {
+            var h = new IntPtr(Interlocked.Increment(ref last));
+            values[h] = value;
+            return h;
+        }
+
+        public static void Set(IntPtr handle, object value)
+        {
+            if (handle != IntPtr.Zero)
+                values[handle] = value;
+        }
+
+        public static object Get(IntPtr handle) =>
+            handle != IntPtr.Zero && values.TryGetValue(handle, out var v) ? v : null;
+
+        public static void Release(IntPtr handle)
+        {
+            // Only plain values (strings, class names) go; a managed peer keeps its handle.
+            if (handle != IntPtr.Zero && values.TryGetValue(handle, out var v) && !(v is IJavaObject))
+                values.TryRemove(handle, out _);
+        }
+
+        static readonly ConcurrentDictionary<string, IntPtr> classes = new ConcurrentDictionary<string, IntPtr>();
+
+        public static IntPtr Class(string jniName) => classes.GetOrAdd(jniName, n => New(new ClassName(n)));
+
+        public sealed class ClassName
+        {
+            public ClassName(string name) { Name = name; }
+            public string Name { get; }
+        }
+    }
+
+    public struct JValue
+    {
+        readonly object value;
+
+        public JValue(bool value) { this.value = value; }
+        public JValue(int value) { this.value = value; }
+        public JValue(long value) { this.value = value; }
+        public JValue(float value) { this.value = value; }
+        public JValue(double value) { this.value = value; }
+        public JValue(IntPtr value) { this.value = value; }
+        public JValue(IJavaObject value) { this.value = value?.Handle ?? IntPtr.Zero; }
+    }
+
+    public static class JNINativeWrapper
+    {
+        /// <summary>Java calls into these delegates; with no VM they are only built and kept.</summary>
+        public static Delegate CreateDelegate(Delegate dlg) => dlg ?? throw new ArgumentNullException(nameof(dlg));
+    }
+
+    public static class JNIEnv
+    {
+        public static IntPtr NewString(string text) => text == null ? IntPtr.Zero : JniHandles.New(text);
+
+        public static string GetString(IntPtr value, JniHandleOwnership transfer)
+        {
+            var v = JniHandles.Get(value);
+            if (transfer == JniHandleOwnership.TransferLocalRef)
+                JniHandles.Release(value);
+            return v as string ?? (v as Java.Lang.ICharSequence)?.ToString();
+        }
+
+        public static IntPtr ToLocalJniHandle(object value)
+        {
+            switch (value)
+            {
+                case null: return IntPtr.Zero;
+                case IJavaObject j: return j.Handle;
+                case string s: return NewString(s);
+                default: return JniHandles.New(value);
+            }
+        }
+
+        public static void DeleteLocalRef(IntPtr handle) => JniHandles.Release(handle);
+
+        public static IntPtr NewGlobalRef(IntPtr handle) => handle;
+
+        public static void DeleteGlobalRef(IntPtr handle)
+        {
+        }
+
+        public static IntPtr FindClass(string classname) => JniHandles.Class(classname.Replace('.', '/'));
+
+        public static IntPtr GetObjectClass(IntPtr handle) => JniHandles.Class(ClassNameOf(handle).Replace('.', '/'));
+
+        public static string GetClassNameFromInstance(IntPtr handle) => ClassNameOf(handle).Replace('/', '.');
+
+        static string ClassNameOf(IntPtr handle)
+        {
+            var v = JniHandles.Get(handle);
+            if (v is string)
+                return "java/lang/String";
+            var reg = v?.GetType().GetCustomAttributes(typeof(RegisterAttribute), true).OfType<RegisterAttribute>().FirstOrDefault();
+            return reg?.Name ?? "java/lang/Object";
+        }
+
+        public static bool IsInstanceOf(IntPtr handle, IntPtr klass)
+        {
+            var name = (JniHandles.Get(klass) as JniHandles.ClassName)?.Name;
+            var v = JniHandles.Get(handle);
+            if (v == null || name == null)
+                return false;
+            return v.GetType().GetInterfaces().Concat(Ancestors(v.GetType()))
+                .SelectMany(t => t.GetCustomAttributes(typeof(RegisterAttribute), false).OfType<RegisterAttribute>())
+                .Any(r => r.Name == name);
+        }
+
+        static System.Collections.Generic.IEnumerable<Type> Ancestors(Type t)
+        {
+            for (; t != null; t = t.BaseType)
+                yield return t;
+        }
+
+        public static IntPtr GetMethodID(IntPtr kls, string name, string signature) => JniHandles.Class(name + signature);
+
+        public static IntPtr GetStaticMethodID(IntPtr kls, string name, string signature) => JniHandles.Class(name + signature);
+
+        public static IntPtr GetStaticFieldID(IntPtr kls, string name, string signature) => JniHandles.Class(name + ":" + signature);
+
+        public static IntPtr GetStaticObjectField(IntPtr kls, IntPtr fieldID) => IntPtr.Zero;
+
+        public static IntPtr StartCreateInstance(string jniClassName, string signature, params JValue[] args) => JniHandles.New();
+
+        public static IntPtr StartCreateInstance(IntPtr kls, IntPtr methodID, params JValue[] args) => JniHandles.New();
+
+        public static void FinishCreateInstance(IntPtr instance, string signature, params JValue[] args)
+        {
+        }
+
+        public static void CallVoidMethod(IntPtr handle, IntPtr methodID, params JValue[] args)
+        {
+        }
+
+        public static unsafe void CallVoidMethod(IntPtr handle, IntPtr methodID, JValue* args)
+        {
+        }
+
+        public static IntPtr CallObjectMethod(IntPtr handle, IntPtr methodID, params JValue[] args) => IntPtr.Zero;
+
+        public static unsafe IntPtr CallObjectMethod(IntPtr handle, IntPtr methodID, JValue* args) => IntPtr.Zero;
+
+        public static int CallIntMethod(IntPtr handle, IntPtr methodID, params JValue[] args) => 0;
+
+        public static unsafe int CallIntMethod(IntPtr handle, IntPtr methodID, JValue* args) => 0;
+
+        public static bool CallBooleanMethod(IntPtr handle, IntPtr methodID, params JValue[] args) => false;
+
+        public static unsafe bool CallBooleanMethod(IntPtr handle, IntPtr methodID, JValue* args) => false;
+
+        public static IntPtr CallStaticObjectMethod(IntPtr kls, IntPtr methodID, params JValue[] args) => IntPtr.Zero;
+
+        public static unsafe IntPtr CallStaticObjectMethod(IntPtr kls, IntPtr methodID, JValue* args) => IntPtr.Zero;
+
+        public static Array GetArray(IntPtr arrayPtr, JniHandleOwnership transfer, Type elementType)
+        {
+            var v = JniHandles.Get(arrayPtr) as Array;
+            if (v == null)
+                return null;
+            var copy = Array.CreateInstance(elementType, v.Length);
+            Array.Copy(v, copy, v.Length);
+            return copy;
+        }
+    }
+
+    /// <summary>Peer members of a bound Java type.</summary>
+    public class XAPeerMembers : Java.Interop.JniPeerMembers
+    {
+        public XAPeerMembers(string jniPeerTypeName, Type managedPeerType)
+            : base(jniPeerTypeName, managedPeerType)
+        {
+        }
+
+        public XAPeerMembers(string jniPeerTypeName, Type managedPeerType, bool isInterface)
+            : base(jniPeerTypeName, managedPeerType)
+        {
+        }
+    }
+}
