@@ -98,6 +98,9 @@ namespace DataLink.Hardware.ScaleSync
         MarkedForDownload,
         DownloadInProgress,
         Downloaded,
-        FailedToDownload
+        FailedToDownload,
+        NotDownloaded = MarkedForDownload,
+        WaitingForDownload = MarkedForDownload,
+        Downloading = DownloadInProgress
     }
 }

@@ -52,7 +52,7 @@ namespace DataLink.Hardware.Scales
         /// Returns extra meta information alongside the result so callers can pass it on to
         /// DownloadMetaInformationAsync.
         /// </summary>
-        public abstract Task<(bool Success, ExtraMetaInfo ExtraInfo)> IsCompatiblePhysicalDeviceConnected();
+        public abstract Task<(bool success, ExtraMetaInfo extraMetaInfo)> IsCompatiblePhysicalDeviceConnected();
 
         /// <summary>
         /// Does nothing by default; scales that can play sounds override it.

@@ -20,7 +20,7 @@ namespace DataLink.Hardware.Scales
         /// current compatible device (without having to explicitly pass through
         /// an IScaleConnection, wasting resources. </para>
         /// </summary>
-        Task<(bool, ExtraMetaInfo)> IsCompatiblePhysicalDeviceConnected();
+        Task<(bool success, ExtraMetaInfo extraMetaInfo)> IsCompatiblePhysicalDeviceConnected();
 
         /// <summary>
         /// Provides a channel instance to the detection class

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 
 using DataLink.Hardware.Helpers;
 using DataLink.Hardware.Scales.DataModel;
+using ValueType = DataLink.Hardware.Scales.DataModel.ValueType;
 using DataLink.Hardware.Scales.Helpers;
 using DataLink.Hardware.Scales.Interfaces;
 using DataLink.Hardware.ScaleSync;

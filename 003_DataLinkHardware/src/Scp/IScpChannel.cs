@@ -29,14 +29,14 @@ namespace DataLink.Hardware.Scp
         /// Writes a command to the channel and waits for an acknowledgement response.
         /// </summary>
         /// <param name="command">The command.</param>
-        /// <param name="shouldRetry">Whether the command is retried.</param>
-        /// <param name="timeout">The timeout.</param>
-        Task GetAcknowledgementResponseAsync(string command, bool shouldRetry = false, double timeout = 3.0);
+        /// <param name="responseRequired">Whether the command is retried.</param>
+        /// <param name="timeoutInS">The timeout.</param>
+        Task GetAcknowledgementResponseAsync(string command, bool responseRequired = false, double timeoutInS = 3.0);
 
         /// <summary>
         /// Same defaults as GetAcknowledgementResponseAsync: no retry and a timeout of 3.0.
         /// </summary>
-        Task<string> GetStringResponseAsync(string command, bool shouldRetry = false, double timeout = 3.0);
+        Task<string> GetStringResponseAsync(string command, bool responseRequired = false, double timeoutInS = 3.0);
 
         Task<string> GetGenericResponseAsync(string command, bool shouldRetry = false, double timeout = 3.0);
 
@@ -77,7 +77,7 @@ namespace DataLink.Hardware.Scp
         /// Pairs of a command and the reply kind it should produce. The property is settable, so
         /// the sequence can be replaced for each device.
         /// </summary>
-        List<(string, ScpResponseType)> SynchronisationSequence { get; set; }
+        List<(string Request, ScpResponseType responseType)> SynchronisationSequence { get; set; }
 
         /// <summary>
         /// Synchronises the bytestream by reading through buffered packets until we

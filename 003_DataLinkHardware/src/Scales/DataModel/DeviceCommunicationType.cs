@@ -10,6 +10,8 @@ namespace DataLink.Hardware.Scales.DataModel
         MetasDownload,
         ScaleIdentification,
         DriverScanning,
-        LiveWeighing
+        LiveWeighing,
+        ConnectToDevice,
+        Weight
     }
 }

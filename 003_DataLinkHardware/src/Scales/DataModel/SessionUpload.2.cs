@@ -137,7 +137,12 @@ namespace DataLink.Hardware.Scales.DataModel
         /// <summary>
         /// "Cannot have duplicate column names."
         /// </summary>
-        DuplicateColumnNames
+        DuplicateColumnNames,
+
+        /// <summary>
+        /// The cloud already holds this entity (session).
+        /// </summary>
+        EntityAlreadyUploaded
     }
 
     /// <summary>

@@ -37,7 +37,7 @@ namespace DataLink.Hardware.Scales.Helpers
         /// <param name="l">Left compare.</param>
         /// <param name="r">Right compare.</param>
         /// <returns>true if equal, false otherwise.</returns>
-        public static bool ReflectiveEquals(object l, object r)
+        public static bool ReflectiveEquals(this object l, object r)
         {
             if (l == null && r == null) return true;
             if (l == null || r == null) return false;
@@ -88,7 +88,7 @@ namespace DataLink.Hardware.Scales.Helpers
         /// </summary>
         /// <param name="o">The object to describe.</param>
         /// <returns>the description</returns>
-        public static String ReflectiveDescribe(object o)
+        public static String ReflectiveDescribe(this object o)
         {
             if (o == null) return "(null)";
 

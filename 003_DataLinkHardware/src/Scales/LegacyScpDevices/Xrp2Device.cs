@@ -7,6 +7,7 @@ namespace DataLink.Hardware.Scales.LegacyScpDevices
     using System.Linq;
     using System.Threading.Tasks;
     using DataLink.Hardware.Scales.DataModel;
+    using ValueType = DataLink.Hardware.Scales.DataModel.ValueType;
     using DataLink.Hardware.Scales.Helpers;
     using DataLink.Hardware.Scp;
     using DraviNex.Abstractions;
@@ -480,7 +481,7 @@ namespace DataLink.Hardware.Scales.LegacyScpDevices
         /// Only a failure of the model query counts as incompatible. A failure after that still
         /// reports compatible, just without any info.
         /// </summary>
-        public override async Task<(bool isCompatible, ExtraMetaInfo info)> IsCompatiblePhysicalDeviceConnected()
+        public override async Task<(bool success, ExtraMetaInfo extraMetaInfo)> IsCompatiblePhysicalDeviceConnected()
         {
             var isCompatible = false;
             var name = "";

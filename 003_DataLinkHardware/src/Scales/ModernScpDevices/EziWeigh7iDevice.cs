@@ -207,7 +207,7 @@ namespace DataLink.Hardware.Scales.ModernScpDevices
                 // after calling the first get of the field {FH} it can be omitted because the scales write the contents of properties {H1} -> {HL}
                 // until all properties have been delivered or the first empty response is received from the scales serially (i.e. without commands). Example: "AD,T,1,20,SITE,GE";
                 // because of the timeout not throwing, we need to do it like this :(
-                for (string headerField; (headerField = await scpChannel.GetStringResponseAsync("FH", responseRequired: false, timeoutInS: 3.0)) != ""; headers.Add(new Header(raw: headerField)))
+                for (string headerField; (headerField = await scpChannel.GetStringResponseAsync("FH", responseRequired: false, timeoutInS: 3.0)) != ""; headers.Add(new Header(headerField, false)))
                 { // parse the response to {FH}
                     // this is really simplified 
                 }
@@ -416,7 +416,7 @@ namespace DataLink.Hardware.Scales.ModernScpDevices
                 // after calling the first get of the field {FH} it can be omitted because the scales write the contents of properties {H1} -> {HL}
                 // until all properties have been delivered or the first empty response is received from the scales serially (i.e. without commands). Example: "AD,T,1,20,SITE,GE";
                 // because of the timeout not throwing, we need to do it like this :(
-                for (string headerField; (headerField = await scpChannel.GetStringResponseAsync("FH", responseRequired: false, timeoutInS: 3.0)) != ""; headers.Add(new Header(raw: headerField)))
+                for (string headerField; (headerField = await scpChannel.GetStringResponseAsync("FH", responseRequired: false, timeoutInS: 3.0)) != ""; headers.Add(new Header(headerField, false)))
                 { // parse the response to {FH}
                     // this is really simplified 
                 }

@@ -245,7 +245,7 @@ namespace DataLink.Hardware.Scales.ModernScpDevices
 
                 var headers = new List<Header>();
                 string headerField;
-                while ((headerField = await scpChannel.GetStringResponseAsync("FH", sendingMultipleCommands:false)) != "")
+                while ((headerField = await scpChannel.GetStringResponseAsync("FH", responseRequired: false)) != "")
                 {
                     // Header ids beginning "RTA" are renamed to "RTT" with the same suffix.
                     if (headerField.StartsWith("RTA")) headerField = "RTT" + headerField.Substring(3);
