@@ -44,11 +44,10 @@ namespace MotorController
             for (int i = 0; i < Channels; i++)
             {
                 Motors.Add(new Motor(i + 1));
+                // factory settings: direction alternating per channel, brake on, 12S, timing 8,
+                // standard start, indicator red, alarm green + blue (4 + 32·R + 64·G + 128·B)
                 Registers[i] = new ushort[RegisterCount];
-                for (int r = 0; r < RegisterCount; r++)
-                {
-                    Registers[i][r] = (ushort)((r + i) % 3);
-                }
+                new ushort[] { (ushort)(i % 2), 1, 2, 8, 1, 36, 196 }.CopyTo(Registers[i], 0);
             }
         }
 

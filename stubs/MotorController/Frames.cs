@@ -27,7 +27,7 @@ namespace MotorController
                 PutBE(f, o, m.Channel);
                 PutBE(f, o + 2, (int)Math.Round(m.ThrottleIn * 1024));   // read as % of 1024
                 PutBE(f, o + 4, (int)Math.Round(m.Duty * 1024));
-                PutBE(f, o + 6, (int)Math.Round(m.ElectricalRpm / 10));  // signed, ×10 / poles on the page
+                PutBE(f, o + 6, (int)Math.Round(m.PoleRpm / 10));       // signed, ×10 / poles on the page
                 PutBE(f, o + 8, (int)Math.Round(m.Volt * 10));
                 PutBE(f, o + 10, (int)Math.Round(m.InputCurrent * 64));  // signed, 1/64 A
                 PutBE(f, o + 12, (int)Math.Round(m.OutputCurrent * 64));
@@ -42,7 +42,7 @@ namespace MotorController
         /// <summary>
         /// The 16-byte CAN frames of one sample of one motor on the extended-id protocol: 0x40B
         /// (volt ×10, temperature ×10, MOS °C), 0x417 and 0x41B (capacitor and motor °C), then the
-        /// main 0x40A (erpm / 10, duty of 32768, current A) that makes the page store the sample.
+        /// main 0x40A (rpm·poles / 10, duty of 32768, current A) that makes the page store the sample.
         /// Fields as FrmDebugChart reads them.
         /// </summary>
         public static IEnumerable<byte[]> CanExtended(Motor m)
@@ -59,7 +59,7 @@ namespace MotorController
             yield return Can((0x417 << 8) | d, msg3);
             yield return Can((0x41B << 8) | d, msg3);
             byte[] main = new byte[8];
-            PutLE(main, 0, (int)Math.Round(m.ElectricalRpm / 10));
+            PutLE(main, 0, (int)Math.Round(m.PoleRpm / 10));
             PutLE(main, 2, (int)Math.Round(m.Duty * 32767));
             PutLE(main, 4, (int)Math.Round(m.InputCurrent));
             yield return Can((0x40A << 8) | d, main);
@@ -81,7 +81,7 @@ namespace MotorController
             yield return Can(id, d4);
             byte[] d1 = new byte[8];
             d1[0] = 0xD1;
-            PutLE(d1, 2, (int)Math.Round(m.ElectricalRpm));
+            PutLE(d1, 2, (int)Math.Round(m.PoleRpm));
             PutLE(d1, 4, (int)Math.Round(m.Duty * 1000));
             PutLE(d1, 6, (int)Math.Round(m.Volt));
             yield return Can(id, d1);

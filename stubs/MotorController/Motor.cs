@@ -11,9 +11,9 @@ namespace MotorController
     /// </summary>
     public class Motor
     {
-        /// <summary>Electrical rpm = mechanical rpm × this (a 14-pole motor).</summary>
-        public const int PolePairs = 7;
-        private const double MaxRpm = 8000;          // mechanical rpm at full duty on a full pack
+        /// <summary>Poles of the motor (enter 14 poles, ratio 1 in the tool's motor dialog).</summary>
+        public const int Poles = 14;
+        private const double MaxRpm = 4500;          // rpm at full duty on a full pack (large propeller)
         private const double FullPackVolt = 50.4;    // 12S
         private const double PackResistance = 0.05;  // ohm
         private const double PackCapacityAh = 16;
@@ -53,7 +53,8 @@ namespace MotorController
             }
         }
 
-        public double ElectricalRpm => Rpm * PolePairs;
+        /// <summary>rpm × poles: the raw speed unit the pages divide by the pole count and gear ratio.</summary>
+        public double PoleRpm => Rpm * Poles;
 
         /// <summary>Advances the model by dt seconds.</summary>
         public void Step(double dt)
@@ -66,7 +67,7 @@ namespace MotorController
             Rpm += (rpmTarget - Rpm) * Math.Min(1, dt / 0.3);
             // propeller load: phase current grows with rpm², the battery sees it through the duty
             double k = Rpm / 1000;
-            OutputCurrent = 0.8 * k * k;
+            OutputCurrent = 2.5 * k * k;
             InputCurrent = OutputCurrent * Duty + (Rpm > 1 ? 0.2 : 0.05);
             UsedAh += InputCurrent * dt / 3600;
             double openCircuit = FullPackVolt - 8.4 * Math.Min(1, UsedAh / PackCapacityAh);
