@@ -86,16 +86,26 @@ namespace Steema.TeeChart.Styles
             owner.Chart?.RequestRepaint();
         }
 
+        /// <summary>Lowest and highest value held, kept as values are added.</summary>
+        internal double Low = double.MaxValue, High = double.MinValue;
+
         internal void Reset()
         {
             Items.Clear();
             cache = null;
+            Low = double.MaxValue;
+            High = double.MinValue;
         }
 
         internal void Append(double v)
         {
             Items.Add(v);
             cache = null;
+            if (!double.IsNaN(v) && !double.IsInfinity(v))
+            {
+                Low = Math.Min(Low, v);
+                High = Math.Max(High, v);
+            }
         }
     }
 
@@ -339,15 +349,9 @@ namespace Steema.TeeChart.Styles
         {
             lock (Sync)
             {
-                List<double> values = horizontal ? XValues.Items : YValues.Items;
-                foreach (double v in values)
-                {
-                    if (!double.IsNaN(v) && !double.IsInfinity(v))
-                    {
-                        if (v < lo) lo = v;
-                        if (v > hi) hi = v;
-                    }
-                }
+                ValueList values = horizontal ? XValues : YValues;
+                lo = Math.Min(lo, values.Low);
+                hi = Math.Max(hi, values.High);
             }
         }
 
