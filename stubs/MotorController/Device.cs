@@ -11,7 +11,7 @@ namespace MotorController
 {
     public enum StreamKind { Auto, Uart, Can, Ble, None }
 
-    public class Device : IDisposable
+    public partial class Device : IDisposable
     {
         public const int Channels = 8;
         public const int RegisterCount = 64;
@@ -203,6 +203,7 @@ namespace MotorController
         /// <summary>Link commands: A8 cmd payload crc crc 8A (or the short A8 cmd x 8A).</summary>
         private void OnCommand(byte[] f)
         {
+            if (OnLinkFrame(f)) return;   // the firmware page's frames (LinkFirmware.cs)
             byte cmd = f[1];
             byte last = f.Length > 4 ? f[f.Length - 4] : f[2];
             switch (cmd)

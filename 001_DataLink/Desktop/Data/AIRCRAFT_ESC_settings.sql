@@ -15,7 +15,8 @@
 -- software.file is the plain (not encrypted) firmware text that GetFirmwares (stubs/Native/common.c)
 -- turns into link.bin and app.bin: "<link hex>:<app hex>:<checksum>", where the checksum is the
 -- 32-bit sum of all link and app bytes as 8 hex digits. A link part of zeros means "no link image";
--- app ends in a 17-byte trailer that the UART path leaves out.
+-- app ends in a 17-byte trailer holding the version text, zero-padded (the UART fast path leaves it
+-- out; the device stand-in takes its new version from it).
 
 CREATE TABLE splash(key INTEGER PRIMARY KEY, title TEXT NOT NULL, encode_key BLOB NOT NULL);
 CREATE TABLE controller(key INTEGER PRIMARY KEY, name TEXT NOT NULL, splash_key INTEGER NOT NULL REFERENCES splash(key));
@@ -33,7 +34,7 @@ INSERT INTO controller VALUES
   (3, 'DL_HW_V1',  3);
 
 -- One image per row: link is `link_len` bytes of (i*13+1)%256, or zeros when link_seed is 0;
--- the app body is `body_len` bytes of (i*seed+7)%256, then 17 zero bytes.
+-- the app body is `body_len` bytes of (i*seed+7)%256, then the 17-byte version trailer.
 CREATE TEMP TABLE image(key INTEGER, version TEXT, controller_key INTEGER, date TEXT,
                         link_len INTEGER, link_seed INTEGER, body_len INTEGER, seed INTEGER);
 INSERT INTO image VALUES
@@ -54,10 +55,11 @@ SELECT m.key,
        || ':' ||
        (SELECT group_concat(printf('%02X', (i * m.seed + 7) % 256), '')
           FROM (SELECT i FROM n WHERE i < m.body_len ORDER BY i))
-       || hex(zeroblob(17))
+       || hex(m.version) || substr(hex(zeroblob(17)), 1, 34 - 2 * length(m.version))
        || ':' ||
        printf('%08X',
               (SELECT coalesce(sum(CASE WHEN m.link_seed = 0 THEN 0 ELSE (i * m.link_seed + 1) % 256 END), 0) FROM n WHERE i < m.link_len)
-            + (SELECT sum((i * m.seed + 7) % 256) FROM n WHERE i < m.body_len)),
+            + (SELECT sum((i * m.seed + 7) % 256) FROM n WHERE i < m.body_len)
+            + (SELECT sum(unicode(substr(m.version, i + 1, 1))) FROM n WHERE i < length(m.version))),
        m.version, m.controller_key, m.date
   FROM image m;
