@@ -40,6 +40,9 @@ namespace DataLink
         public static string[] SK_CAN_MEMBER = { "No", "Rpm", "Pwm", "Input", "Volt", "Temperature", "Mos", "Cap", "MotorTemperature", "Status" };
 
         public static string[] HARWAR_STAND_MEMBER = { "No", "Rpm", "Pwm", "Input", "Volt", "EscTemperature", "MotorTemperature", "X_AS", "Y_AS", "Z_AS", "X_GS", "Y_GS", "Z_GS", "Status" };
+        // 品牌C: the mode 4 layout
+        public static string[] RALVELIN_STAND_NAME = HARWAR_STAND_NAME;
+        public static string[] RALVELIN_STAND_MEMBER = HARWAR_STAND_MEMBER;
 
 
         /// <summary>

@@ -3,6 +3,11 @@ namespace DataLink
     class Constant
     {
         /// <summary>
+        /// Logger name shared by the whole tool.
+        /// </summary>
+        public const string Name = "MyLogger";
+
+        /// <summary>
         /// Vendor and product ids are kept as decimal ints; 1155 is 0x0483 and 22304 is 0x5720 when
         /// compared against hex ids.
         /// </summary>

@@ -9,6 +9,19 @@ namespace DataLink
     /// </summary>
     public class Drone : INotifyPropertyChanged
     {
+        /// <summary>
+        /// Frame layouts of the live chart (the chart's CurrentMode values).
+        /// </summary>
+        public enum DroneMode
+        {
+            无刷 = 1,
+            有刷 = 2,
+            无刷FOC = 3,
+            六轴 = 4,
+            油桨泵 = 5,
+            双电机有刷 = 6
+        }
+
         // 基本参数
         private int _no;
         private int _bale;

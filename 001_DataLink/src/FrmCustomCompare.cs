@@ -1,4 +1,3 @@
-using DataLink.Analyzer;
 using FontAwesome.Sharp;
 using log4net;
 using Steema.TeeChart;

@@ -13,7 +13,6 @@ namespace DataLink
 {
     public partial class FrmDebugChart : Form
     {
-        private static log4net.ILog Log;
 
         /// <summary>
         /// Builds DataList from the first file in the argument array only. The column headers
@@ -564,7 +563,7 @@ namespace DataLink
                                     // the surrounding check limits this to once per change of
                                     // mode.
                                     CurrentMode = 4;
-                                    RbHarwar.Checked = true;
+                                    RbRalvelin.Checked = true;
                                     InitChart();
                                     InitTh();
                                     InitMember();

@@ -13,7 +13,6 @@ namespace DataLink
 {
     public partial class FrmDebugChart : Form
     {
-        private static ILog Log;
 
         #region Data analysis
 

@@ -18,7 +18,6 @@ namespace DataLink
 {
     public partial class FrmDebugChart : Form
     {
-        private static ILog Log;
         private void OnOff_DoWork(object sender, DoWorkEventArgs e)
         {
             if (Visible && !IsDisposed)

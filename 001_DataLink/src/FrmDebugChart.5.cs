@@ -12,7 +12,6 @@ namespace DataLink
 {
   public partial class FrmDebugChart : Form
   {
-    private static ILog Log;
 
     /// <summary>
     /// Builds one framed packet per distinct table row and sends the enabled ones one at a time.
@@ -712,7 +711,7 @@ namespace DataLink
       this.ShowReal();
     }
 
-    private void RbHarwar_CheckedChanged(object sender, EventArgs e)
+    private void RbRalvelin_CheckedChanged(object sender, EventArgs e)
     {
       this.CurrentMode = 4;
       this.InitChart();

@@ -19,11 +19,7 @@ namespace DataLink {
 
 		private delegate void Dele_InitTh();
 
-		private delegate void Dele_ParseCanBuf(byte[] buf);
-
 		private delegate void Dele_ParseUartBuf(byte[] buf);
-
-		private delegate void Dele_SetEnabled(object obj, bool status);
 
 		private delegate void Dele_UpdateValue();
 

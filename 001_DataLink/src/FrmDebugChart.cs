@@ -30,7 +30,6 @@ namespace DataLink
         [DllImport("winmm")]
         private static extern void timeEndPeriod(int t);
 
-        private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
         private event System.EventHandler ConnectEvent;
         private event System.EventHandler CanEvent;
@@ -122,7 +121,7 @@ namespace DataLink
         private Panel panel1;
         private RadioButton RbSf;
         private RadioButton RbHw;
-        private RadioButton RbHarwar;
+        private RadioButton RbRalvelin;
         private RadioButton RbSk;
         private FlowLayoutPanel flowLayoutPanel1;
         private RadioButton RbClose;

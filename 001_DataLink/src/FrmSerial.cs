@@ -131,6 +131,7 @@ namespace DataLink
                     LeftDownPanel.Visible = false;
                     textBox1.Visible = false;
                     break;
+                case "FrmBleChart":
                 case "FrmUartChart":
                     mySerialA.LoadEnabled = true;
                     mySerialA.BaudIndex = 0;
@@ -575,6 +576,7 @@ namespace DataLink
         /// </summary>
         private void BtnOnOffA_Click(object sender, EventArgs e)
         {
+            CurrentPort = mySerialA.Port;
             This_OnOffA?.Invoke(this, new EventArgs());
         }
         [Description("当点击控件时发生，调用选中当前控件逻辑")]
@@ -583,6 +585,7 @@ namespace DataLink
         public delegate void OnOff_HandleB(object sender, EventArgs e);
         private void BtnOnOffB_Click(object sender, EventArgs e)
         {
+            CurrentPort = mySerialB.Port;
             This_OnOffB?.Invoke(this, new EventArgs());
         }
 

@@ -14,7 +14,6 @@ namespace DataLink
 {
     public partial class FrmUartChart : Form
     {
-        private static readonly ILog Log = LogManager.GetLogger(typeof(FrmUartChart));
 
         /// <summary>
         /// Decodes one telemetry frame holding eight channel blocks. The buffer must hold at least

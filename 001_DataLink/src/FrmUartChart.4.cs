@@ -21,7 +21,6 @@ namespace DataLink
     /// </summary>
     public partial class FrmUartChart : Form
     {
-        private static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         /// <summary>
         /// These delegates let ParseTextBuf and UpdateValue re-enter themselves on the UI thread
         /// through Invoke.

@@ -10,12 +10,11 @@ using System.Windows.Forms;
 using log4net;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
-using static Drone;
+using static DataLink.Drone;
 #endregion
 
 namespace DataLink {
     public partial class FrmUartChart : Form {
-        private static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         /// <summary>
         /// Runs on the auto-save timer. It builds one table whose column set depends on
         /// CurrentMode, with one column group per controller that has readings, then writes it to a

@@ -12,15 +12,12 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-using static DataLink.CommonHelper;
-using static DataLink.TAxis;
 
 namespace DataLink
 {
     public partial class FrmUartChart : Form
     {
         #region 成员变量
-        private static readonly ILog Log = LogManager.GetLogger("FrmUartChart");
         #endregion
 
         #region 初始化数据

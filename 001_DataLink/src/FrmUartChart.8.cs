@@ -1,7 +1,6 @@
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using FrameTypeEnum = DataLink.UartMuxListSet.FrameTypeEnum;
 using System.Security.AccessControl;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.ToolTip;
 using Steema.TeeChart.Drawing;
@@ -22,22 +21,12 @@ namespace DataLink
     public partial class FrmUartChart : Form
     {
         /// <summary>
-        /// The logger is fetched by the fixed name "MyLogger", so it shares log4net configuration
-        /// with every other lookup of that name rather than being configured per class.
-        /// </summary>
-        private static readonly log4net.ILog Log = log4net.LogManager.GetLogger("MyLogger");
-
-        /// <summary>
         /// Control.Invoke takes a Delegate, so a method must be wrapped in a type like these to run
         /// on the UI thread.
         /// </summary>
         delegate void Dele_SetEnabled(object obj, bool status);
-        delegate void Dele_UpdateValue();
-        delegate void DelegateGoLoad(string[] fileNames);
         delegate void Dele_InitMember();
         delegate void Dele_ParseUartBuf(byte[] buf);
-        delegate void Dele_ParseCanBuf(byte[] buf);
-        delegate void Dele_ParseTextBuf(byte[] buf);
         delegate void Dele_InitAxes(bool isReal);
         delegate void Dele_InitDynamicData();
         delegate void Dele_InitChart();

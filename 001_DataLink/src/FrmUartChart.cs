@@ -268,7 +268,7 @@ namespace DataLink
 			if (Visible && !IsDisposed)
 			{
 
-				OpenFileDialog op = new OpenFileDialog
+				System.Windows.Forms.OpenFileDialog op = new System.Windows.Forms.OpenFileDialog
 				{
 					Filter = "All Record files (*.csv;*.dat;*.cdat;*.udat;*.txt)|*.csv;*.dat;*.cdat;*.udat;*.txt|Excel files (*.csv)|*.csv|DATALINK files (*.dat)|*.dat|DATALINK files (*.cdat)|*.cdat|DATALINK files (*.udat)|*.udat|TEXT files (*.txt)|*.txt",
 					FilterIndex = 0,

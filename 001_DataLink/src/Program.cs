@@ -4,6 +4,9 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
+// log4net reads its settings (the "MyLogger" log file) from the application configuration file.
+[assembly: log4net.Config.XmlConfigurator(Watch = false)]
+
 namespace DataLink
 {
     static class Program

@@ -8,13 +8,11 @@ using System.Security.Cryptography;
 using System.Windows;
 using DataLink.Util;
 using System.Windows.Forms;
-using DataLink.Dialog;
 using System.Data.SQLite;
 using System.Text.RegularExpressions;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.Windows.Interop;
-using DataLink.Data;
 
 namespace DataLink
 {

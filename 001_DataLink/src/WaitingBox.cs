@@ -26,6 +26,10 @@ namespace DataLink
         DialogResult Result { get; set; }
 
 
+        public WaitingBox(BackgroundWorker worker, int max) : this(worker, max, null)
+        {
+        }
+
         public WaitingBox(BackgroundWorker worker, int max,string filename)
         {
             InitializeComponent();
