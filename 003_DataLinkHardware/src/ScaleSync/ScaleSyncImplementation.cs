@@ -120,9 +120,9 @@ namespace DataLink.Hardware.ScaleSync
                     gpsLocation = gpsLocationResult;
                 }
 
-                // Device work runs on the thread pool. The GPS lookup above is done first while
-                // still on the main thread.
-                return await Task.Run(async () =>
+                // Device work stays on the main thread, where the BLE channel must be used; its
+                // awaits don't block the UI.
+                return await new Func<Task<SynchronisationResult>>(async () =>
                 {
                     IDeviceDetection deviceIdentification = null;
                     try
@@ -394,7 +394,7 @@ namespace DataLink.Hardware.ScaleSync
                     {
                         throw new DeviceCommunicationException(Ex, null, deviceIdentification?.DeviceLogs, DeviceCommunicationType.Unknown);
                     }
-                });
+                })();
             }
             finally
             {
