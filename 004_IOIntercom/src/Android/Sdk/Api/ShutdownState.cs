@@ -15,7 +15,7 @@ namespace IO.Intercom.Android.Sdk.Api
     [Register("io/intercom/android/sdk/api/ShutdownState", DoNotGenerateAcw = true)]
     public class ShutdownState : Java.Lang.Object
     {
-        public virtual string ShutdownReason
+        public virtual unsafe string ShutdownReason
         {
             [Register("getShutdownReason", "()Ljava/lang/String;", "GetGetShutdownReasonHandler")]
             get

@@ -6,7 +6,6 @@ using Java.Interop;
 
 namespace IO.Intercom.Android.Sdk.Metrics {
 	// Metadata.xml XPath class reference: path="/api/package[@name='io.intercom.android.sdk.metrics']/class[@name='MetricTracker']"
-	[global::Android.Runtime.Register ("io/intercom/android/sdk/metrics/MetricTracker", DoNotGenerateAcw=true)]
 	public partial class MetricTracker : global::Java.Lang.Object {
 		// Metadata.xml XPath method reference: path="/api/package[@name='io.intercom.android.sdk.metrics']/class[@name='MetricTracker']/method[@name='expandedInput' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("expandedInput", "(Ljava/lang/String;Ljava/lang/String;)V", "GetExpandedInput_Ljava_lang_String_Ljava_lang_String_Handler")]

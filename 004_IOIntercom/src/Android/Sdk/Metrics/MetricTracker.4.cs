@@ -606,9 +606,21 @@ namespace IO.Intercom.Android.Sdk.Metrics {
 					cb_toString = JNINativeWrapper.CreateDelegate ((Func<IntPtr, IntPtr, IntPtr>) n_ToString);
 				return cb_toString;
 			}
+
+			static IntPtr n_ToString (IntPtr jnienv, IntPtr native__this)
+			{
+				global::IO.Intercom.Android.Sdk.Metrics.MetricTracker.IAction __this = global::Java.Lang.Object.GetObject<global::IO.Intercom.Android.Sdk.Metrics.MetricTracker.IAction> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+				return JNIEnv.NewString (__this.ToString ());
+			}
 #pragma warning restore 0169
 
 			IntPtr id_toString;
+			public override unsafe string ToString ()
+			{
+				if (id_toString == IntPtr.Zero)
+					id_toString = JNIEnv.GetMethodID (class_ref, "toString", "()Ljava/lang/String;");
+				return JNIEnv.GetString (JNIEnv.CallObjectMethod  (((global::Java.Lang.Object) this).Handle, id_toString), JniHandleOwnership.TransferLocalRef);
+			}
 		}
 	}
 }

@@ -12,19 +12,6 @@ namespace IO.Intercom.Android.Sdk.Metrics
         /// These handler fields are cached lazily by their Get...Handler methods. Each method's
         /// cache field sits just above its handler, so this list does not cover every callback.
         /// </summary>
-        static Delegate cb_expandedInput_Ljava_lang_String_Ljava_lang_String_;
-        static Delegate cb_messengerCardWebViewEvent_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_util_Map_;
-        static Delegate cb_newConversationFromComposeButton_Z;
-        static Delegate cb_openConversationFromConversationList_Ljava_lang_String_ZZLjava_lang_String_;
-        static Delegate cb_openConversationsListFromConversation_Ljava_lang_String_;
-        static Delegate cb_openConversationsListFromNewConversation;
-        static Delegate cb_openedConversationFromFull_Ljava_lang_String_Ljava_lang_String_;
-        static Delegate cb_openedConversationFromSnippet_Ljava_lang_String_Ljava_lang_String_;
-        static Delegate cb_openedMessengerConversation_Ljava_lang_String_Lio_intercom_android_sdk_overlay_LauncherOpenBehaviour_LauncherType_;
-        static Delegate cb_openedMessengerConversationList_Lio_intercom_android_sdk_overlay_LauncherOpenBehaviour_LauncherType_;
-        static Delegate cb_openedMessengerNewConversation_Lio_intercom_android_sdk_overlay_LauncherOpenBehaviour_LauncherType_;
-        static Delegate cb_openedPushOnlyNotification_Ljava_lang_String_;
-        static Delegate cb_profileAutoOpen_Ljava_lang_String_Lio_intercom_android_sdk_profile_ProfilePresenter_ProfileType_;
         static Delegate cb_profileClickedOpen_Ljava_lang_String_Lio_intercom_android_sdk_profile_ProfilePresenter_ProfileType_;
         static Delegate cb_profileScrolledOpen_Ljava_lang_String_Lio_intercom_android_sdk_profile_ProfilePresenter_ProfileType_;
         static Delegate cb_receivedMessageFromFullWhenClosed_ZZLjava_lang_String_Ljava_lang_String_Ljava_lang_String_;

@@ -61,6 +61,7 @@ namespace Android.App
             switch (name)
             {
                 case Android.Content.Context.LocationService: service = new Android.Locations.LocationManager(); break;
+                case Android.Content.Context.NotificationService: service = new NotificationManager(); break;
                 default: CreateMoreServices(name, ref service); break;
             }
         }

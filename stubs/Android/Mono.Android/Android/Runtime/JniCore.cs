@@ -4,6 +4,7 @@
 // calls; calls into Java are inert (void calls do nothing, others return the default value).
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -64,15 +65,40 @@ namespace Android.Runtime
 
     public struct JValue
     {
-        readonly object value;
+        readonly long bits;
 
-        public JValue(bool value) { this.value = value; }
-        public JValue(int value) { this.value = value; }
-        public JValue(long value) { this.value = value; }
-        public JValue(float value) { this.value = value; }
-        public JValue(double value) { this.value = value; }
-        public JValue(IntPtr value) { this.value = value; }
-        public JValue(IJavaObject value) { this.value = value?.Handle ?? IntPtr.Zero; }
+        public JValue(bool value) { bits = value ? 1 : 0; }
+        public JValue(int value) { bits = value; }
+        public JValue(long value) { bits = value; }
+        public JValue(float value) { bits = BitConverter.DoubleToInt64Bits(value); }
+        public JValue(double value) { bits = BitConverter.DoubleToInt64Bits(value); }
+        public JValue(IntPtr value) { bits = value.ToInt64(); }
+        public JValue(IJavaObject value) { bits = value == null ? 0 : value.Handle.ToInt64(); }
+    }
+
+    /// <summary>Java collections passed by handle: the handle holds a copy of the managed collection.</summary>
+    public class JavaList<T> : Java.Lang.Object
+    {
+        public static IList<T> FromJniHandle(IntPtr handle, JniHandleOwnership transfer) =>
+            JniHandles.Get(handle) is IEnumerable<T> items ? new List<T>(items) : null;
+
+        public static IntPtr ToLocalJniHandle(IList<T> items) => items == null ? IntPtr.Zero : JniHandles.New(new List<T>(items));
+    }
+
+    public class JavaSet<T> : Java.Lang.Object
+    {
+        public static ICollection<T> FromJniHandle(IntPtr handle, JniHandleOwnership transfer) =>
+            JniHandles.Get(handle) is IEnumerable<T> items ? new HashSet<T>(items) : null;
+
+        public static IntPtr ToLocalJniHandle(ICollection<T> items) => items == null ? IntPtr.Zero : JniHandles.New(new HashSet<T>(items));
+    }
+
+    public class JavaDictionary<K, V> : Java.Lang.Object
+    {
+        public static IDictionary<K, V> FromJniHandle(IntPtr handle, JniHandleOwnership transfer) =>
+            JniHandles.Get(handle) is IDictionary<K, V> map ? new Dictionary<K, V>(map) : null;
+
+        public static IntPtr ToLocalJniHandle(IDictionary<K, V> map) => map == null ? IntPtr.Zero : JniHandles.New(new Dictionary<K, V>(map));
     }
 
     public static class JNINativeWrapper
