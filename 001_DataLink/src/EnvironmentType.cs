@@ -1,14 +1,15 @@
 namespace DataLink
 {
     /// <summary>
-    /// Names the build target the app runs against; nothing shown maps members to URLs, so the
-    /// order is all a caller can rely on.
+    /// Names the build target the app runs against; Constants.Environments gives each its
+    /// service settings.
     /// </summary>
     public enum EnvironmentType
     {
         Debug,
         UAT,
         Production,
-        Release
+        Release,
+        Test
     }
 }

@@ -43,7 +43,7 @@ namespace DataLink.DataLinkLogic
         #endregion
 
         #region Farm
-        public List<(string name, int id, string vid)> Farms { get; set; }
+        public List<(string name, int id, string country)> Farms { get; set; }
         public int? DefaultFarmId { get; set; }
         #endregion
 

@@ -6,7 +6,9 @@ namespace DataLink.Model
         Success,
         Failure,
         ConnectionIssue,
-        InvalidLogin,
-        TooManyTries
+        FailureBadCredentials,
+        ApplicationLockedDueToTooManyIncorrectLogins,
+        FailureButNoMessageProvided,
+        FailureButMessageProvided
     }
 }

@@ -70,10 +70,10 @@ namespace DataLink.Cloud.MiHubLivestock
         Task UpdateFarm(int farmId, string farmName, string country, string region);
         Task CleanDefaultFarm();
         /// <summary>
-        /// farmId is nullable for when no default farm is set; each tuple holds a string, an int
+        /// defaultFarmId is nullable for when no default farm is set; each tuple holds a string, an int
         /// and another string.
         /// </summary>
-        Task<(int? farmId, List<ValueTuple> farms)> GetFarmsAsync();
+        Task<(int? defaultFarmId, List<(string farm, int id, string country)> Farms)> GetFarmsAsync();
         Task<string> GetFarmName(int farmId);
 
         #endregion

@@ -26,7 +26,6 @@ using DataLink.Model;
 using MoreLinq;
 using static DataLink.Cloud.MiHubLivestock.MiHubLivestockService;
 using DataLink.Services.WeightUpload;
-using DataLink.Enums;
 using DraviNex;
 using DraviNex.Xr3.HubModels;
 namespace DataLink.Cloud.MiHubLivestock
@@ -754,7 +753,7 @@ namespace DataLink.Cloud.MiHubLivestock
         /// Keeps only farms where the user's role id is below GroupReport (3), that is SuperUser,
         /// Admin and Editor, and that are not deleted. Expects at least one user in "value".
         /// </summary>
-        public async Task<(int? defaultFarmId,List<(string name, int id, string country)> Farms)> GetFarmsAsync()
+        public async Task<(int? defaultFarmId,List<(string farm, int id, string country)> Farms)> GetFarmsAsync()
         {
             string url = string.Format($"{BaseUrl}/odata/Users?$expand=userFarms($filter=farmRoleId lt {(int)UserFarmRole.GroupReport} and farm/deleted eq false;$expand=farm;$select=farm)&$select=userFarms,currentFarm_FarmId");
             var request = new HttpRequestMessage(HttpMethod.Get, url);

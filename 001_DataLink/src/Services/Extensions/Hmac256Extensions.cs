@@ -11,7 +11,7 @@ namespace DataLink.Services.Extensions
         /// ASCII encoding turns non-ASCII characters into '?', so secrets or messages differing
         /// only in such characters hash the same.
         /// </summary>
-        public static string CalculateHash(string secret, string  message)
+        public static string CalculateHash(this string secret, string  message)
         {
             ASCIIEncoding encoding = new ASCIIEncoding();
 

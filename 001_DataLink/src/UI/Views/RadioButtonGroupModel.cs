@@ -1,5 +1,4 @@
 using DataLink.UI.Helpers;
-using MenuItem = DataLink.UI.ViewModels.MenuItem;
 
 namespace DataLink.UI.Views
 {

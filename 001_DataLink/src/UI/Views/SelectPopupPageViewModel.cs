@@ -15,7 +15,7 @@ namespace DataLink.UI.Views
         /// </summary>
         public int? Selected { get => Cells.FirstOrDefault(a => a.Selected)?.Id; }
         public List<PopupPageViewCellModel> Cells = new List<PopupPageViewCellModel>();
-        public string OKtext { get; set; } = Translations.OK;
+        public string OKtext { get; set; } = Translations.Translations.OK;
 
         public PopupPageViewModel(Dictionary<int, string> options, string title, string okText = null)
         {
