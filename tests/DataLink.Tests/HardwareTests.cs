@@ -91,5 +91,37 @@ namespace DataLink.Tests
             // The session files are on disk under the local storage folder.
             Assert.NotEmpty(Directory.GetFiles(GenericStorage<SessionMeta, Session>.GetFolderName(), "*.r2.json"));
         }
+
+        [Fact]
+        public async Task ResyncSkipsStoredSessionsAndReplacesChangedOnes()
+        {
+            var scale = HardwareTestSupport.NewScale();
+            scale.SerialNumber = "XR-5150";
+
+            var (again, changed, stored, keys) = await HardwareTestSupport.OnMainThreadAsync(async () =>
+            {
+                var device = await FindOverBleAsync(scale, "SRS2i 5150");
+                var sync = new ScaleSyncImplementation();
+                await SyncAsync(sync, device, new ExtraMetaInfo());
+
+                scale.ReceivedCommands.Clear();
+                var r2 = await SyncAsync(sync, device, new ExtraMetaInfo());
+                Assert.DoesNotContain("FD", scale.ReceivedCommands);
+
+                scale.Sessions[1].Records.Add(new[] { "982000522003", "B3", "415", "2024-04-01", "2" });
+                var r3 = await SyncAsync(sync, device, new ExtraMetaInfo());
+                var all = await GenericStorage<SessionMeta, Session>.SharedInstance.GetPrimaryKeysForAllStoredObjectsAsync();
+                return (r2, r3, await StoredSessionAsync("XR-5150", 2), all.Count(m => m.DeviceSerialNumber == "XR-5150"));
+            });
+
+            Assert.True(again.Complete);
+            Assert.Empty(again.NewSessions);
+            Assert.Empty(again.UpdatedSessions);
+            Assert.Empty(changed.NewSessions);
+            Assert.Equal(2, changed.UpdatedSessions.Single().Session.Meta.FileIndex);
+            Assert.Equal(4, stored.SessionData.Rows.Count);
+            Assert.Equal("Hereford", stored.SessionData.Rows[3][stored.SessionData.Headers[4]].ToString());
+            Assert.Equal(2, keys);
+        }
     }
 }
