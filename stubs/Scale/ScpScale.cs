@@ -48,7 +48,8 @@ namespace Scale.StandIn
         public Dictionary<string, string> Settings { get; } = new Dictionary<string, string>
         {
             { "SSAP", "1" }, { "SSAZ", "1" }, { "SSAR", "0" }, { "SSFM", "1" }, { "SSRC", "1" }, { "SDFL", "0" },
-            { "SEDS", "1" }, { "SSTW", "3" }, { "SCLS", "1" }, { "BV", "6.2" }, { "BC", "80" }
+            { "SEDS", "1" }, { "SSTW", "3" }, { "SCLS", "1.98" }, { "SCAV", "0.02" }, { "SCCC", "2000" }, { "SACC", "2000" },
+            { "SCMD", "0" }, { "BV", "6.2" }, { "BC", "80" }, { "BTMAC", "C0:FF:EE:00:00:01" }, { "TTBTVA", "1.2.0" }, { "TTBTID", "A" }
         };
 
         /// <summary>Link faults: the next N replies get one garbled character / are not sent / say "not ready".</summary>
@@ -199,7 +200,7 @@ namespace Scale.StandIn
                 case "ZN": return ProtocolName;
                 case "ZF": return Features;
                 case "ZI": return Model;
-                case "VS": return SerialNumber;
+                case "VS": case "TTCSER": return SerialNumber;
                 case "VA": return FirmwareVersion;
                 case "SSDF": return DateFormatIndex.ToString(CultureInfo.InvariantCulture);
                 case "FGDD": _listCursor = 0; return null;
