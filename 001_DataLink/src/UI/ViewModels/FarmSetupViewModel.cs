@@ -286,14 +286,13 @@ namespace DataLink.UI.ViewModels
                         {
                             var popupTitle = sessionMetasWithNoFarm.Count == 1 ? Translations.Translations.SelectFarmForSessionToUploadTo : string.Format(Translations.Translations.SelectFarmForSessionsToUploadTo, sessionMetasWithNoFarm.Count);
                             var popupModal = new Views.SelectPopup(popupTitle, farms.ToDictionary(a => a.id, b => b.farm), defaultFarmId, DataLink.UI.Translations.Translations.UPLOAD);
-                            // Each session is saved with the chosen farm id without overwriting,
-                            // so an allocation already stored is kept. The sync is triggered only
-                            // after all of them are saved.
+                            // Each session is saved with the chosen farm id. The sync is triggered
+                            // only after all of them are saved.
                             popupModal.EventSelected += async (selectedId) =>
                             {
                                 foreach (var meta in sessionMetasWithNoFarm)
                                 {
-                                    await farmStorage.SaveObjectAsync(new SessionFarmAllocation { Meta = meta, FarmId = selectedId }, overwrite: false);
+                                    await farmStorage.SaveObjectAsync(new SessionFarmAllocation { Meta = meta, FarmId = selectedId }, ignoreImmutableStore: false);
                                 }
                                 BasicDependencyService.Get<IBackgroundNetworkSync>().TriggerNetworkSync();
                             };
@@ -307,7 +306,7 @@ namespace DataLink.UI.ViewModels
                         {
                             // With exactly one farm the sessions are assigned to it straight away
                             // with no prompt. farms is known to be non-empty at this point.
-                            await farmStorage.SaveObjectAsync(new SessionFarmAllocation { Meta = meta, FarmId = farms.First().id }, overwrite: false);
+                            await farmStorage.SaveObjectAsync(new SessionFarmAllocation { Meta = meta, FarmId = farms.First().id }, ignoreImmutableStore: false);
                         }
                         BasicDependencyService.Get<IBackgroundNetworkSync>().TriggerNetworkSync();
                     }
