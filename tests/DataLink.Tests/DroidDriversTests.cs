@@ -1,0 +1,159 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Bluetooth;
+using DraviNex.Abstractions.HardwareDrivers;
+using DraviNex.Droid.HardwareDrivers.BluetoothClassic;
+using DraviNex.Droid.HardwareDrivers.Wifi;
+using Xunit;
+
+namespace DataLink.Tests
+{
+    public class DroidDriversTests
+    {
+        const string SerialPortProfile = "00001101-0000-1000-8000-00805f9b34fb";
+
+        static async Task<string> ReceiveAsync(IHardwareChannel channel, Func<Task> trigger)
+        {
+            var received = new TaskCompletionSource<string>(TaskCreationOptions.RunContinuationsAsynchronously);
+            EventHandler<ReceivedEventArgs> handler = (s, e) => received.TrySetResult(Encoding.UTF8.GetString(e.Buffer));
+            channel.BytesReceived += handler;
+            try
+            {
+                await trigger();
+                return await received.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            }
+            finally
+            {
+                channel.BytesReceived -= handler;
+            }
+        }
+
+        [Fact]
+        public async Task BluetoothClassicDriverFindsAndConnectsADeviceInRange()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            TcpClient remote = null;
+            BluetoothAdapter.DefaultAdapter.AddDeviceInRange("00:11:22:33:44:55", "XRS2 0042", Bond.None, uuid =>
+            {
+                if (uuid.ToString() != SerialPortProfile)
+                    return null;
+                var local = new TcpClient();
+                local.Connect((IPEndPoint)listener.LocalEndpoint);
+                remote = listener.AcceptTcpClient();
+                return local.GetStream();
+            });
+            var host = new Instrumentation();
+            var activity = host.NewActivity(typeof(BluetoothAdapterXamarinActivity), null, null);
+            host.CallActivityOnCreate(activity, null);
+            try
+            {
+                var driver = new BluetoothClassicDriver { ConnectionParameter = SerialPortProfile };
+                await driver.PerformScanForDevicesAsync(TimeSpan.FromMilliseconds(500));
+
+                var device = driver.Devices.Single(d => d.SerialNumber == "00:11:22:33:44:55");
+                Assert.Equal("XRS2 0042", device.Name);
+                Assert.True(BluetoothAdapter.DefaultAdapter.IsEnabled);
+
+                await device.ConnectAsync();
+                Assert.True(device.IsConnected);
+                var channel = await device.GetChannelAsync();
+
+                var fromDevice = await ReceiveAsync(channel, () => remote.GetStream().WriteAsync(Encoding.UTF8.GetBytes("{RW}")).AsTask());
+                Assert.Equal("{RW}", fromDevice);
+
+                await channel.SendBytesAsync(Encoding.UTF8.GetBytes("{ZA1}"));
+                var buffer = new byte[5];
+                var read = 0;
+                while (read < 5)
+                    read += await remote.GetStream().ReadAsync(buffer, read, 5 - read);
+                Assert.Equal("{ZA1}", Encoding.UTF8.GetString(buffer));
+
+                await device.DisconnectAsync();
+                Assert.False(device.IsConnected);
+                await Assert.ThrowsAsync<NoDeviceConnectedException>(() => channel.SendBytesAsync(new byte[] { 1 }));
+            }
+            finally
+            {
+                host.CallActivityOnStart(activity);
+                host.CallActivityOnResume(activity);
+                host.CallActivityOnPause(activity);
+                host.CallActivityOnStop(activity);
+                host.CallActivityOnDestroy(activity);
+                BluetoothAdapter.DefaultAdapter.RemoveDeviceInRange("00:11:22:33:44:55");
+                remote?.Dispose();
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public async Task WifiDriverFindsTheIndicatorAndItsChannelRelaysGetRequests()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var heartbeats = 0;
+            using var stop = new CancellationTokenSource();
+            var server = Task.Run(async () =>
+            {
+                while (!stop.IsCancellationRequested)
+                {
+                    using var client = await listener.AcceptTcpClientAsync(stop.Token);
+                    var stream = client.GetStream();
+                    var request = new StringBuilder();
+                    var buffer = new byte[4096];
+                    while (!request.ToString().Contains("\r\n\r\n"))
+                        request.Append(Encoding.ASCII.GetString(buffer, 0, await stream.ReadAsync(buffer, stop.Token)));
+                    var line = request.ToString().Split("\r\n")[0];
+                    var body = line switch
+                    {
+                        "GET /polaris HTTP/1.1" => "<polaris><model>XR5000</model><serialNumber>5000123</serialNumber><version>1.2</version></polaris>",
+                        "GET /sessions HTTP/1.1" => "<sessions/>",
+                        _ when line.StartsWith("POST /heartbeat?clientId=Data%20Link ") => "",
+                        _ => null,
+                    };
+                    if (body == "")
+                        Interlocked.Increment(ref heartbeats);
+                    var status = body == null ? "404 Not Found" : "200 OK";
+                    body ??= "";
+                    await stream.WriteAsync(Encoding.ASCII.GetBytes($"HTTP/1.1 {status}\r\nContent-Length: {body.Length}\r\nConnection: close\r\n\r\n{body}"), stop.Token);
+                }
+            });
+            var baseUrl = WifiHardwareDriver.BaseUrl;
+            WifiHardwareDriver.BaseUrl = $"http://127.0.0.1:{port}/";
+            try
+            {
+                Xamarin.Forms.Forms.Init();
+                var driver = new WifiHardwareDriver(Application.Context);
+                await driver.PerformScanForDevicesAsync(TimeSpan.FromSeconds(5));
+                var device = driver.Devices.Single();
+                Assert.Equal(("XR5000", "5000123"), (device.Name, device.SerialNumber));
+
+                await device.ConnectAsync();
+                var channel = await device.GetChannelAsync();
+                Assert.Equal("WifiHardwareChannel", channel.Id);
+                Assert.Equal("<sessions/>", await ReceiveAsync(channel, () => channel.SendBytesAsync(Encoding.UTF8.GetBytes("GET sessions"))));
+                Assert.Equal("(FD)", await ReceiveAsync(channel, () => channel.SendBytesAsync(Encoding.UTF8.GetBytes("{\"a\":1}"))));
+
+                for (var i = 0; i < 50 && heartbeats == 0; i++)
+                    await Task.Delay(100);
+                Assert.True(heartbeats > 0);
+                await device.DisconnectAsync();
+                Assert.False(device.IsConnected);
+            }
+            finally
+            {
+                WifiHardwareDriver.BaseUrl = baseUrl;
+                stop.Cancel();
+                listener.Stop();
+                await Task.WhenAny(server, Task.Delay(1000));
+            }
+        }
+    }
+}
