@@ -201,6 +201,10 @@ namespace DataLink
                 serialHelper.Open(evt.Port, evt.Baud);
                 Log.Debug("串口打开 " + evt.Port + " " + evt.Baud + " Mode " + evt.Mode);
                 Broadcast(new ConnectedChangeEvent { IsOpen = true, Port = evt.Port, Baud = evt.Baud, Mode = evt.Mode });
+                if (evt.Mode == Constant.MODE_SERIAL)
+                {
+                    frmUartSettingsB.OnInfoChange(this, new InfoChangeEvent());
+                }
             }
             catch (Exception ex)
             {
@@ -267,12 +271,14 @@ namespace DataLink
         }
 
         /// <summary>
-        /// Parameter frame of FrmUartSettingsB: e = ParameterChangeEvent{Bytes[48]}, the real
-        /// length in byte 47. The 0x01 0x17 reply (or none) goes to its OnParameterChange.
+        /// Parameter frame of FrmUartSettingsB: e = ParameterChangeEvent{Channel, Bytes[48]}, the
+        /// real length in byte 47. The link is first set to the channel (ACTION_SET_CHANNEL), then
+        /// the frame goes out; the 0x01 0x17 reply (or none) goes to its OnParameterChange.
         /// </summary>
         public void SendChannelCommands(object sender, EventArgs e)
         {
             ParameterChangeEvent evt = (ParameterChangeEvent)e;
+            SendCommand(Constant.ACTION_SET_CHANNEL, Constant.ACTION_FINISH, evt.Channel);
             int count = evt.Bytes[47] == 0 ? evt.Bytes.Length : evt.Bytes[47];
             SendAndWait(evt.Bytes, 0, count, 2);
         }

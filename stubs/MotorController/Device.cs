@@ -295,7 +295,8 @@ namespace MotorController
 
         /// <summary>
         /// 01 17 read/write frames: 01 17 00 00 00 N 00 00 00 W 2W data crc. Checked against the CRC
-        /// modes the device accepts; the answer carries the first N registers and the same mode's CRC.
+        /// modes the device accepts; the answer carries the first N registers and the same mode's CRC
+        /// (CRC mode 1: an older controller's answer, OldFrames).
         /// </summary>
         private void OnParameters(byte[] f)
         {
@@ -317,7 +318,7 @@ namespace MotorController
                 regs[i] = (ushort)(f[11 + 2 * i] << 8 | f[12 + 2 * i]);
             }
             Say((writes > 0 ? "write " : "read ") + count + " registers, channel " + SelectedChannel + ", crc mode " + mode);
-            Send(Frames.Registers(regs, count, mode));
+            Send(mode == 1 ? OldFrames.Registers(regs) : Frames.Registers(regs, count, mode));
         }
 
         #endregion
