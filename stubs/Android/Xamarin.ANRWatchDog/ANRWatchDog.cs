@@ -31,7 +31,7 @@ namespace Xamarin.ANRWatchDog
             this.timeoutMillis = timeoutMillis;
         }
 
-        public interface IANRListener : Android.Runtime.IJavaObject
+        public interface IANRListener
         {
             void OnAppNotResponding(ANRError error);
         }

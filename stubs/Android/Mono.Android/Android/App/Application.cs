@@ -25,7 +25,7 @@ namespace Android.App
         {
         }
 
-        public static new Context Context
+        public static Context Context
         {
             get
             {

@@ -3,6 +3,7 @@
 // methods; a host may also set how the "user" answers permission prompts and system activities.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using Android.Content;
 using Android.OS;
 
@@ -33,7 +34,7 @@ namespace Android.App
         public Application NewApplication(Type applicationType, string packageName)
         {
             Application.PackageNameValue = packageName;
-            var app = (Application)Activator.CreateInstance(applicationType, true);
+            var app = (Application)Create(applicationType);
             Application.SetCurrent(app);
             return app;
         }
@@ -42,10 +43,20 @@ namespace Android.App
 
         public Activity NewActivity(Type activityType, Application application, Intent intent)
         {
-            var activity = (Activity)Activator.CreateInstance(activityType);
+            var activity = (Activity)Create(activityType);
             activity.Application = application ?? (Application)Application.Context;
             activity.Intent = intent;
             return activity;
+        }
+
+        /// <summary>Like Android: the default constructor, else the (handle, ownership) one with a new peer handle.</summary>
+        static object Create(Type type)
+        {
+            if (type.GetConstructor(Type.EmptyTypes) != null)
+                return Activator.CreateInstance(type);
+            var handle = Android.Runtime.JNIEnv.StartCreateInstance(type.FullName, "()V");
+            return Activator.CreateInstance(type, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null,
+                new object[] { handle, Android.Runtime.JniHandleOwnership.TransferLocalRef }, null);
         }
 
         public void CallActivityOnCreate(Activity activity, Bundle icicle) => activity.PerformCreate(icicle);

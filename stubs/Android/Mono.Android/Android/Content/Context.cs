@@ -15,6 +15,7 @@ namespace Android.Content
         public const string NotificationService = "notification";
         public const string InputMethodService = "input_method";
         public const string LocationService = "location";
+        public const string VibratorService = "vibrator";
 
         internal static readonly ConcurrentDictionary<string, bool> GrantedPermissions = new ConcurrentDictionary<string, bool>();
 

@@ -63,6 +63,7 @@ namespace Android.App
                 case Android.Content.Context.LocationService: service = new Android.Locations.LocationManager(); break;
                 case Android.Content.Context.NotificationService: service = new NotificationManager(); break;
                 case Android.Content.Context.JobSchedulerService: service = new Android.App.Job.JobScheduler(); break;
+                case Android.Content.Context.VibratorService: service = new Android.OS.Vibrator(); break;
                 case Android.Content.Context.InputMethodService: service = new Android.Views.InputMethods.InputMethodManager(); break;
                 default: CreateMoreServices(name, ref service); break;
             }
