@@ -36,19 +36,26 @@ namespace Android.Runtime
             return h;
         }
 
+        /// <summary>A managed peer is held weakly, so the table does not keep it alive.</summary>
         public static void Set(IntPtr handle, object value)
         {
             if (handle != IntPtr.Zero)
-                values[handle] = value;
+                values[handle] = value is IJavaObject ? new WeakReference(value) : value;
         }
 
-        public static object Get(IntPtr handle) =>
-            handle != IntPtr.Zero && values.TryGetValue(handle, out var v) ? v : null;
+        public static object Get(IntPtr handle)
+        {
+            if (handle == IntPtr.Zero || !values.TryGetValue(handle, out var v))
+                return null;
+            return v is WeakReference w ? w.Target : v;
+        }
+
+        public static void Remove(IntPtr handle) => values.TryRemove(handle, out _);
 
         public static void Release(IntPtr handle)
         {
-            // Only plain values (strings, class names) go; a managed peer keeps its handle.
-            if (handle != IntPtr.Zero && values.TryGetValue(handle, out var v) && !(v is IJavaObject))
+            // Only plain values (strings, collections) go; a managed peer keeps its handle.
+            if (handle != IntPtr.Zero && values.TryGetValue(handle, out var v) && !(v is WeakReference) && !(v is ClassName))
                 values.TryRemove(handle, out _);
         }
 

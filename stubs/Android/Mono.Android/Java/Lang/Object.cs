@@ -77,7 +77,7 @@ namespace Java.Lang
             if (Handle != IntPtr.Zero)
             {
                 peers.TryRemove(Handle, out _);
-                JniHandles.Set(Handle, null);
+                JniHandles.Remove(Handle);
                 Handle = IntPtr.Zero;
             }
         }
