@@ -93,6 +93,49 @@ namespace DataLink.Tests
         }
 
         [Fact]
+        public async Task BluetoothClassicDriverReportsRefusalsAndFailedConnections()
+        {
+            BluetoothAdapter.DefaultAdapter.AddDeviceInRange("00:11:22:33:44:66", "XRS2 0043", Bond.Bonded, uuid => null);
+            var enablePrompt = Instrumentation.ActivityResults[BluetoothAdapter.ActionRequestEnable];
+            var permissionAnswer = Instrumentation.PermissionAnswer;
+            var host = new Instrumentation();
+            var activity = host.NewActivity(typeof(BluetoothAdapterXamarinActivity), null, null);
+            host.CallActivityOnCreate(activity, null);
+            try
+            {
+                var driver = new BluetoothClassicDriver { ConnectionParameter = SerialPortProfile };
+
+                BluetoothAdapter.DefaultAdapter.Disable();
+                Instrumentation.ActivityResults[BluetoothAdapter.ActionRequestEnable] = intent => (Result.Canceled, null);
+                await Assert.ThrowsAsync<UserDidNotAuthoriseRequestedResourcesException>(() => driver.PerformScanForDevicesAsync(TimeSpan.FromMilliseconds(100)));
+                Assert.False(driver.IsScanning);
+
+                Instrumentation.ActivityResults[BluetoothAdapter.ActionRequestEnable] = enablePrompt;
+                Instrumentation.RevokePermission(Android.Manifest.Permission.AccessCoarseLocation);
+                Instrumentation.PermissionAnswer = permission => permission != Android.Manifest.Permission.AccessCoarseLocation;
+                await Assert.ThrowsAsync<UserDidNotAuthoriseLocationException>(() => driver.PerformScanForDevicesAsync(TimeSpan.FromMilliseconds(100)));
+                Assert.False(driver.IsScanning);
+
+                Instrumentation.PermissionAnswer = permissionAnswer;
+                await driver.PerformScanForDevicesAsync(TimeSpan.FromMilliseconds(100));
+                var device = driver.Devices.Single(d => d.SerialNumber == "00:11:22:33:44:66");
+                await Assert.ThrowsAsync<ConnectionFailedException>(() => device.ConnectAsync());
+                Assert.False(device.IsConnected || device.IsConnecting);
+            }
+            finally
+            {
+                Instrumentation.ActivityResults[BluetoothAdapter.ActionRequestEnable] = enablePrompt;
+                Instrumentation.PermissionAnswer = permissionAnswer;
+                host.CallActivityOnStart(activity);
+                host.CallActivityOnResume(activity);
+                host.CallActivityOnPause(activity);
+                host.CallActivityOnStop(activity);
+                host.CallActivityOnDestroy(activity);
+                BluetoothAdapter.DefaultAdapter.RemoveDeviceInRange("00:11:22:33:44:66");
+            }
+        }
+
+        [Fact]
         public async Task WifiDriverFindsTheIndicatorAndItsChannelRelaysGetRequests()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);

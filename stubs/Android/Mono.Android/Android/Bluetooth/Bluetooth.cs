@@ -1,6 +1,7 @@
 // Stand-in for Android.Bluetooth classic (Mono.Android). There is no radio here: the devices in range
 // are supplied by a host or test (AddDeviceInRange), each with the function that accepts an RFCOMM
-// connection and returns the link's Stream. Discovery broadcasts ACTION_FOUND for each of them to the
+// connection to a service UUID (null: by channel number) and returns the link's Stream, or refuses
+// it with null. Discovery broadcasts ACTION_FOUND for each of them to the
 // app's registered receivers, as Android does.
 using System;
 using System.Collections.Generic;
@@ -151,6 +152,13 @@ namespace Android.Bluetooth
         public BluetoothSocket CreateRfcommSocketToServiceRecord(UUID uuid) => new BluetoothSocket(this, uuid, acceptConnection);
 
         public BluetoothSocket CreateInsecureRfcommSocketToServiceRecord(UUID uuid) => new BluetoothSocket(this, uuid, acceptConnection);
+
+        /// <summary>Android's hidden channel-number sockets (reached through JNI); the device is asked with a null UUID.</summary>
+        [Register("createRfcommSocket", "(I)Landroid/bluetooth/BluetoothSocket;", "")]
+        internal BluetoothSocket CreateRfcommSocket(int channel) => new BluetoothSocket(this, null, acceptConnection);
+
+        [Register("createInsecureRfcommSocket", "(I)Landroid/bluetooth/BluetoothSocket;", "")]
+        internal BluetoothSocket CreateInsecureRfcommSocket(int channel) => new BluetoothSocket(this, null, acceptConnection);
     }
 
     [Register("android/bluetooth/BluetoothSocket", DoNotGenerateAcw = true)]

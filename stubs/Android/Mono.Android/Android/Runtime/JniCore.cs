@@ -1,7 +1,8 @@
 // Stand-in for the JNI layer of Mono.Android (Android.Runtime.JNIEnv, JValue, JNINativeWrapper,
 // JniHandleOwnership, XAPeerMembers, IJavaObject). There is no Java VM here: a handle is a number from
 // a managed table that maps it to its managed peer or string, so handles round-trip between managed
-// calls; calls into Java are inert (void calls do nothing, others return the default value).
+// calls. Calls into Java are inert (void calls do nothing, others return the default value), except
+// CallObjectMethod on a peer of this stand-in's own classes (see there).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -81,6 +82,17 @@ namespace Android.Runtime
         public JValue(double value) { bits = BitConverter.DoubleToInt64Bits(value); }
         public JValue(IntPtr value) { bits = value.ToInt64(); }
         public JValue(IJavaObject value) { bits = value == null ? 0 : value.Handle.ToInt64(); }
+
+        internal object As(Type type)
+        {
+            if (type == typeof(bool)) return bits != 0;
+            if (type == typeof(int)) return (int)bits;
+            if (type == typeof(long)) return bits;
+            if (type == typeof(float)) return (float)BitConverter.Int64BitsToDouble(bits);
+            if (type == typeof(double)) return BitConverter.Int64BitsToDouble(bits);
+            if (type == typeof(IntPtr)) return new IntPtr(bits);
+            return JniHandles.Get(new IntPtr(bits));
+        }
     }
 
     /// <summary>Java collections passed by handle: the handle holds a copy of the managed collection.</summary>
@@ -201,7 +213,28 @@ namespace Android.Runtime
         {
         }
 
-        public static IntPtr CallObjectMethod(IntPtr handle, IntPtr methodID, params JValue[] args) => IntPtr.Zero;
+        /// <summary>
+        /// The Java side of this stand-in's own classes: a method ID names a member marked
+        /// [Register(name, signature)] on a Mono.Android stand-in type, which is called on the peer.
+        /// Any other call finds no Java code and returns null.
+        /// </summary>
+        public static IntPtr CallObjectMethod(IntPtr handle, IntPtr methodID, params JValue[] args) =>
+            ToLocalJniHandle(CallStandIn(handle, methodID, args));
+
+        static object CallStandIn(IntPtr handle, IntPtr methodID, JValue[] args)
+        {
+            var peer = JniHandles.Get(handle);
+            var member = (JniHandles.Get(methodID) as JniHandles.ClassName)?.Name;
+            if (peer == null || member == null)
+                return null;
+            var method = peer.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+                .FirstOrDefault(m => m.DeclaringType.Assembly == typeof(JNIEnv).Assembly &&
+                    m.GetCustomAttributes(typeof(RegisterAttribute), false).OfType<RegisterAttribute>().Any(r => r.Name + r.Signature == member));
+            if (method == null)
+                return null;
+            var parameters = method.GetParameters();
+            return method.Invoke(peer, parameters.Select((p, i) => args[i].As(p.ParameterType)).ToArray());
+        }
 
         public static unsafe IntPtr CallObjectMethod(IntPtr handle, IntPtr methodID, JValue* args) => IntPtr.Zero;
 
