@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using DataLink.UI.Views;
-using DataLink.UI.Models;
 using DataLink;
 using DataLink.Droid.Classes;
 using DataLink.Hardware.ScaleSync;

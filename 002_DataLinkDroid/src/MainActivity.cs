@@ -18,15 +18,12 @@ using DraviNex.Abstractions;
 using DraviNex.Droid.HardwareDrivers.BluetoothClassic;
 using DraviNex.Droid.HardwareDrivers.Wifi;
 using DraviNex.Portable;
-using DataLink.Android;
 using DataLink.Cloud.MiHubLivestock;
 using DataLink.CrossCutting;
 using DataLink.Droid.Classes;
 using DataLink.DataLinkLogic;
-using DataLink.Google.Firebase;
 using DataLink.Hardware.Scales.DataModel;
 using DataLink.Services;
-using DataLink.UI.Logic;
 using DataLink.UI.Views;
 using IO.Intercom.Android;
 using Microsoft.AppCenter;
@@ -38,6 +35,7 @@ using Xamarin.Forms.Platform.Android;
 
 using PEntry = DataLink.Droid.Classes.Renderers.KeyboardPreservingEntryRenderer;
 using View = Android.Views.View;
+using Rect = Android.Graphics.Rect;
 
 using Firebase.Iid;
 using NLog;

@@ -4,7 +4,8 @@ namespace DataLink
 {
     /// <summary>
     /// The settings of one cloud environment. No real keys are known, so the keys are empty
-    /// placeholders; an empty App Center key turns analytics off.
+    /// placeholders (Firebase refuses an empty application id, so that one is a named
+    /// placeholder); an empty App Center key turns analytics off.
     /// </summary>
     public class AppEnvironment
     {
@@ -14,7 +15,7 @@ namespace DataLink
         public string IntercomAndroidKey { get; set; } = "";
         public string IntercomApp { get; set; } = "";
         public string IntercomAndroidSecret { get; set; } = "";
-        public string FirebaseAppId { get; set; } = "";
+        public string FirebaseAppId { get; set; } = "firebase-app-id-placeholder";
         public string AppCenterAndroidKey { get; set; } = "";
         /// <summary>
         /// Milliseconds between background cloud syncs.

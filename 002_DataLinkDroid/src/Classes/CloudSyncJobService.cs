@@ -93,7 +93,7 @@ namespace DataLink.Droid.Classes
                 var successfulSessionUploads = uploads?.Where(u => u.SuccessfullyUploadedToLivestock);
                 // A transfer counts only when its response reports Success; a missing response is
                 // skipped.
-                var successfulTransferUploads = transfers.Where(t => t.Response?.AnimalTransferResult == MiHubLivestockTransferResult.Success);
+                var successfulTransferUploads = transfers.Where(t => t.Response?.AnimalTransferResult == AnimalTransferResult.Success);
 
                 if (successfulSessionUploads.Any() || successfulTransferUploads.Any())
                 {

@@ -14,7 +14,7 @@ namespace DataLink.Droid.Classes
 
             if(current == Xamarin.Essentials.NetworkAccess.Internet)
             {
-                return NetworkStatus.ReachableViaWiFi;
+                return NetworkStatus.ReachableViaWiFiNetwork;
             }
 
             return NetworkStatus.NotReachable;

@@ -1,0 +1,101 @@
+using System;
+using System.Linq;
+using Android.App;
+using Android.Content;
+using DataLink.Droid;
+using Xamarin.Forms;
+
+namespace AndroidHost
+{
+    /// <summary>
+    /// Starts the app as Android would: the application object first, then MainActivity through
+    /// onCreate, onStart and onResume (MainActivity.OnCreate ends in LoadApplication(new App())).
+    /// Then prints the page on screen as a tree of its elements and their texts.
+    /// </summary>
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            var activity = Start();
+
+            var page = Xamarin.Forms.Application.Current?.MainPage;
+            Console.WriteLine($"Activity: {activity.GetType().FullName} ({activity.State})");
+            Console.WriteLine($"Application: {Xamarin.Forms.Application.Current?.GetType().FullName}");
+            Console.WriteLine($"Cloud service: {DataLink.Constants.Environment?.LivestockBaseUrl}");
+            Console.WriteLine("Page on screen:");
+            Print(page, 1);
+
+            return page == null ? 1 : 0;
+        }
+
+        /// <summary>
+        /// Creates MainApplication and MainActivity through the stand-in's Instrumentation and runs
+        /// their lifecycle up to a resumed, focused activity.
+        /// </summary>
+        public static MainActivity Start()
+        {
+            var instrumentation = new Instrumentation();
+            var application = instrumentation.NewApplication(typeof(MainApplication), "com.example.datalink");
+            instrumentation.CallApplicationOnCreate(application);
+
+            var intent = new Intent("android.intent.action.MAIN");
+            var activity = (MainActivity)instrumentation.NewActivity(typeof(MainActivity), application, intent);
+            instrumentation.CallActivityOnCreate(activity, null);
+            instrumentation.CallActivityOnStart(activity);
+            instrumentation.CallActivityOnResume(activity);
+            activity.OnWindowFocusChanged(true);
+            return activity;
+        }
+
+        /// <summary>
+        /// The page shown by a navigation or tabbed page, else the page itself.
+        /// </summary>
+        public static Page VisiblePage(Page page)
+        {
+            switch (page)
+            {
+                case NavigationPage navigation:
+                    return VisiblePage(navigation.CurrentPage);
+                case TabbedPage tabs:
+                    return tabs.CurrentPage == null ? tabs : VisiblePage(tabs.CurrentPage);
+                default:
+                    return page;
+            }
+        }
+
+        private static void Print(Element element, int depth)
+        {
+            if (element == null)
+            {
+                return;
+            }
+
+            var text = Describe(element);
+            Console.WriteLine(new string(' ', depth * 2) + element.GetType().Name + (text.Length > 0 ? ": " + text : ""));
+
+            var children = element is NavigationPage navigation
+                ? navigation.Navigation.NavigationStack.Cast<Element>()
+                : element.LogicalChildren;
+            foreach (var child in children)
+            {
+                Print(child, depth + 1);
+            }
+        }
+
+        private static string Describe(Element element)
+        {
+            switch (element)
+            {
+                case Label label:
+                    return $"\"{label.Text}\"";
+                case Image image:
+                    return image.Source?.ToString() ?? "";
+                case Page page:
+                    return page.Title ?? "";
+                default:
+                    var title = element.GetType().GetProperty("Title")?.GetValue(element) as string;
+                    return title != null ? $"\"{title}\"" : "";
+            }
+        }
+    }
+}

@@ -1,0 +1,134 @@
+using System;
+using System.IO;
+using System.Linq;
+using Android.App;
+using Android.Content;
+using DataLink.Cloud;
+using DataLink.Cloud.EventLogging;
+using DataLink.Cloud.MiHubLivestock;
+using DataLink.Cloud.MiHubLivestock.Interfaces;
+using DataLink.CrossCutting;
+using DataLink.Droid;
+using DataLink.Hardware.Helpers;
+using DataLink.Hardware.ScaleSync;
+using DataLink.Model;
+using DataLink.Services;
+using DataLink.Services.Interfaces;
+using DataLink.UI.Pages;
+using DataLink.UI.TranslationsCode;
+using Xunit;
+
+namespace DataLink.Tests
+{
+    /// <summary>
+    /// Starts the app as the Android host does: MainApplication, then MainActivity through
+    /// onCreate/onStart/onResume, whose OnCreate runs LoadApplication(new App()).
+    /// </summary>
+    public static class AppStart
+    {
+        private static readonly object gate = new object();
+
+        public static MainActivity Start(EnvironmentType? savedEnvironment = null)
+        {
+            lock (gate)
+            {
+                if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DATALINK_LOCAL_STORAGE")))
+                {
+                    PCLStorage.FileSystem.LocalStoragePath = Path.Combine(Path.GetTempPath(), "DataLink.Tests.AppStart." + Environment.ProcessId);
+                }
+
+                var instrumentation = new Instrumentation();
+                var application = instrumentation.NewApplication(typeof(MainApplication), "com.example.datalink");
+                instrumentation.CallApplicationOnCreate(application);
+
+                if (savedEnvironment.HasValue)
+                {
+                    var retrieval = new ApplicationModelRetrievalService();
+                    var state = retrieval.GetApplicationState();
+                    state.Environment = savedEnvironment.Value;
+                    retrieval.SaveApplicationState(state);
+                }
+
+                var activity = (MainActivity)instrumentation.NewActivity(typeof(MainActivity), application, new Intent("android.intent.action.MAIN"));
+                instrumentation.CallActivityOnCreate(activity, null);
+                instrumentation.CallActivityOnStart(activity);
+                instrumentation.CallActivityOnResume(activity);
+                return activity;
+            }
+        }
+    }
+
+    [Collection("App")]
+    public class AppStartTests
+    {
+        [Fact]
+        public void StartedAppShowsHomePageWithServicesRegistered()
+        {
+            var activity = AppStart.Start(EnvironmentType.Debug);
+
+            Assert.Equal(ActivityState.Resumed, activity.State);
+            var app = Assert.IsType<App>(Xamarin.Forms.Application.Current);
+            var navigation = Assert.IsType<Xamarin.Forms.NavigationPage>(app.MainPage);
+            Assert.IsType<HomePage>(navigation.RootPage);
+
+            Assert.NotNull(BasicDependencyService.Get<IApplicationModelRetrieval>());
+            Assert.NotNull(BasicDependencyService.Get<IVersionCheck>());
+            Assert.NotNull(BasicDependencyService.Get<IIntercom>());
+            Assert.NotNull(BasicDependencyService.Get<IEventLogging>());
+            Assert.NotNull(BasicDependencyService.Get<IUserTrackingService>());
+            Assert.NotNull(BasicDependencyService.Get<IApplicationActiveListener>());
+            Assert.NotNull(BasicDependencyService.Get<IShare>());
+            Assert.NotNull(BasicDependencyService.Get<ILocalize>());
+            Assert.NotNull(BasicDependencyService.Get<IBackgroundNetworkSync>());
+            Assert.NotNull(BasicDependencyService.Get<IBaseUrl>());
+            Assert.NotNull(BasicDependencyService.Get<IEmailAttachment>());
+            Assert.NotNull(BasicDependencyService.Get<IReachability>());
+            Assert.NotNull(BasicDependencyService.Get<IThread>());
+            Assert.NotNull(BasicDependencyService.Get<IEnvironment>());
+            Assert.NotNull(BasicDependencyService.Get<INotificationService>());
+            Assert.NotNull(BasicDependencyService.Get<ISQLiteService>());
+            Assert.NotNull(BasicDependencyService.Get<IFusedLocationProvider>());
+            Assert.NotNull(BasicDependencyService.Get<IDeviceStateService>());
+            Assert.NotNull(BasicDependencyService.Get<IVibrate>());
+            Assert.NotNull(BasicDependencyService.Get<IDeviceSettingsService>());
+            Assert.NotNull(BasicDependencyService.Get<IMiHubLivestockService>());
+            Assert.NotNull(BasicDependencyService.Get<IKeyboardService>());
+            Assert.NotNull(BasicDependencyService.Get<IAnimalMovementNotificationService>());
+            Assert.NotNull(BasicDependencyService.Get<IBluetoothPermission>());
+        }
+
+        [Fact]
+        public void DefaultEnvironmentPointsTheCloudServiceAtThisMachine()
+        {
+            AppStart.Start(EnvironmentType.Debug);
+
+            Assert.Same(Constants.Environments[EnvironmentType.Debug], Constants.Environment);
+            Assert.Equal("http://127.0.0.1:5080", MiHubLivestockService.BaseUrl);
+            Assert.Equal(EnvironmentType.Debug, new DataLinkLogic.ApplicationModel().Environment);
+        }
+
+        [Fact]
+        public void SavedEnvironmentIsTheOneTheAppUses()
+        {
+            try
+            {
+                AppStart.Start(EnvironmentType.UAT);
+
+                Assert.Same(Constants.Environments[EnvironmentType.UAT], Constants.Environment);
+                Assert.StartsWith("https://", MiHubLivestockService.BaseUrl);
+            }
+            finally
+            {
+                AppStart.Start(EnvironmentType.Debug);
+            }
+        }
+
+        [Fact]
+        public void UnregisteredServiceIsLookedUpAsNull()
+        {
+            AppStart.Start();
+
+            Assert.Null(BasicDependencyService.Get<ICloudSynchroniser>());
+        }
+    }
+}
