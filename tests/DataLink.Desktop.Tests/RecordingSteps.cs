@@ -55,13 +55,14 @@ namespace DataLink.Desktop.Tests
 
         /// <summary>
         /// The next dialog the click opened (file dialog, FrmInput, MsgBox2), or null once the click
-        /// is over. The waiting box of a load closes by itself and is not returned.
+        /// is over. The waiting box of a load and the timed notes close by themselves and are not
+        /// returned.
         /// </summary>
         public static Form NextDialog(this SerialLinkFixture app, ManualResetEvent done, int seconds = 30)
         {
             Form found = null;
             SerialLinkFixture.WaitUntil(() => done.WaitOne(0) || (found = app.Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f =>
-                f.Visible && (f is FrmInput || f is MsgBox2 || f.GetType().Name == "DialogForm")))) != null, seconds, "a dialog or the end of the click");
+                f.Visible && f.Modal && (f is FrmInput || f is MsgBox2 || f.GetType().Name == "DialogForm")))) != null, seconds, "a dialog or the end of the click");
             return done.WaitOne(0) ? null : found;
         }
 
@@ -145,6 +146,42 @@ namespace DataLink.Desktop.Tests
                 message = app.AnswerMessage(dialog);
             }
             return message;
+        }
+
+        /// <summary>
+        /// Starts a live session on page over the port at path: 打开串口, 否 to saving the data
+        /// already shown first, then the motor dialog.
+        /// </summary>
+        public static void StartSession(this SerialLinkFixture app, Form page, string path)
+        {
+            app.OpenFromMenu(page);
+            app.Open(page, path);
+            // The port column's 打开串口 raises the page's handler (SerialLinkFixture.ClickOnOff).
+            ManualResetEvent done = new ManualResetEvent(false);
+            MethodInfo click = page.GetType().GetMethod("BtnOnOff_Click", Any);
+            app.Main.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    click.Invoke(page, new object[] { page, EventArgs.Empty });
+                }
+                finally
+                {
+                    done.Set();
+                }
+            }));
+            Form dialog;
+            while ((dialog = app.NextDialog(done)) != null)
+            {
+                if (dialog is FrmInput)
+                {
+                    app.AnswerMotor(dialog);
+                }
+                else
+                {
+                    app.AnswerMessage(dialog);
+                }
+            }
         }
 
         /// <summary>A fresh folder for one test's files.</summary>

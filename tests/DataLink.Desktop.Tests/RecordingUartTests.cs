@@ -100,29 +100,36 @@ namespace DataLink.Desktop.Tests
         [Fact]
         public void LiveSessionAutosavesUnderAutoSaveAndTheFileLoadsBack()
         {
-            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
             DateTime start = DateTime.Now.AddSeconds(-1);
             using (PtyPair pty = new PtyPair())
             using (Device device = new Device(pty.DevicePath, StreamKind.Uart))
             {
                 device.Start();
-                app.OpenFromMenu(page);
-                app.Open(page, pty.ToolPath);
-                app.ClickOnOff(page);
-                app.AnswerMotorDialog();
-                // The page's autosave timer runs every 30 minutes; here every second.
-                app.Ui(() => SerialLinkFixture.Field<Timer>(page, "AutoSave").Interval = 1000);
+                app.StartSession(page, pty.ToolPath);
                 string saved = null;
-                try { SerialLinkFixture.WaitUntil(() => (saved = AutoSaved(baseDir, start)) != null, 20, "an autosaved file"); }
-                catch (Exception) { Assert.True(false, app.Ui(() => "DBG " + SerialLinkFixture.Field<Timer>(page, "AutoSave").Enabled + " " + Data().Sum(c => c.Length) + " mode " + SerialLinkFixture.Field<int>(page, "CurrentMode") + " open " + app.Main.IsOpen)); }
-                app.ClickOnOff(page);
-                SerialLinkFixture.WaitUntil(() => !app.Ui(() => app.Main.IsOpen), 10, "port closed");
-                app.CloseMessages();
+                try
+                {
+                    // The page's autosave timer runs every 30 minutes; here every second.
+                    app.Ui(() =>
+                    {
+                        Timer timer = SerialLinkFixture.Field<Timer>(page, "AutoSave");
+                        timer.Stop();
+                        timer.Interval = 1000;
+                        timer.Start();
+                    });
+                    SerialLinkFixture.WaitUntil(() => (saved = AutoSaved(start)) != null, 20, "an autosaved file");
+                }
+                finally
+                {
+                    app.ClickOnOff(page);
+                    SerialLinkFixture.WaitUntil(() => !app.Ui(() => app.Main.IsOpen), 10, "port closed");
+                    app.CloseMessages();
+                }
 
                 // With MONO_IOMAP=all the backslash path is the AutoSave folder.
                 if (Environment.GetEnvironmentVariable("MONO_IOMAP") == "all")
                 {
-                    Assert.Equal(Path.Combine(baseDir, "AutoSave"), Path.GetDirectoryName(saved));
+                    Assert.Equal(AppDomain.CurrentDomain.BaseDirectory + "AutoSave", Path.GetDirectoryName(saved));
                 }
                 string copy = Path.Combine(RecordingSteps.NewFolder(), "auto.csv");
                 File.Copy(saved, copy);
@@ -137,13 +144,18 @@ namespace DataLink.Desktop.Tests
             }
         }
 
-        /// <summary>The newest file the page autosaved since start, under either spelling of the folder.</summary>
-        private static string AutoSaved(string baseDir, DateTime start)
+        /// <summary>
+        /// The newest file the page autosaved since start. The page names it by plain string
+        /// concatenation, base directory + "AutoSave\\" + time: with MONO_IOMAP=all that is a file in
+        /// the AutoSave folder, without it a file whose name starts with "AutoSave\\".
+        /// </summary>
+        private static string AutoSaved(DateTime start)
         {
-            IEnumerable<string> files = Directory.GetFiles(baseDir, "*.csv").Where(f => Path.GetFileName(f).StartsWith("AutoSave\\"));
-            if (Directory.Exists(Path.Combine(baseDir, "AutoSave")))
+            string prefix = AppDomain.CurrentDomain.BaseDirectory + "AutoSave";
+            IEnumerable<string> files = Directory.GetFiles(Path.GetDirectoryName(prefix), "*.csv").Where(f => f.StartsWith(prefix + "\\"));
+            if (Directory.Exists(prefix))
             {
-                files = files.Concat(Directory.GetFiles(Path.Combine(baseDir, "AutoSave"), "*.csv"));
+                files = files.Concat(Directory.GetFiles(prefix, "*.csv"));
             }
             return files.Where(f => File.GetLastWriteTime(f) >= start && new FileInfo(f).Length > 0).OrderBy(File.GetLastWriteTime).LastOrDefault();
         }
