@@ -1,0 +1,42 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DataLink.Desktop.Tests
+{
+    /// <summary>
+    /// The main window as the start command brings it up.
+    /// </summary>
+    [Collection("SerialLink")]
+    public class MainWindowTests
+    {
+        private readonly SerialLinkFixture app;
+
+        public MainWindowTests(SerialLinkFixture app)
+        {
+            this.app = app;
+        }
+
+        [Fact]
+        public void EveryPageOpensFromItsMenuEntry()
+        {
+            FrmSerial serial = SerialLinkFixture.Field<FrmSerial>(app.Main, "frmSerial");
+            ToolStripMenuItem[] items = app.Ui(() => app.Main.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>().ToArray());
+            Assert.Equal(8, items.Length);
+            foreach (ToolStripMenuItem item in items)
+            {
+                app.Ui(() => item.PerformClick());
+                Form page = (Form)item.Tag;
+                Assert.True(app.Ui(() => page.Visible && serial.CurrentForm == page.Name && page.Parent != null && page.Parent.Parent != null), page.Name + " not shown");
+                // The page's port picker sits in the left column.
+                Assert.True(app.Ui(() => serial.Controls.Find("LeftTopPanel", true).Single().Controls.Count == 1), page.Name + " has no picker");
+            }
+            Assert.Equal(typeof(MySerialA), app.Ui(() =>
+            {
+                app.Main.ShowPage(SerialLinkFixture.Field<FrmBleChart>(app.Main, "frmBleChart"));
+                return serial.Controls.Find("LeftTopPanel", true).Single().Controls[0].GetType();
+            }));
+        }
+    }
+}
