@@ -12,7 +12,8 @@ namespace DataLink
     public static class FileUtils
     {
         /// <summary>
-        /// Reads a CSV file into a table of string columns named by its first line.
+        /// Reads a CSV file into a table of string columns named by its first line; empty fields
+        /// are DBNull.
         /// </summary>
         public static DataTable OpenCSV(string path)
         {
@@ -42,9 +43,14 @@ namespace DataLink
                     }
                     List<string> fields = SplitLine(line);
                     DataRow row = dt.NewRow();
+                    // An empty field stays DBNull, which the loaders read as a missing value
+                    // (GetString gives "", GetInt/GetDouble give 0).
                     for (int i = 0; i < dt.Columns.Count && i < fields.Count; i++)
                     {
-                        row[i] = fields[i];
+                        if (fields[i].Length > 0)
+                        {
+                            row[i] = fields[i];
+                        }
                     }
                     dt.Rows.Add(row);
                 }

@@ -28,17 +28,20 @@ namespace DataLink.Desktop.Tests
             return bytes.ToArray();
         }
 
-        /// <summary>samples of channel 1 on the extended-id CAN protocol.</summary>
-        public static byte[] Can(int samples)
+        /// <summary>samples of channels 1..channels on the extended-id CAN protocol.</summary>
+        public static byte[] Can(int samples, int channels = 1)
         {
             List<Motor> m = Motors();
             List<byte> bytes = new List<byte>();
             for (int i = 0; i < samples; i++)
             {
                 Step(m);
-                foreach (byte[] f in Frames.CanExtended(m[0]))
+                for (int c = 0; c < channels; c++)
                 {
-                    bytes.AddRange(f);
+                    foreach (byte[] f in Frames.CanExtended(m[c]))
+                    {
+                        bytes.AddRange(f);
+                    }
                 }
             }
             return bytes.ToArray();

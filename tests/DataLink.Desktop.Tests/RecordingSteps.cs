@@ -21,7 +21,10 @@ namespace DataLink.Desktop.Tests
         /// <summary>Clicks the main menu entry of page.</summary>
         public static void OpenFromMenu(this SerialLinkFixture app, Form page)
         {
-            app.Ui(() => app.Main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Tag == page).PerformClick());
+            ToolStripMenuItem item = app.Ui(() => app.Main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Tag == page));
+            // The entries come back once a page that held the port has let it go.
+            SerialLinkFixture.WaitUntil(() => app.Ui(() => item.Enabled), 10, "menu entry enabled");
+            app.Ui(() => item.PerformClick());
             Assert.True(app.Ui(() => page.Visible), page.Name + " not shown");
         }
 
