@@ -125,14 +125,6 @@ namespace CloudApi
             }
         }
 
-        /// <summary>
-        /// Gives an existing user a role on an existing farm.
-        /// </summary>
-        public void AddUserToFarm(string userId, int farmId, FarmRole role)
-        {
-            lock (sync) FindUserById(userId).UserFarms.Add(new UserFarm { FarmId = farmId, Role = role });
-        }
-
         public bool CheckPassword(User user, string password)
         {
             return CryptographicOperations.FixedTimeEquals(Hash(user.Salt, password ?? ""), user.PasswordHash);

@@ -94,10 +94,10 @@ namespace DataLink.UI.ViewModels
                 (state.DefaultFarmId, state.Farms) = await service.GetFarmsAsync();
                 app.SaveApplicationState(state);
 
-                BasicDependencyService.Get<IIntercom>()?.RegisterUser(userId, email);
+                BasicDependencyService.Get<IIntercom>().RegisterUser(userId, email);
                 var tracking = BasicDependencyService.Get<IUserTrackingService>();
-                tracking?.SetCurrentUser(userId);
-                tracking?.LogEvent(EventType.Login, "LoginPage");
+                tracking.SetCurrentUser(userId);
+                tracking.LogEvent(EventType.Login, "LoginPage");
 
                 // Sessions already on the phone are given to the user's farm (or the user picks one).
                 await FarmSetupViewModel.CheckSessionUploads(state.DefaultFarmId, state.Farms);
@@ -111,7 +111,7 @@ namespace DataLink.UI.ViewModels
             catch (Exception)
             {
                 var reachability = BasicDependencyService.Get<IReachability>();
-                bool internetReachable = reachability == null || reachability.InternetConnectionStatus() != NetworkStatus.NotReachable;
+                bool internetReachable = reachability.InternetConnectionStatus() != NetworkStatus.NotReachable;
                 showAlert(Translations.Translations.Error,
                     internetReachable ? Translations.Translations.LoginError : Translations.Translations.LivstockConnectionNoInternetMessage);
             }

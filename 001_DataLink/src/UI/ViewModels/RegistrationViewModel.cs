@@ -37,7 +37,7 @@ namespace DataLink.UI.ViewModels
             this.showFarmSetup = showFarmSetup;
 
             Countries = CountryModel.Countries;
-            SelectedCountry = Countries.Contains(versionCheck?.Country ?? "") ? versionCheck.Country : Countries[0];
+            SelectedCountry = Countries.Contains(versionCheck.Country ?? "") ? versionCheck.Country : Countries[0];
 
             RegisterCommand = new Command(async () => await RegisterAsync());
         }
@@ -112,10 +112,10 @@ namespace DataLink.UI.ViewModels
                 state.MiHubUserId = userId;
                 app.SaveApplicationState(state);
 
-                BasicDependencyService.Get<IIntercom>()?.RegisterUser(userId, email);
+                BasicDependencyService.Get<IIntercom>().RegisterUser(userId, email);
                 var tracking = BasicDependencyService.Get<IUserTrackingService>();
-                tracking?.SetCurrentUser(userId);
-                tracking?.LogEvent(EventType.SignUp, "RegistrationPage");
+                tracking.SetCurrentUser(userId);
+                tracking.LogEvent(EventType.SignUp, "RegistrationPage");
 
                 await showFarmSetup();
             }
@@ -127,7 +127,7 @@ namespace DataLink.UI.ViewModels
             catch (Exception ex)
             {
                 var reachability = BasicDependencyService.Get<IReachability>();
-                bool internetReachable = reachability == null || reachability.InternetConnectionStatus() != NetworkStatus.NotReachable;
+                bool internetReachable = reachability.InternetConnectionStatus() != NetworkStatus.NotReachable;
                 showAlert(Translations.Translations.Error, internetReachable ? ex.Message : Translations.Translations.LivstockConnectionNoInternetMessage);
             }
             finally
