@@ -37,6 +37,60 @@ namespace DataLink.Desktop.Tests
         }
 
         /// <summary>
+        /// Shows the parameter page with its port picker on path; returns the picker's button.
+        /// </summary>
+        private Button ShowParameterPage(string path)
+        {
+            FrmSerial serial = SerialLinkFixture.Field<FrmSerial>(app.Main, "frmSerial");
+            FrmUartSettingsB page = SerialLinkFixture.Field<FrmUartSettingsB>(app.Main, "frmUartSettingsB");
+            return app.Ui(() =>
+            {
+                // A link another test left open is dropped first.
+                app.Main.serialHelper.Close();
+                serial.IsOpen = false;
+                app.Main.Enabled = true;
+                app.Main.ShowPage(page);
+                serial.mySerialB.Ports = new[] { path };
+                serial.mySerialB.PortIndex = 0;
+                serial.mySerialB.Port = path;
+                serial.mySerialB.OnOffEnabled = true;
+                return (Button)serial.mySerialB.Controls.Find("BtnOnOff", true).Single();
+            });
+        }
+
+        /// <summary>
+        /// The open port's USB adapter goes away: the port-list poll notices, the link closes and
+        /// the user is told.
+        /// </summary>
+        [Fact]
+        public void UnpluggingTheOpenPortClosesTheLink()
+        {
+            using (PtyPair pty = new PtyPair())
+            {
+                string usb = "/dev/ttyUSB" + new Random().Next(50, 99);
+                System.Diagnostics.Process ln = System.Diagnostics.Process.Start("ln", "-sf " + pty.ToolPath + " " + usb);
+                ln.WaitForExit();
+                Assert.Equal(0, ln.ExitCode);
+                try
+                {
+                    SerialLinkFixture.WaitUntil(() => System.IO.Ports.SerialPort.GetPortNames().Contains(usb), 5, "port listed");
+                    System.Threading.Thread.Sleep(1500);
+                    Button onOff = ShowParameterPage(usb);
+                    app.Ui(() => onOff.PerformClick());
+                    Assert.True(app.Ui(() => app.Main.IsOpen));
+                }
+                finally
+                {
+                    File.Delete(usb);
+                }
+                SerialLinkFixture.WaitUntil(() => app.Ui(() => Application.OpenForms.OfType<MsgBox2>().Any()), 5, "disconnect message");
+                Assert.False(app.Ui(() => app.Main.IsOpen));
+                app.Ui(() => Application.OpenForms.OfType<MsgBox2>().Single().Controls.Find("pnlButtons", true).Single().Controls.OfType<Button>().First().PerformClick());
+                Assert.True(app.Ui(() => app.Main.TbConnectEnabled));
+            }
+        }
+
+        /// <summary>
         /// The parameter page opens the port through FrmMain, its read request goes out on the
         /// port, the far end's reply comes back as data and reaches the page, and the page closes
         /// the port again.
@@ -49,19 +103,7 @@ namespace DataLink.Desktop.Tests
             {
                 FrmSerial serial = SerialLinkFixture.Field<FrmSerial>(app.Main, "frmSerial");
                 FrmUartSettingsB page = SerialLinkFixture.Field<FrmUartSettingsB>(app.Main, "frmUartSettingsB");
-                Button onOff = app.Ui(() =>
-                {
-                    // A link another test left open is dropped first.
-                    app.Main.serialHelper.Close();
-                    serial.IsOpen = false;
-                    app.Main.Enabled = true;
-                    app.Main.ShowPage(page);
-                    serial.mySerialB.Ports = new[] { pty.ToolPath };
-                    serial.mySerialB.PortIndex = 0;
-                    serial.mySerialB.Port = pty.ToolPath;
-                    serial.mySerialB.OnOffEnabled = true;
-                    return (Button)serial.mySerialB.Controls.Find("BtnOnOff", true).Single();
-                });
+                Button onOff = ShowParameterPage(pty.ToolPath);
                 app.Ui(() => onOff.PerformClick());
                 Assert.True(app.Ui(() => app.Main.IsOpen));
                 Assert.False(app.Ui(() => app.Main.TbConnectEnabled));
