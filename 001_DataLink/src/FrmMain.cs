@@ -34,7 +34,6 @@ namespace DataLink
         private readonly FrmCustomCompare frmCustomCompare;
         private readonly FrmUartSettingsB frmUartSettingsB;
         private readonly FrmFirmware1 frmFirmware1;
-        private readonly List<Form> Pages = new List<Form>();
 
         private MenuStrip MainMenu;
         private ToolStrip ToolBar;
@@ -100,7 +99,6 @@ namespace DataLink
             page.TopLevel = false;
             page.FormBorderStyle = FormBorderStyle.None;
             page.Dock = DockStyle.Fill;
-            Pages.Add(page);
             ToolStripMenuItem item = new ToolStripMenuItem { Name = "Menu" + page.Name, Text = text, Tag = page };
             item.Click += (s, e) => ShowPage(page);
             MainMenu.Items.Add(item);

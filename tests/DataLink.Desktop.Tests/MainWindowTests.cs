@@ -22,6 +22,13 @@ namespace DataLink.Desktop.Tests
         public void EveryPageOpensFromItsMenuEntry()
         {
             FrmSerial serial = SerialLinkFixture.Field<FrmSerial>(app.Main, "frmSerial");
+            // Whatever another test left locked is released first.
+            app.CloseMessages();
+            app.Ui(() =>
+            {
+                app.Main.Enabled = true;
+                app.Main.SetMenuEnabled(null, true);
+            });
             ToolStripMenuItem[] items = app.Ui(() => app.Main.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>().ToArray());
             Assert.Equal(8, items.Length);
             foreach (ToolStripMenuItem item in items)
