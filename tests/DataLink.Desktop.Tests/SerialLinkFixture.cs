@@ -122,9 +122,10 @@ namespace DataLink.Desktop.Tests
                 WaitUntil(() => !Ui(() => Main.IsOpen), 10, "port closed");
             }
             // a page closed while hidden ignores the close, so its reader of the shared MyQueue runs on
-            foreach (Form page in Field<System.Collections.Generic.List<Form>>(Main, "Pages"))
+            foreach (FieldInfo field in typeof(FrmMain).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => typeof(Form).IsAssignableFrom(f.FieldType)))
             {
-                FieldInfo worker = page.GetType().GetField("OnOffWorker", BindingFlags.Instance | BindingFlags.NonPublic);
+                object page = field.GetValue(Main);
+                FieldInfo worker = field.FieldType.GetField("OnOffWorker", BindingFlags.Instance | BindingFlags.NonPublic);
                 (worker?.GetValue(page) as System.ComponentModel.BackgroundWorker)?.CancelAsync();
             }
         }
