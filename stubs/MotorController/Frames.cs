@@ -41,16 +41,16 @@ namespace MotorController
 
         /// <summary>
         /// The 16-byte CAN frames of one sample of one motor on the extended-id protocol: 0x40B
-        /// (volt ×10, temperature ×10, MOS °C), 0x417 and 0x41B (capacitor and motor °C), then the
-        /// main 0x40A (rpm·poles / 10, duty of 32768, current A) that makes the page store the sample.
-        /// Fields as FrmDebugChart reads them.
+        /// (volt ×10, current ×10, MOS °C), 0x417 and 0x41B (capacitor and motor °C), then the main
+        /// 0x40A (rpm·poles / 10, duty of 32768, status) that makes the page store the sample.
+        /// Fields as FrmUartChart and FrmDebugChart show them in their read-outs.
         /// </summary>
         public static IEnumerable<byte[]> CanExtended(Motor m)
         {
             int d = m.Channel & 0x7F;
             byte[] msg2 = new byte[8];
             PutLE(msg2, 0, (int)Math.Round(m.Volt * 10));
-            PutLE(msg2, 2, (int)Math.Round(m.MotorTemp * 10));
+            PutLE(msg2, 2, (int)Math.Round(m.InputCurrent * 10));
             msg2[4] = (byte)Clamp(m.MosTemp, 0, 255);
             yield return Can((0x40B << 8) | d, msg2);
             byte[] msg3 = new byte[8];
@@ -61,7 +61,7 @@ namespace MotorController
             byte[] main = new byte[8];
             PutLE(main, 0, (int)Math.Round(m.PoleRpm / 10));
             PutLE(main, 2, (int)Math.Round(m.Duty * 32767));
-            PutLE(main, 4, (int)Math.Round(m.InputCurrent));
+            PutLE(main, 4, m.Status);
             yield return Can((0x40A << 8) | d, main);
         }
 
