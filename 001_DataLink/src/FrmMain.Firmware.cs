@@ -51,7 +51,7 @@ namespace DataLink
         private readonly List<byte> LinkBuf = new List<byte>();
         private readonly BlockingCollection<byte[]> LinkFrames = new BlockingCollection<byte[]>();
         private System.Windows.Forms.Timer LinkTimer;
-        private string LinkPort;
+        private volatile string LinkPort;
         private volatile bool Connecting;
         private bool LinkReported;
         /// <summary>
@@ -640,6 +640,11 @@ namespace DataLink
 
         private void LinkDataReceived(byte[] data)
         {
+            // only while the upgrade page holds the port
+            if (LinkPort == null)
+            {
+                return;
+            }
             lock (LinkBuf)
             {
                 LinkBuf.AddRange(data);

@@ -63,6 +63,9 @@ namespace DataLink.Desktop.Tests
             Assert.Equal(32 + 1500 + 17, image.Length);
             Assert.Equal(new byte[] { 0x01, 0x0E, 0x1B }, image.Take(3).ToArray());
             Assert.Equal("V104", System.Text.Encoding.ASCII.GetString(image, image.Length - 17, 4));
+            // and is sent in packets of 1024 bytes
+            can.GetType().GetMethod("DoSplit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(can, null);
+            Assert.Equal(new[] { 1024, 525 }, SerialLinkFixture.Field<List<byte[]>>(can, "FirmwareList").Select(p => p.Length).ToArray());
 
             xianshi4 uart = SerialLinkFixture.Field<xianshi4>(Page, "m_xianshi4");
             SetField(uart, "max_con", "AIRCRAFT_ESC_V2");
