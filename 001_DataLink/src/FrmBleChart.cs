@@ -972,9 +972,38 @@ namespace DataLink
         {
             if (Visible && !IsDisposed)
             {
-                // Busy-loops on CancellationPending and ends only after CancelAsync.
+                // Live frames go to slot 0 as channel 1 in mode 7, set up here as the loader sets up
+                // a file's.
+                if (DataList.Count == 0)
+                {
+                    CurrentChannel = 1;
+                    CurrentMode = 7;
+                    Invoke(new Action(() =>
+                    {
+                        CountList.Add(0);
+                        IdList.Add(1);
+                        DataList.Add(new ObservableCollection<BleData>());
+                        InitChart();
+                        InitMember();
+                        ShowReal();
+                    }));
+                }
+                // Takes 32-byte frames off the shared queue until CancelAsync: bytes before an 0xFE
+                // marker are dropped, and ParseBleBuf checks the rest.
+                byte[] marker = new byte[1];
                 while (!OnOffWorker.CancellationPending)
                 {
+                    if (queue.ByteCount() >= 32)
+                    {
+                        queue.DequeueByte(marker, 0, 1);
+                        if (marker[0] == 0xFE)
+                        {
+                            byte[] buf = new byte[32];
+                            buf[0] = 0xFE;
+                            queue.DequeueByte(buf, 1, 31);
+                            ParseBleBuf(buf);
+                        }
+                    }
                 }
             }
         }
