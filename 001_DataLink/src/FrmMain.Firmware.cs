@@ -127,7 +127,7 @@ namespace DataLink
                     frmFirmware1.OnDeviceChange(this, new DeviceChangeEvent { IsConnected = false });
                 }
             }
-            if (port != null && !LinkConnected && !Connecting)
+            if (port != null && !LinkConnected && !Connecting && !IsFastMode)
             {
                 Connecting = true;
                 Task.Run(() =>
@@ -146,10 +146,6 @@ namespace DataLink
 
         private void ConnectLink()
         {
-            if (IsFastMode)
-            {
-                return;
-            }
             if (!SetLinkMode(CurrentMode))
             {
                 if (!LinkReported)
