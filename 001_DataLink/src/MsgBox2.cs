@@ -213,6 +213,10 @@ namespace DataLink {
         /// be at least 1. The box closes once, on the first tick.
         /// </summary>
         public static void Show2(IWin32Window owner, string text, string caption, int time) {
+            // A timer left running here would tick on and close the boxes shown after this one.
+            if (timer != null) {
+                timer.Enabled = false;
+            }
             timer = new Timer() {
                 Interval = time
             };

@@ -18,6 +18,9 @@ namespace DataLink.Desktop.Tests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
+        /// <summary>What the last pressed button's handler threw, if anything.</summary>
+        public static Exception ClickError { get; private set; }
+
         /// <summary>Clicks the main menu entry of page.</summary>
         public static void OpenFromMenu(this SerialLinkFixture app, Form page)
         {
@@ -36,6 +39,7 @@ namespace DataLink.Desktop.Tests
         public static ManualResetEvent Press(this SerialLinkFixture app, string button, Form page = null)
         {
             ManualResetEvent done = new ManualResetEvent(false);
+            ClickError = null;
             Button b = app.Ui(() =>
             {
                 Control column = SerialLinkFixture.Field<FrmSerial>(app.Main, "frmSerial").Controls.Find("LeftTopPanel", true).Single().Controls[0];
@@ -47,6 +51,10 @@ namespace DataLink.Desktop.Tests
                 try
                 {
                     b.PerformClick();
+                }
+                catch (Exception ex)
+                {
+                    ClickError = ex;
                 }
                 finally
                 {
@@ -73,6 +81,7 @@ namespace DataLink.Desktop.Tests
         public static void AnswerFile(this SerialLinkFixture app, Form dialog, params string[] paths)
         {
             Assert.Equal("DialogForm", dialog.GetType().Name);
+            RepairRecentlyUsed();
             app.Ui(() =>
             {
                 FileDialog owner = (FileDialog)dialog.GetType().GetField("owner", Any).GetValue(dialog);
@@ -80,6 +89,27 @@ namespace DataLink.Desktop.Tests
                 name.Text = paths.Length == 1 ? paths[0] : string.Join(" ", paths.Select(p => "\"" + p + "\""));
                 ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(owner)).PerformClick();
             });
+        }
+
+        /// <summary>
+        /// Mono's file dialog adds each chosen file to ~/.recently-used, rewriting it without
+        /// truncating it, so a list that shrinks leaves a tail that is no longer XML; the next
+        /// dialog then fails on reading it. A broken list is removed before the dialog is answered.
+        /// </summary>
+        private static void RepairRecentlyUsed()
+        {
+            string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".recently-used");
+            try
+            {
+                new System.Xml.XmlDocument().Load(path);
+            }
+            catch (System.Xml.XmlException)
+            {
+                File.Delete(path);
+            }
+            catch (IOException)
+            {
+            }
         }
 
         /// <summary>Answers the motor dialog: 14 poles, ratio 1 (the stand-in motor).</summary>
@@ -131,6 +161,7 @@ namespace DataLink.Desktop.Tests
                     message = app.AnswerMessage(dialog);
                 }
             }
+            Assert.Null(ClickError);
             return message;
         }
 
@@ -148,6 +179,7 @@ namespace DataLink.Desktop.Tests
             {
                 message = app.AnswerMessage(dialog);
             }
+            Assert.Null(ClickError);
             return message;
         }
 
