@@ -13,7 +13,7 @@ namespace Scale.StandIn
     /// The scale: its identity, stored sessions, settings and live weight, and the SCP command set
     /// the app uses for identification, session listing and session download.
     /// </summary>
-    public class ScpScale
+    public partial class ScpScale
     {
         static readonly Encoding Latin1 = Encoding.GetEncoding("ISO-8859-1");
 
@@ -38,7 +38,7 @@ namespace Scale.StandIn
         public int DateFormatIndex { get; set; } = 3;
         /// <summary>False for devices that answer without a CRC tail ("[text]").</summary>
         public bool SendsCrc { get; set; } = true;
-        /// <summary>Live weight in the current units; RW answers it, prefixed "U" while unstable.</summary>
+        /// <summary>Live load in the current units; RW answers it as calibrated (see Reading), prefixed "U" while unstable.</summary>
         public decimal Weight { get; set; }
         public bool WeightStable { get; set; } = true;
 
@@ -213,7 +213,7 @@ namespace Scale.StandIn
                 case "SOCU": return CustomFields.Count.ToString(CultureInfo.InvariantCulture);
                 case "FN": return Records(1);
                 case "FN5": return Records(5);
-                case "RW": return (WeightStable ? "" : "U") + Weight.ToString(CultureInfo.InvariantCulture);
+                case "RW": return (WeightStable ? "" : "U") + Reading.ToString(CultureInfo.InvariantCulture);
             }
 
             if (c.StartsWith("TTSBP_ON")) return null;
@@ -255,6 +255,8 @@ namespace Scale.StandIn
                 _readCursor = from;
                 return null;
             }
+
+            if (TryCalibrationCommand(c, out var calibrationReply)) return calibrationReply;
 
             var key = Settings.Keys.Where(k => c.StartsWith(k)).OrderByDescending(k => k.Length).FirstOrDefault();
             if (key != null)

@@ -965,6 +965,30 @@ namespace DataLink.UI.Translations {
             }
         }
 
+        public static string SpanCalibrationLoadbarCapacityMessageOne {
+            get {
+                return ResourceManager.GetString("SpanCalibrationLoadbarCapacityMessageOne", resourceCulture);
+            }
+        }
+
+        public static string SpanCalibrationTestWeightValueMessageThree {
+            get {
+                return ResourceManager.GetString("SpanCalibrationTestWeightValueMessageThree", resourceCulture);
+            }
+        }
+
+        public static string SpanCalibrationTestWeightCalibrationMessage {
+            get {
+                return ResourceManager.GetString("SpanCalibrationTestWeightCalibrationMessage", resourceCulture);
+            }
+        }
+
+        public static string SpanCalibrationSuccessMessage {
+            get {
+                return ResourceManager.GetString("SpanCalibrationSuccessMessage", resourceCulture);
+            }
+        }
+
         public static string UPLOAD {
             get {
                 return ResourceManager.GetString("UPLOAD", resourceCulture);

@@ -193,6 +193,26 @@ namespace DataLink.UI.Views
             DrawText(canvas, e.Info);
         }
 
+        float _animationAngle;
+
+        /// <summary>
+        /// While the weight settles, a short green arc runs round the ring, a step per frame;
+        /// otherwise the layer is left clear.
+        /// </summary>
+        private void Animation_PaintSurface(object sender, SKPaintSurfaceEventArgs e)
+        {
+            canvasDone = false;
+            var canvas = e.Surface.Canvas;
+            canvas.Clear();
+            animationLayerNeedsCleanup = false;
+            if (IsAnimating && _bounds != null)
+            {
+                _animationAngle = (_animationAngle + 6) % 360;
+                canvas.DrawArc(_bounds.Value, _animationAngle, 45, false, palette.OutterCircleColorGreen);
+            }
+            canvasDone = true;
+        }
+
         private SKPoint PointFromCentre(SKPoint centre, float radius, float angle)
         {
             // Sin drives X and Cos drives Y, so angle 0 points straight down from the centre and a

@@ -2,7 +2,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DataLink.UI.Pages.SessionRecording
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SessionRecordingDiagnosticsPage
     {
         public SessionRecordingDiagnosticsPage()

@@ -1,8 +1,6 @@
 using System;
 using DataLink.UI.ViewModels.SessionRecording;
 using DataLink.CrossCutting;
-using DataLink.Hardware.Services.Interfaces;
-using DataLink.Hardware.Services;
 using Rg.Plugins.Popup.Pages;
 using DataLink.Services.Interfaces;
 using DataLink.Services;
