@@ -54,12 +54,15 @@ namespace DataLink.Desktop.Tests
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
-        /// <summary>Shows page and points its port picker at path.</summary>
+        /// <summary>Shows page (unless it is showing already) and points its port picker at path.</summary>
         public void Open(Form page, string path)
         {
             Ui(() =>
             {
-                Main.ShowPage(page);
+                if (!page.Visible)
+                {
+                    Main.ShowPage(page);
+                }
                 FrmSerial serial = Field<FrmSerial>(Main, "frmSerial");
                 serial.mySerialA.Ports = new[] { path };
                 serial.mySerialA.PortIndex = 0;
