@@ -2,35 +2,57 @@ using System;
 using System.Linq;
 using Android.App;
 using Android.Content;
+using Android.OS;
 using DataLink.Droid;
 using Xamarin.Forms;
 
 namespace AndroidHost
 {
     /// <summary>
-    /// Starts the app as Android would: the application object first, then MainActivity through
-    /// onCreate, onStart and onResume (MainActivity.OnCreate ends in LoadApplication(new App())).
-    /// Then prints the page on screen as a tree of its elements and their texts.
+    /// Starts the app as Android would, on the main thread: the application object first, then
+    /// MainActivity through onCreate, onStart and onResume (MainActivity.OnCreate ends in
+    /// LoadApplication(new App())). Then prints the page on screen as a tree of its elements and
+    /// their texts.
     /// </summary>
     public static class Program
     {
         public static int Main(string[] args)
         {
-            var activity = Start();
+            // As Android's process start does: this thread becomes the main (UI) thread, the app
+            // starts from its queue, and the queue runs until the page has been printed.
+            Looper.PrepareMainLooper();
+            var result = 1;
+            new Handler(Looper.MainLooper).Post(() =>
+            {
+                try
+                {
+                    var activity = Start();
 
-            var page = Xamarin.Forms.Application.Current?.MainPage;
-            Console.WriteLine($"Activity: {activity.GetType().FullName} ({activity.State})");
-            Console.WriteLine($"Application: {Xamarin.Forms.Application.Current?.GetType().FullName}");
-            Console.WriteLine($"Cloud service: {DataLink.Constants.Environment?.LivestockBaseUrl}");
-            Console.WriteLine("Page on screen:");
-            Print(page, 1);
+                    var page = Xamarin.Forms.Application.Current?.MainPage;
+                    Console.WriteLine($"Activity: {activity.GetType().FullName} ({activity.State})");
+                    Console.WriteLine($"Application: {Xamarin.Forms.Application.Current?.GetType().FullName}");
+                    Console.WriteLine($"Cloud service: {DataLink.Constants.Environment?.LivestockBaseUrl}");
+                    Console.WriteLine("Page on screen:");
+                    Print(page, 1);
+                    result = page == null ? 1 : 0;
+                }
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine(e);
+                }
+                finally
+                {
+                    Looper.MainLooper.Quit();
+                }
+            });
+            Looper.Loop();
 
-            return page == null ? 1 : 0;
+            return result;
         }
 
         /// <summary>
         /// Creates MainApplication and MainActivity through the stand-in's Instrumentation and runs
-        /// their lifecycle up to a resumed, focused activity.
+        /// their lifecycle up to a resumed, focused activity. Call it on the main looper's thread.
         /// </summary>
         public static MainActivity Start()
         {

@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
+using Android.OS;
 using DataLink.Cloud;
 using DataLink.Cloud.EventLogging;
 using DataLink.Cloud.MiHubLivestock;
@@ -21,41 +23,63 @@ using Xunit;
 namespace DataLink.Tests
 {
     /// <summary>
-    /// Starts the app as the Android host does: MainApplication, then MainActivity through
-    /// onCreate/onStart/onResume, whose OnCreate runs LoadApplication(new App()).
+    /// Starts the app as the Android host does, on the stand-in's main thread: MainApplication,
+    /// then MainActivity through onCreate/onStart/onResume, whose OnCreate runs
+    /// LoadApplication(new App()).
     /// </summary>
     public static class AppStart
     {
-        private static readonly object gate = new object();
-
         public static MainActivity Start(EnvironmentType? savedEnvironment = null)
         {
-            lock (gate)
+            var started = new TaskCompletionSource<MainActivity>();
+            new Handler(Looper.MainLooper).Post(() =>
             {
-                if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DATALINK_LOCAL_STORAGE")))
+                try
                 {
-                    PCLStorage.FileSystem.LocalStoragePath = Path.Combine(Path.GetTempPath(), "DataLink.Tests.AppStart." + Environment.ProcessId);
+                    started.SetResult(StartOnMainThread(savedEnvironment));
                 }
-
-                var instrumentation = new Instrumentation();
-                var application = instrumentation.NewApplication(typeof(MainApplication), "com.example.datalink");
-                instrumentation.CallApplicationOnCreate(application);
-
-                if (savedEnvironment.HasValue)
+                catch (Exception e)
                 {
-                    var retrieval = new ApplicationModelRetrievalService();
-                    var state = retrieval.GetApplicationState();
-                    state.Environment = savedEnvironment.Value;
-                    retrieval.SaveApplicationState(state);
+                    started.SetException(e);
                 }
-
-                var activity = (MainActivity)instrumentation.NewActivity(typeof(MainActivity), application, new Intent("android.intent.action.MAIN"));
-                instrumentation.CallActivityOnCreate(activity, null);
-                instrumentation.CallActivityOnStart(activity);
-                instrumentation.CallActivityOnResume(activity);
-                return activity;
-            }
+            });
+            return started.Task.GetAwaiter().GetResult();
         }
+
+        private static MainActivity StartOnMainThread(EnvironmentType? savedEnvironment)
+        {
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DATALINK_LOCAL_STORAGE")))
+            {
+                PCLStorage.FileSystem.LocalStoragePath = Path.Combine(Path.GetTempPath(), "DataLink.Tests.AppStart." + Environment.ProcessId);
+            }
+
+            var instrumentation = new Instrumentation();
+            var application = instrumentation.NewApplication(typeof(MainApplication), "com.example.datalink");
+            instrumentation.CallApplicationOnCreate(application);
+
+            if (savedEnvironment.HasValue)
+            {
+                var retrieval = new ApplicationModelRetrievalService();
+                var state = retrieval.GetApplicationState();
+                state.Environment = savedEnvironment.Value;
+                retrieval.SaveApplicationState(state);
+            }
+
+            var activity = (MainActivity)instrumentation.NewActivity(typeof(MainActivity), application, new Intent("android.intent.action.MAIN"));
+            instrumentation.CallActivityOnCreate(activity, null);
+            instrumentation.CallActivityOnStart(activity);
+            instrumentation.CallActivityOnResume(activity);
+            return activity;
+        }
+    }
+
+    /// <summary>
+    /// Tests that start the app share its process-wide state (Forms' current application, the
+    /// registered services, the main thread), so they run alone.
+    /// </summary>
+    [CollectionDefinition("App", DisableParallelization = true)]
+    public class AppCollection
+    {
     }
 
     [Collection("App")]
