@@ -152,7 +152,7 @@ namespace DataLink.Tests
         {
             AppStart.Start();
 
-            Assert.Null(BasicDependencyService.Get<ICloudSynchroniser>());
+            Assert.Null(BasicDependencyService.Get<ILocalNotifications>());
         }
     }
 }
