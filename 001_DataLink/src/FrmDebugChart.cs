@@ -505,6 +505,9 @@ namespace DataLink
 
             if (this.SecondParent.IsOpen == false)
             {
+                // Cleared before the port opens: the stop of an earlier session leaves it set, and an
+                // ack read while it is set waits on this thread, which the handshake below holds.
+                Rec_ack = false;
                 //是否保存数据
                 if (DataList.Count > 0 && DataList[0].Count > 0)
                 {
@@ -518,7 +521,6 @@ namespace DataLink
                 }
 
                 BtnLoadSet.Enabled = true;
-                Rec_ack = false;
                 int aa = 0;
                 byte[] buf_1_1 = { 0xA8, 0x15, 0x00, 0x00, 0x07, 0x4C, 0xFF, 0x8A };
                 // This handshake runs on the UI thread and blocks it. It tries up to 20 times at
