@@ -122,6 +122,13 @@ namespace DataLink.Desktop.Tests
                     Assert.Equal(0, device.Motors[1].ThrottleIn);
 
                     app.Ui(() => SerialLinkFixture.Field<RadioButton>(page, "RbClose").Checked = true);
+                    Stop(page);
+                    SerialLinkFixture.WaitUntil(() => !device.Capturing, 5, "debug stop command");
+
+                    // a second session after the stop connects again
+                    app.ClickOnOff(page);
+                    app.AnswerMotorDialog();
+                    SerialLinkFixture.WaitUntil(() => device.Capturing, 10, "second debug start command");
                 }
                 finally
                 {
