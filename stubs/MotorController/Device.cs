@@ -149,8 +149,10 @@ namespace MotorController
                         len = 4;
                         break;
                     }
-                    // A8 cmd ... crc(lo, hi) 8A, CRC poly 0x1021 over everything before it
-                    for (int p = 5; p < b.Length && p < 64; p++)
+                    // A8 cmd ... crc(lo, hi) 8A, CRC poly 0x1021 over everything before it; up to 64
+                    // bytes, or as long as a length in byte 2 makes it
+                    int limit = Math.Max(64, b[2] + 6);
+                    for (int p = 5; p < b.Length && p < limit; p++)
                     {
                         if (b[p] == 0x8A && Checksums.Matches(b, p - 2, Checksums.Crc1021(b, 0, p - 2)))
                         {
@@ -158,7 +160,7 @@ namespace MotorController
                             break;
                         }
                     }
-                    if (len == 0 && b.Length < 64) return false;
+                    if (len == 0 && b.Length < limit) return false;
                     break;
                 case 0xF1:
                     if (b.Length < 16) return false;
