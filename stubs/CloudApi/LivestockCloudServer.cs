@@ -22,7 +22,7 @@ namespace CloudApi
     /// The server. Start it on a port (0 picks a free one), call the app against <see cref="BaseUrl"/>,
     /// then Stop (or Dispose) it.
     /// </summary>
-    public class LivestockCloudServer : IDisposable
+    public partial class LivestockCloudServer : IDisposable
     {
         public const int DefaultPort = 5080;
 
@@ -169,6 +169,8 @@ namespace CloudApi
                 return Authorised(request, user => UpdateFarm(user, int.Parse(m.Groups[1].Value), body));
             if (method == "PATCH" && (m = Regex.Match(path, @"^/odata/Users\('([^']*)'\)$", RegexOptions.IgnoreCase)).Success)
                 return Authorised(request, user => UpdateUser(user, m.Groups[1].Value, body));
+            if (TryRouteSessionUploads(method, path, request, body, out var sessionReply))
+                return sessionReply;
             return Reply.Error(404, "No such resource.");
         }
 

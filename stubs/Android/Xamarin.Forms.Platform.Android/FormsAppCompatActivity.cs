@@ -91,7 +91,7 @@ namespace Xamarin.Forms.Platform.Android
                 : new DefaultRenderer(this);
             renderer.SetElement(element);
             var group = (global::Android.Views.ViewGroup)renderer.View;
-            foreach (var child in ((IElementController)element).LogicalChildren.OfType<VisualElement>())
+            foreach (var child in ((IElementController)element).LogicalChildren.OfType<VisualElement>().ToList())
                 group.AddView(RendererFor(child));
             return renderer.View;
         }

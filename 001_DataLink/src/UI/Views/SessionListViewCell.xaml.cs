@@ -1,6 +1,5 @@
 using System;
 using DataLink.UI.ViewModels;
-using Rg.Plugins.Popup.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using static DataLink.UI.ViewModels.SessionViewModel;
@@ -44,6 +43,8 @@ namespace DataLink.UI.Views
 
             _viewModel = BindingContext is SessionViewModel
                 ? (SessionViewModel)BindingContext : null;
+            if (_viewModel != null)
+                _viewModel.PropertyChanged += _viewModel_PropertyChanged;
         }
 
         private void _viewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)

@@ -2,7 +2,6 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using DataLink.UI.ViewModels.Transactions;
-using DataLink.UI.Controls;
 
 namespace DataLink.UI.Pages.Transactions
 {
