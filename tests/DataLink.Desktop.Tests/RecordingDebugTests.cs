@@ -130,5 +130,41 @@ namespace DataLink.Desktop.Tests
             }
             Directory.Delete(dir, true);
         }
+
+        [Fact]
+        public void DebugSessionAutosavesAndTheFileLoadsBack()
+        {
+            string saved;
+            using (PtyPair pty = new PtyPair())
+            using (Device device = new Device(pty.DevicePath, StreamKind.Auto))
+            {
+                device.Start();
+                app.StartSession(page, pty.ToolPath);
+                try
+                {
+                    SerialLinkFixture.WaitUntil(() => device.Capturing, 10, "debug session");
+                    // Full throttle on channel 1, so the recording changes from sample to sample.
+                    app.Ui(() => SerialLinkFixture.Field<RadioButton>(page, "RbHigh").Checked = true);
+                    saved = app.AutoSave(page);
+                }
+                finally
+                {
+                    app.ClickOnOff(page);
+                    SerialLinkFixture.WaitUntil(() => !app.Ui(() => app.Main.IsOpen), 10, "port closed");
+                    app.CloseMessages();
+                }
+            }
+            string copy = Path.Combine(RecordingSteps.NewFolder(), "auto.csv");
+            File.Copy(saved, copy);
+            File.Delete(saved);
+            Assert.StartsWith("1-包号,1-转速,1-油门,1-电流,1-电压", File.ReadLines(copy).First().TrimStart('\uFEFF'));
+            // Channel 1's rows: those whose first cell is filled (channels may differ by a sample).
+            int rows = File.ReadLines(copy).Skip(1).Count(l => !l.StartsWith(","));
+            Assert.Null(app.Load(page, copy));
+            Drone[] channel1 = Data()[0];
+            Assert.Equal(rows, channel1.Length);
+            Assert.All(channel1, d => Assert.InRange(d.Volt, 40, 51));
+            Directory.Delete(Path.GetDirectoryName(copy), true);
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -217,6 +218,41 @@ namespace DataLink.Desktop.Tests
                     app.AnswerMessage(dialog);
                 }
             }
+        }
+
+        /// <summary>
+        /// Runs the autosave timer of the live page every second instead of every 30 minutes and
+        /// returns the first file it writes.
+        /// </summary>
+        public static string AutoSave(this SerialLinkFixture app, Form page)
+        {
+            List<string> before = AutoSaved().ToList();
+            app.Ui(() =>
+            {
+                System.Windows.Forms.Timer timer = SerialLinkFixture.Field<System.Windows.Forms.Timer>(page, "AutoSave");
+                timer.Stop();
+                timer.Interval = 1000;
+                timer.Start();
+            });
+            string saved = null;
+            SerialLinkFixture.WaitUntil(() => (saved = AutoSaved().Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0)) != null, 20, "an autosaved file");
+            return saved;
+        }
+
+        /// <summary>
+        /// The files the pages autosaved. A page names them by plain string concatenation, base
+        /// directory + "AutoSave\\" + time: with MONO_IOMAP=all that is a file in the AutoSave
+        /// folder, without it a file whose name starts with "AutoSave\\".
+        /// </summary>
+        private static IEnumerable<string> AutoSaved()
+        {
+            string prefix = AppDomain.CurrentDomain.BaseDirectory + "AutoSave";
+            IEnumerable<string> files = Directory.GetFiles(Path.GetDirectoryName(prefix), "*.csv").Where(f => f.StartsWith(prefix + "\\"));
+            if (Directory.Exists(prefix))
+            {
+                files = files.Concat(Directory.GetFiles(prefix, "*.csv"));
+            }
+            return files;
         }
 
         /// <summary>A fresh folder for one test's files.</summary>

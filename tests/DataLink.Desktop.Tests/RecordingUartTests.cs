@@ -100,7 +100,6 @@ namespace DataLink.Desktop.Tests
         [Fact]
         public void LiveSessionAutosavesUnderAutoSaveAndTheFileLoadsBack()
         {
-            DateTime start = DateTime.Now.AddSeconds(-1);
             using (PtyPair pty = new PtyPair())
             using (Device device = new Device(pty.DevicePath, StreamKind.Uart))
             {
@@ -109,15 +108,7 @@ namespace DataLink.Desktop.Tests
                 string saved = null;
                 try
                 {
-                    // The page's autosave timer runs every 30 minutes; here every second.
-                    app.Ui(() =>
-                    {
-                        Timer timer = SerialLinkFixture.Field<Timer>(page, "AutoSave");
-                        timer.Stop();
-                        timer.Interval = 1000;
-                        timer.Start();
-                    });
-                    SerialLinkFixture.WaitUntil(() => (saved = AutoSaved(start)) != null, 20, "an autosaved file");
+                    saved = app.AutoSave(page);
                 }
                 finally
                 {
@@ -142,22 +133,6 @@ namespace DataLink.Desktop.Tests
                 File.Delete(saved);
                 Directory.Delete(Path.GetDirectoryName(copy), true);
             }
-        }
-
-        /// <summary>
-        /// The newest file the page autosaved since start. The page names it by plain string
-        /// concatenation, base directory + "AutoSave\\" + time: with MONO_IOMAP=all that is a file in
-        /// the AutoSave folder, without it a file whose name starts with "AutoSave\\".
-        /// </summary>
-        private static string AutoSaved(DateTime start)
-        {
-            string prefix = AppDomain.CurrentDomain.BaseDirectory + "AutoSave";
-            IEnumerable<string> files = Directory.GetFiles(Path.GetDirectoryName(prefix), "*.csv").Where(f => f.StartsWith(prefix + "\\"));
-            if (Directory.Exists(prefix))
-            {
-                files = files.Concat(Directory.GetFiles(prefix, "*.csv"));
-            }
-            return files.Where(f => File.GetLastWriteTime(f) >= start && new FileInfo(f).Length > 0).OrderBy(File.GetLastWriteTime).LastOrDefault();
         }
     }
 }
