@@ -10,6 +10,7 @@ namespace DataLink.UI.Pages
         public PrimaryTabbedPage()
         {
             App.LatestPageConstructor = GetType().Name;
+            Children.Add(new NavigationPage(new SetupDevicesPage()) { Title = "Devices" });
             AddTabs();
         }
 

@@ -20,7 +20,7 @@ using Xamarin.Forms.Xaml;
 
 namespace DataLink.UI.Pages
 {
-    [XamlCompilation(compilation: XamlCompilationOptions.Compile)]
+    [XamlCompilation(xamlCompilationOptions: XamlCompilationOptions.Compile)]
     public partial class SetupDevicesPage
     {
         readonly WifiConnectPage

@@ -83,7 +83,7 @@ namespace DataLink.UI.ViewModels
 							return;
 						break;
 				}
-				if (new[] { nameof(Device.IsConnecting), nameof(Device.IsConnected), nameof(IHardwareDevice.IsInitialisingBleScale) }.Contains(e.PropertyName)) {
+				if (new[] { nameof(Device.IsConnecting), nameof(Device.IsConnected), nameof(DeviceListViewModel.IsInitialisingBleScale) }.Contains(e.PropertyName)) {
 					_totalSessionCount = -1;
 					OnPropertyChanged(nameof(ShowsSpinner));
 					OnPropertyChanged(nameof(ButtonActionText));
@@ -111,7 +111,7 @@ namespace DataLink.UI.ViewModels
 
 			// Clicks are ignored while this row shows a spinner or while the list is blocking
 			// clicks. This prevents two connects from overlapping.
-			OnClickCommand = new Command(async delegate 
+			OnClickCommand = new Command(async delegate ()
 			{
 				if (ShowsSpinner || upperModel.BlockDeviceClickHandling)
 					return;
