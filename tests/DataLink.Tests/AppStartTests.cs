@@ -31,6 +31,11 @@ namespace DataLink.Tests
     {
         public static MainActivity Start(EnvironmentType? savedEnvironment = null)
         {
+            if (Looper.MainLooper.IsCurrentThread)
+            {
+                return StartOnMainThread(savedEnvironment);
+            }
+
             var started = new TaskCompletionSource<MainActivity>();
             new Handler(Looper.MainLooper).Post(() =>
             {
