@@ -171,6 +171,8 @@ namespace CloudApi
                 return Authorised(request, user => UpdateUser(user, m.Groups[1].Value, body));
             if (TryRouteSessionUploads(method, path, request, body, out var sessionReply))
                 return sessionReply;
+            if (TryRouteAnimalMovements(method, path, body, out var movementReply))
+                return movementReply;
             return Reply.Error(404, "No such resource.");
         }
 
