@@ -227,15 +227,25 @@ namespace DataLink.Desktop.Tests
         public static string AutoSave(this SerialLinkFixture app, Form page)
         {
             List<string> before = AutoSaved().ToList();
-            app.Ui(() =>
+            System.Windows.Forms.Timer timer = SerialLinkFixture.Field<System.Windows.Forms.Timer>(page, "AutoSave");
+            int interval = app.Ui(() => timer.Interval);
+            Action<int> every = ms => app.Ui(() =>
             {
-                System.Windows.Forms.Timer timer = SerialLinkFixture.Field<System.Windows.Forms.Timer>(page, "AutoSave");
                 timer.Stop();
-                timer.Interval = 1000;
+                timer.Interval = ms;
                 timer.Start();
             });
+            every(1000);
             string saved = null;
-            SerialLinkFixture.WaitUntil(() => (saved = AutoSaved().Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0)) != null, 20, "an autosaved file");
+            try
+            {
+                SerialLinkFixture.WaitUntil(() => (saved = AutoSaved().Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0)) != null, 20, "an autosaved file");
+            }
+            finally
+            {
+                // Back to the page's own period, which later sessions start the timer with.
+                every(interval);
+            }
             return saved;
         }
 
