@@ -57,6 +57,7 @@ namespace DataLink.Droid.Classes
                 BasicDependencyService.RegisterSingleton<IMiHubLivestockService>(()=>new MiHubLivestockService(BasicDependencyService.Get<IApplicationModelRetrieval>(), BasicDependencyService.Get<IVersionCheck>()));
                 BasicDependencyService.RegisterSingleton<IKeyboardService>(() => new Classes.KeyboardService());
                 BasicDependencyService.RegisterSingleton<IAnimalMovementNotificationService>(() => new AnimalMovementNotificationService());
+                BasicDependencyService.RegisterSingleton<ICloudSynchroniser>(() => new CloudSynchroniser());
                 
 
                 // Registered with Register rather than RegisterSingleton, unlike every other
