@@ -45,6 +45,9 @@ namespace DataLink.Tests
 
         static TableSection Section(SetupDevicesPage page, int index) => Table(page)[index];
 
+        static DeviceListViewModel DeviceList(SetupDevicesPage page) =>
+            (DeviceListViewModel)typeof(SetupDevicesPage).GetField("_deviceListViewModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+
         static void Tap(Cell cell) => onTapped.Invoke(cell, null);
 
         static void TapModel(SetupDevicesPage page, string model) =>
@@ -108,7 +111,7 @@ namespace DataLink.Tests
                 var row = viewModel.ConnectedDevices.Single(c => c.DeviceNumber == "2002");
 
                 row.OnClickCommand.Execute(null);
-                await Until(() => row.ButtonActionText == T.DeviceListCellViewModelSessions && row.ActionText != "" && !row.ShowsSpinner, "the download");
+                await Until(() => row.ButtonActionText == T.DeviceListCellViewModelSessions && row.ActionText != "" && !row.ShowsSpinner && !DeviceList(page).BlockDeviceClickHandling, "the download");
                 var text = row.ActionText;
 
                 // A second click on the connected scale opens its sessions.
@@ -146,7 +149,7 @@ namespace DataLink.Tests
                 TapModel(page, "XRS2i");
                 await Until(() => viewModel.ConnectedDevices.Any(c => c.DeviceNumber == "3003") && !viewModel.IsRefreshing, "the scan");
                 var row = viewModel.ConnectedDevices.Single(c => c.DeviceNumber == "3003");
-                var list = (DeviceListViewModel)typeof(SetupDevicesPage).GetField("_deviceListViewModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                var list = DeviceList(page);
 
                 row.OnClickCommand.Execute(null);
                 await Until(() => list.BlockDeviceClickHandling, "the connect to start", 5);

@@ -133,9 +133,19 @@ namespace DataLink.UI.ViewModels.DeviceList
                     return false;
             }
 
-            // A driver scans once at a time, and none scans while a connection is being made.
-            if (driver.IsScanning || Status == ModelStatus.Connecting || Status == ModelStatus.Disconnecting)
+            // No scan starts while a connection is being made.
+            if (Status == ModelStatus.Connecting || Status == ModelStatus.Disconnecting)
                 return true;
+
+            // A driver scans once at a time: a scan already running is waited for and its
+            // devices are listed.
+            if (driver.IsScanning)
+            {
+                while (driver.IsScanning)
+                    await Task.Delay(100);
+                ListDevices(driver);
+                return true;
+            }
 
             var statusBefore = Status;
             try
@@ -146,13 +156,7 @@ namespace DataLink.UI.ViewModels.DeviceList
                 if (!driver.IsAdapterOn)
                     await driver.TurnOnAdapterAsync();
                 await driver.PerformScanForDevicesAsync(ScanDuration);
-
-                var filters = _scans[driver];
-                foreach (var device in driver.Devices.ToList())
-                {
-                    if (!Devices.Contains(device) && filters.Any(f => f(device.Name ?? "")))
-                        Devices.Add(device);
-                }
+                ListDevices(driver);
             }
             finally
             {
@@ -161,6 +165,19 @@ namespace DataLink.UI.ViewModels.DeviceList
                     Status = statusBefore == ModelStatus.Scanning ? ModelStatus.Idle : statusBefore;
             }
             return true;
+        }
+
+        /// <summary>
+        /// Adds the driver's devices that a scan asked for and that are not listed yet.
+        /// </summary>
+        void ListDevices(IHardwareDriver driver)
+        {
+            var filters = _scans[driver];
+            foreach (var device in driver.Devices.ToList())
+            {
+                if (!Devices.Contains(device) && filters.Any(f => f(device.Name ?? "")))
+                    Devices.Add(device);
+            }
         }
 
         /// <summary>
