@@ -1,10 +1,11 @@
+using DataLink.Services;
+using DataLink.UI.Pages.Settings;
 using Xamarin.Forms;
 
 namespace DataLink.UI.Pages
 {
     /// <summary>
-    /// The settings opened from the device pages' gear button. Its contents come with the
-    /// settings work; until then it is an empty page with its title.
+    /// The settings opened from the device pages' gear button: the livestock integrations' settings pages.
     /// </summary>
     public class SettingsPage : ContentPage
     {
@@ -12,6 +13,17 @@ namespace DataLink.UI.Pages
         {
             App.LatestPageConstructor = GetType().Name;
             Title = "Settings";
+
+            var nlis = new TextCell { Text = Translations.Translations.NlisSettingsPageTitle };
+            nlis.Tapped += async (sender, e) => await Navigation.PushAsync(new NlisSettingsPage(ApplicationHelper.GetApplicationState()));
+            var nait = new TextCell { Text = "NAIT settings" };
+            nait.Tapped += async (sender, e) => await Navigation.PushAsync(new NaitSettingsPage(ApplicationHelper.GetApplicationState()));
+
+            Content = new TableView
+            {
+                Intent = TableIntent.Settings,
+                Root = new TableRoot { new TableSection { nlis, nait } }
+            };
         }
 
         protected override void OnAppearing()
