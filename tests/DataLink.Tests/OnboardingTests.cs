@@ -297,7 +297,10 @@ namespace DataLink.Tests
             }
         }
 
-        private static Task<TResult> OnMain<TResult>(Func<TResult> func)
+        /// <summary>
+        /// Runs the work on Android's main thread (bounded, so a stuck main thread fails the test).
+        /// </summary>
+        private static async Task<TResult> OnMain<TResult>(Func<TResult> func)
         {
             var done = new TaskCompletionSource<TResult>(TaskCreationOptions.RunContinuationsAsynchronously);
             new Handler(Looper.MainLooper).Post(() =>
@@ -311,7 +314,11 @@ namespace DataLink.Tests
                     done.SetException(e);
                 }
             });
-            return done.Task;
+            if (await Task.WhenAny(done.Task, Task.Delay(TimeSpan.FromSeconds(30))) != done.Task)
+            {
+                throw new TimeoutException("The main thread did not run the work");
+            }
+            return await done.Task;
         }
 
         private static Task OnMain(Action action) => OnMain(() => { action(); return true; });
