@@ -45,7 +45,7 @@ namespace DataLink.Tests
                 scale.Weight = 398m;
                 await LiveWeightTestSupport.Until(() => weightLabel.Text == "398", "the next weight");
                 var shown = (weightLabel.Text, view.FindByName<Label>("UnitsLabel").Text, viewModel.NumberOfRecords);
-                await page.Navigation.PopModalAsync();
+                await LiveWeightTestSupport.CloseAsync(page);
                 return shown;
             });
 
@@ -146,7 +146,7 @@ namespace DataLink.Tests
                 await LiveWeightTestSupport.Until(() => page.Navigation.NavigationStack.Last() is SessionRecordingDiagnosticsPage, "the diagnostics page");
                 var viewModel = (SessionRecordingDiagnosticsViewModel)page.Navigation.NavigationStack.Last().BindingContext;
                 await viewModel.Loading;
-                await page.Navigation.PopModalAsync();
+                await LiveWeightTestSupport.CloseAsync(page);
                 return viewModel;
             });
 
@@ -237,6 +237,15 @@ namespace DataLink.Tests
         public static void Appearing(Page page) => ((IPageController)page).SendAppearing();
 
         public static void Disappearing(Page page) => ((IPageController)page).SendDisappearing();
+
+        /// <summary>
+        /// Closes the live weight page (its live reading stops as it disappears).
+        /// </summary>
+        public static Task CloseAsync(LiveWeightPage page)
+        {
+            Disappearing(page);
+            return Application.Current.MainPage.Navigation.PopModalAsync();
+        }
 
         /// <summary>
         /// Taps the page's toolbar item of that text.

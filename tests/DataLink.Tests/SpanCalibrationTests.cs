@@ -91,7 +91,7 @@ namespace DataLink.Tests
                 var weightLabel = ((SessionRecordingV2)page.Content).FindByName<Label>("WeightLabel");
                 await LiveWeightTestSupport.Until(() => weightLabel.Text != "0.4" && weightLabel.Text != "0.0", "the calibrated weight");
                 var shown = (viewModel.SpanCalibrationSuccessMessage, weightLabel.Text);
-                await navigation.PopModalAsync();
+                await LiveWeightTestSupport.CloseAsync(page);
                 return shown;
             });
 
