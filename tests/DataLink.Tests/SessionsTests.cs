@@ -58,7 +58,7 @@ namespace DataLink.Tests
             server.Stop();
         }
 
-        static readonly Lazy<bool> firstStart = new Lazy<bool>(() => AppStart.Start(EnvironmentType.Debug) != null);
+        static readonly Lazy<Droid.MainActivity> firstStart = new Lazy<Droid.MainActivity>(() => AppStart.Start(EnvironmentType.Debug));
 
         /// <summary>Runs work on the started app's main thread, where Android runs the UI.</summary>
         static Task<TResult> OnMain<TResult>(Func<Task<TResult>> work)
@@ -318,6 +318,54 @@ namespace DataLink.Tests
             await service.LoginAsync(user.Email, "Secret-1");
             Assert.True(service.LoginCredentialsValid);
             return (service, user.CurrentFarmId.Value);
+        }
+
+        [Fact]
+        public async Task BackgroundSyncUploadsStoredSessionsAndSkipsOneTheFarmHasAlready()
+        {
+            var (service, farmId) = await OnMain(LoggedIn);
+            var (paddock, yards) = await OnMain(async () =>
+            {
+                var app = (App)Application.Current;
+                var state = app.GetApplicationState();
+                state.DefaultFarmId = farmId;
+                state.Farms = new List<(string, int, string)> { ("Hill", farmId, "New Zealand") };
+                app.SaveApplicationState(state);
+                return (await StoreSession(1, "Paddock A", new DateTime(2024, 3, 5, 9, 0, 0), 350.5m, 360m),
+                        await StoreSession(2, "Yards", new DateTime(2024, 4, 1, 8, 0, 0), 410m));
+            });
+            // The farm got "Paddock A" earlier (from this scale, through another phone).
+            Assert.Null(await service.UploadSessionToCloudAsync(new SessionUpload { SessionMeta = paddock.Meta, FarmId = farmId }));
+            lock (requests) requests.Clear();
+
+            var scheduler = (Android.App.Job.JobScheduler)firstStart.Value.GetSystemService(Android.Content.Context.JobSchedulerService);
+            await OnMain(async () =>
+            {
+                BasicDependencyService.Get<IBackgroundNetworkSync>().TriggerNetworkSync();
+                Assert.True(scheduler.RunJob(1234567, type => (Android.App.Job.JobService)Activator.CreateInstance(type)));
+                await Until(() => scheduler.AllPendingJobs.All(j => j.Id != 1234567), "the sync job to finish");
+                return true;
+            });
+
+            lock (requests)
+                Assert.Equal(new[] { "POST /Csv/SessionsExist", "POST /json/session" }, requests.Select(r => string.Join(" ", r.Split(' ', '?').Take(2))).Distinct());
+            Assert.Equal(new[] { ("Paddock A", 2), ("Yards", 1) }, server.UploadedSessions.OrderBy(u => u.FileIndex).Select(u => (u.SessionName, u.Rows.Count)));
+            var uploads = GenericStorage<SessionMeta, SessionUpload>.SharedInstance;
+            foreach (var session in new[] { paddock, yards })
+            {
+                var upload = await uploads.LoadObjectAsync(session.Meta);
+                Assert.True(upload.SuccessfullyUploadedToLivestock && upload.ExistsOnLivestock, session.Meta.FileName);
+            }
+            lock (requests)
+                Assert.Single(requests, r => r.StartsWith("POST /json/session"));
+
+            var rows = await OnMain(async () =>
+            {
+                var list = new SessionListViewModel(BasicDependencyService.Get<ICloudSynchroniser>(), service);
+                await list.LoadAsync();
+                return list.Sessions.Select(s => s.Progress).ToList();
+            });
+            Assert.Equal(new[] { string.Format(T.SessionViewModelUploadedTo, "Hill"), string.Format(T.SessionViewModelUploadedTo, "Hill") }, rows);
         }
 
         [Fact]

@@ -65,6 +65,7 @@ namespace DataLink.Cloud.MiHubLivestock.Implementations
                         pending.Add(upload);
                 }
 
+                pending = await SkipSessionsAlreadyOnLivestockAsync(pending, connection, uploadStorage);
                 PublishPending(pending);
                 foreach (var upload in pending.ToList())
                 {
