@@ -218,12 +218,10 @@ namespace DataLink.Tests
                     TapModel(page, "ID5000");
                     await Until(() => page.Navigation.NavigationStack.Last() is WifiConnectPage, "the Wi-Fi help page", 10);
                     var help = (WifiConnectPage)page.Navigation.NavigationStack.Last();
-                    help.SendAppearing();
                     var image = help.FindByName<Image>("DeviceConnectedImage").Source.ToString();
 
                     // The platform tells the page it appeared and, on going back, that it disappeared.
                     await page.Navigation.PopAsync();
-                    help.SendDisappearing();
                     await Until(() => viewModel.ConnectedDevices.Any(c => c.DeviceNameOnly == "ID5000"), "the indicator in the list");
                     var cell = viewModel.ConnectedDevices.Single(c => c.DeviceNameOnly == "ID5000");
                     await Until(() => cell.ButtonActionText == T.DeviceListCellViewModelSessions && !cell.ShowsSpinner, "the connection");

@@ -226,24 +226,14 @@ namespace DataLink.Tests
             var page = new LiveWeightPage(bleScale, softwareScale);
             var navigationPage = new NavigationPage(page);
             await Application.Current.MainPage.Navigation.PushModalAsync(navigationPage);
-            Appearing(navigationPage);
             return page;
         }
-
-        /// <summary>
-        /// The platform's part, which the Android stand-in leaves out: a page shown or covered by
-        /// navigation hears of it.
-        /// </summary>
-        public static void Appearing(Page page) => ((IPageController)page).SendAppearing();
-
-        public static void Disappearing(Page page) => ((IPageController)page).SendDisappearing();
 
         /// <summary>
         /// Closes the live weight page (its live reading stops as it disappears).
         /// </summary>
         public static Task CloseAsync(LiveWeightPage page)
         {
-            Disappearing(page);
             return Application.Current.MainPage.Navigation.PopModalAsync();
         }
 

@@ -52,15 +52,12 @@ namespace DataLink.Tests
                 LiveWeightTestSupport.Activate(page, T.SpanCalibration);
                 await LiveWeightTestSupport.Until(() => navigation.NavigationStack.Last() is SpanCalibrationIntro, "the intro");
                 var intro = (SpanCalibrationIntro)navigation.NavigationStack.Last();
-                LiveWeightTestSupport.Disappearing(page);
-                LiveWeightTestSupport.Appearing(intro);
                 var viewModel = (SpanCalibrationViewModel)intro.BindingContext;
                 await viewModel.Loading;
 
                 Tap(intro, T.SpanCalibrationBeginCalibration);
                 await LiveWeightTestSupport.Until(() => navigation.ModalStack.Last() is NavigationPage wizard && wizard.CurrentPage is SpanCalibrationOne, "step one");
                 var steps = (NavigationPage)navigation.ModalStack.Last();
-                LiveWeightTestSupport.Disappearing(intro);
 
                 Enter(steps.CurrentPage, T.SpanCalibrationMaximumWeight, "600");
                 Tap(steps.CurrentPage, T.SpanCalibrationNextStep);
@@ -81,13 +78,11 @@ namespace DataLink.Tests
                 scale.Weight = 250.4m;
                 Tap(steps.CurrentPage, T.SpanCalibrationTestWeightCalibrate);
                 await LiveWeightTestSupport.Until(() => navigation.ModalStack.Last() != steps, "the steps to close");
-                LiveWeightTestSupport.Appearing(intro);
                 await LiveWeightTestSupport.Until(() => navigation.NavigationStack.Last() is SpanCalibrationComplete, "the success page");
                 var complete = navigation.NavigationStack.Last();
 
                 Tap(complete, T.SpanCalibrationBeginWeighing);
                 await LiveWeightTestSupport.Until(() => navigation.NavigationStack.Last() == page, "the live weight page");
-                LiveWeightTestSupport.Appearing(page);
                 var weightLabel = ((SessionRecordingV2)page.Content).FindByName<Label>("WeightLabel");
                 await LiveWeightTestSupport.Until(() => weightLabel.Text != "0.4" && weightLabel.Text != "0.0", "the calibrated weight");
                 var shown = (viewModel.SpanCalibrationSuccessMessage, weightLabel.Text);

@@ -1,7 +1,11 @@
 // Stand-in for Xamarin.Forms' FormsAppCompatActivity: LoadApplication makes the app current, shows its
 // page (the top modal page, else MainPage) as a tree of renderers in the activity's window, and passes
 // the activity's lifecycle on to the application (start, sleep, resume), as the Android platform does.
+// The pages on screen (the shown page and, down through navigation and tabbed pages, their current
+// pages) hear that they appear and disappear: when shown or covered by navigation, a modal page or a
+// tab change, and as the activity resumes and pauses.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Android.OS;
 using Android.Runtime;
@@ -15,6 +19,9 @@ namespace Xamarin.Forms.Platform.Android
         bool startSent;
         bool sleeping;
         bool renderPending;
+        bool resumed;
+        bool everResumed;
+        List<Page> shown = new List<Page>();
 
         public FormsAppCompatActivity()
         {
@@ -55,12 +62,21 @@ namespace Xamarin.Forms.Platform.Android
         void ApplicationPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             if (e.PropertyName == nameof(Xamarin.Forms.Application.MainPage))
-                RenderSoon();
+                PagesChanged();
         }
 
-        void ApplicationTreeChanged(object sender, ElementEventArgs e) => RenderSoon();
+        void ApplicationTreeChanged(object sender, ElementEventArgs e) => PagesChanged();
 
-        void ApplicationModalChanged(object sender, ModalEventArgs e) => RenderSoon();
+        void ApplicationModalChanged(object sender, ModalEventArgs e) => PagesChanged();
+
+        /// <summary>The pages on screen change at once; the window's views are rebuilt from the queue.</summary>
+        void PagesChanged()
+        {
+            Show(ShownPage());
+            RenderSoon();
+        }
+
+        Page ShownPage() => application?.NavigationProxy.ModalStack.LastOrDefault() ?? application?.MainPage;
 
         void RenderSoon()
         {
@@ -73,13 +89,66 @@ namespace Xamarin.Forms.Platform.Android
         void Render()
         {
             renderPending = false;
-            var page = application?.NavigationProxy.ModalStack.LastOrDefault() ?? application?.MainPage;
+            var page = ShownPage();
             CurrentPage = page;
+            Show(page);
             if (page == null)
                 return;
             var screen = Device.Info.ScaledScreenSize;
             SetContentView(RendererFor(page));
             page.Layout(new Rectangle(0, 0, screen.Width, screen.Height));
+        }
+
+        /// <summary>
+        /// The page and its current pages down through navigation and tabbed pages: what is on screen.
+        /// </summary>
+        static List<Page> Chain(Page page)
+        {
+            var chain = new List<Page>();
+            for (; page != null; page = (page as IPageContainer<Page>)?.CurrentPage)
+                chain.Add(page);
+            return chain;
+        }
+
+        /// <summary>
+        /// Makes the pages on screen those of the given page: those no longer on screen disappear
+        /// (innermost first), then the new ones appear while the activity is resumed.
+        /// </summary>
+        void Show(Page page)
+        {
+            var chain = Chain(page);
+            var same = 0;
+            while (same < shown.Count && same < chain.Count && shown[same] == chain[same])
+                same++;
+            foreach (var container in shown)
+                container.PropertyChanged -= ShownPagePropertyChanged;
+            if (resumed)
+                Disappear(shown.Skip(same));
+            shown = chain;
+            foreach (var container in shown)
+                container.PropertyChanged += ShownPagePropertyChanged;
+            if (resumed)
+                Appear(shown.Skip(same));
+        }
+
+        void ShownPagePropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == NavigationPage.CurrentPageProperty.PropertyName || e.PropertyName == nameof(TabbedPage.CurrentPage))
+                Show(ShownPage());
+        }
+
+        /// <summary>Outermost first; a page that an earlier one's Appearing has covered stays hidden.</summary>
+        void Appear(IEnumerable<Page> pages)
+        {
+            foreach (var page in pages.ToList())
+                if (shown.Contains(page))
+                    ((IPageController)page).SendAppearing();
+        }
+
+        static void Disappear(IEnumerable<Page> pages)
+        {
+            foreach (var page in pages.Reverse().ToList())
+                ((IPageController)page).SendDisappearing();
         }
 
         global::Android.Views.View RendererFor(VisualElement element)
@@ -109,6 +178,10 @@ namespace Xamarin.Forms.Platform.Android
         protected override void OnResume()
         {
             base.OnResume();
+            resumed = true;
+            if (!everResumed || application == null || PlatformConfiguration.AndroidSpecific.AppCompat.Application.GetSendAppearingEventOnResume(application))
+                Appear(shown);
+            everResumed = true;
             if (sleeping)
             {
                 sleeping = false;
@@ -118,6 +191,9 @@ namespace Xamarin.Forms.Platform.Android
 
         protected override void OnPause()
         {
+            if (application == null || PlatformConfiguration.AndroidSpecific.AppCompat.Application.GetSendDisappearingEventOnPause(application))
+                Disappear(shown);
+            resumed = false;
             if (application != null)
             {
                 sleeping = true;
