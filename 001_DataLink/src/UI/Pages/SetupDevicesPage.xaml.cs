@@ -57,7 +57,7 @@ namespace DataLink.UI.Pages
         public SetupDevicesPage()
         {
             var bluetoothClassicDriver = DriverManagerExtensions.GetBluetoothClassicDriver();
-            bluetoothClassicDriver.ConnectionParameter = "com.tru-test.scp";
+            bluetoothClassicDriver.ConnectionParameter = Device.RuntimePlatform == Device.Android ? "00001101-0000-1000-8000-00805f9b34fb" : "com.tru-test.scp";
 
             var bluetoothLowEnergyDriver = DriverManagerExtensions.GetBluetoothLowEnergyDriver();
             // Android filters its scan on one service UUID. Other platforms get a
