@@ -1,12 +1,16 @@
+using DataLink.Cloud.MiHubLivestock;
+using DataLink.CrossCutting;
 using DataLink.Hardware.Scales;
+using DataLink.UI.Pages.Sessions;
 using DataLink.UI.ViewModels;
+using DataLink.UI.ViewModels.SessionList;
 using Xamarin.Forms;
 
 namespace DataLink.UI.Pages
 {
     /// <summary>
     /// The sessions of the connected scale: one row per session with its name, record count and
-    /// download state.
+    /// download state; tapping one opens its <see cref="SessionDetailsPage"/>.
     /// </summary>
     public class DeviceSessionListPage : ContentPage
     {
@@ -33,6 +37,12 @@ namespace DataLink.UI.Pages
                     });
                     return cell;
                 })
+            };
+            list.ItemTapped += async (s, e) =>
+            {
+                list.SelectedItem = null;
+                if (e.Item is DeviceSessionListViewModel.SessionLine line)
+                    await Navigation.PushAsync(new SessionDetailsPage(new SessionDetailsViewModel(new SessionViewModel(line.Report, BasicDependencyService.Get<ICloudSynchroniser>(), BasicDependencyService.Get<IMiHubLivestockService>()))));
             };
             Content = list;
         }

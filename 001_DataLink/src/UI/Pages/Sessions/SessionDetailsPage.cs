@@ -1,3 +1,8 @@
+using DataLink.CrossCutting;
+using DataLink.Model;
+using DataLink.Services;
+using DataLink.UI.Pages.AnimalMovementIntegrations;
+using DataLink.UI.ViewModels.AnimalMovementIntegrations;
 using DataLink.UI.ViewModels.SessionList;
 using DataLink.UI.Views;
 using Xamarin.Forms;
@@ -6,7 +11,8 @@ namespace DataLink.UI.Pages.Sessions
 {
     /// <summary>
     /// A session's details: statistics, upload state and errors above one cell per animal row;
-    /// tapping a row opens its <see cref="AnimalPage"/>.
+    /// tapping a row opens its <see cref="AnimalPage"/>. The toolbar opens the movement page of the
+    /// farm's country (NAIT for New Zealand, SNIG for Uruguay).
     /// </summary>
     public class SessionDetailsPage : ContentPage
     {
@@ -53,6 +59,21 @@ namespace DataLink.UI.Pages.Sessions
                     await Navigation.PushAsync(new AnimalPage(cell));
             };
             Content = list;
+
+            var appModel = BasicDependencyService.Get<IApplicationModelRetrieval>();
+            var country = (DataLinkCountries)(appModel?.GetApplicationState()?.CountryId ?? 0);
+            if (country == DataLinkCountries.NZ)
+                ToolbarItems.Add(new ToolbarItem("NAIT movement", null, async () =>
+                {
+                    if (_viewModel.SessionViewModel.Session != null)
+                        await Navigation.PushModalAsync(new NavigationPage(new CreateNaitMovementPage(new CreateNaitMovementViewModel(_viewModel.SessionViewModel.Session, appModel))));
+                }));
+            if (country == DataLinkCountries.Uruguay)
+                ToolbarItems.Add(new ToolbarItem(Translations.Translations.CreateSnigMovementPageTitle, null, async () =>
+                {
+                    if (_viewModel.SessionViewModel.Session != null)
+                        await Navigation.PushModalAsync(new NavigationPage(new CreateSnigMovementPage(new ViewModels.CreateSnigMovementViewModel(_viewModel.SessionViewModel.Session))));
+                }));
         }
 
         protected override async void OnAppearing()

@@ -1,0 +1,117 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using DataLink.DataLinkLogic;
+using DataLink.Hardware.Scales.DataModel;
+using DataLink.Model;
+using DataLink.UI.Pages;
+using DataLink.UI.Pages.AnimalMovementIntegrations;
+using DataLink.UI.Pages.Devices;
+using DataLink.UI.Pages.Sessions;
+using DataLink.UI.ViewModels;
+using DataLink.UI.ViewModels.SessionList;
+using DataLink.UI.Views;
+using Plugin.BLE;
+using Plugin.BLE.Abstractions;
+using Scale.StandIn;
+using Xamarin.Forms;
+using Xunit;
+using T = DataLink.UI.Translations.Translations;
+
+namespace DataLink.Tests
+{
+    /// <summary>
+    /// The links into a session's details: a row of a scale's session list after a download, and
+    /// from the details the movement page of the farm's country.
+    /// </summary>
+    [Collection("App")]
+    public class SessionNavigationTests
+    {
+        static readonly MethodInfo onTapped = typeof(Cell).GetMethod("OnTapped", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        static void TapRow(ListView list, int index) =>
+            ((IListViewController)list).NotifyRowTapped(index, ((ITemplatedItemsView<Cell>)list).TemplatedItems[index]);
+
+        static async Task<TPage> Shown<TPage>(INavigation navigation, string what) where TPage : Page
+        {
+            await MovementTestSupport.Until(() => navigation.NavigationStack.Last() is TPage, what);
+            return await MovementTestSupport.OnMain(() =>
+            {
+                var page = navigation.NavigationStack.Last();
+                ((IPageController)page).SendAppearing();
+                return Task.FromResult((TPage)page);
+            });
+        }
+
+        [Fact]
+        public async Task TappingADownloadedSessionRowOpensItsDetails()
+        {
+            var scale = HardwareTestSupport.NewScale();
+            scale.SerialNumber = "XR-3003";
+            ScalePeripheral.Add((Adapter)CrossBluetoothLE.Current.Adapter, scale, "XRS2i 3003");
+
+            var page = await MovementTestSupport.OnMain(() =>
+            {
+                var app = (App)Application.Current;
+                app.ShowPrimaryTabbedPage();
+                var devices = (SetupDevicesPage)((NavigationPage)((TabbedPage)app.MainPage).Children[0]).RootPage;
+                onTapped.Invoke(devices.FindByName<TableViewWithScroll>("DevicesTableView").Root[2].OfType<SetupDevicesCell>().Single(c => c.DeviceName == "XRS2i"), null);
+                return Task.FromResult(devices);
+            });
+            var viewModel = (SetupDevicesViewModel)page.BindingContext;
+            await MovementTestSupport.Until(() => viewModel.ConnectedDevices.Any(c => c.DeviceNumber == "3003") && !viewModel.IsRefreshing, "the scan");
+            var row = viewModel.ConnectedDevices.Single(c => c.DeviceNumber == "3003");
+            await MovementTestSupport.OnMain(() => row.OnClickCommand.Execute(null));
+            var deviceList = (DataLink.UI.ViewModels.DeviceList.DeviceListViewModel)typeof(SetupDevicesPage).GetField("_deviceListViewModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+            await MovementTestSupport.Until(() => row.ButtonActionText == T.DeviceListCellViewModelSessions && row.ActionText != "" && !row.ShowsSpinner && !deviceList.BlockDeviceClickHandling, "the download", 40);
+            await MovementTestSupport.OnMain(() => row.OnClickCommand.Execute(null));
+            var sessions = await Shown<DeviceSessionListPage>(page.Navigation, "the session list");
+
+            await MovementTestSupport.OnMain(() => TapRow((ListView)sessions.Content, 0));
+            var details = await Shown<SessionDetailsPage>(page.Navigation, "the session details");
+            var model = (SessionDetailsViewModel)details.BindingContext;
+            await MovementTestSupport.Until(() => model.Cells.Count == 3, "the animal rows");
+
+            Assert.Equal("Yards", details.Title);
+            Assert.Equal("XR-3003", model.SessionViewModel.Session.Meta.DeviceSerialNumber);
+        }
+
+        [Fact]
+        public async Task SessionDetailsOfANewZealandFarmOpenTheNaitMovementPage()
+        {
+            var before = MovementTestSupport.Retrieval.GetApplicationState();
+            MovementTestSupport.FreshState(s => s.CountryId = (int)DataLinkCountries.NZ);
+            try
+            {
+                var session = MovementTestSupport.NewSession("Steers", "982000411000001", "982000411000002");
+                session.Meta.FileIndex = 41;
+                await MovementTestSupport.OnMain(async () =>
+                {
+                    await GenericStorage<SessionMeta, Session>.SharedInstance.ClearStorageAsync();
+                    await GenericStorage<SessionMeta, Session>.SharedInstance.SaveObjectAsync(session);
+                    var app = (App)Application.Current;
+                    app.ShowPrimaryTabbedPage();
+                    return true;
+                });
+                var tab = ((TabbedPage)Application.Current.MainPage).Children.OfType<NavigationPage>().Single(t => t.RootPage is SessionListPage);
+                var list = await Shown<SessionListPage>(tab.Navigation, "the session list");
+                var listModel = (SessionListViewModel)list.BindingContext;
+                await MovementTestSupport.Until(() => listModel.Sessions.Count == 1, "the stored session");
+                await MovementTestSupport.OnMain(() => TapRow((ListView)list.Content, 0));
+                var details = await Shown<SessionDetailsPage>(tab.Navigation, "the session details");
+                var model = (SessionDetailsViewModel)details.BindingContext;
+                await MovementTestSupport.Until(() => model.Cells.Count == 2, "the animal rows");
+
+                Assert.Equal(new[] { "NAIT movement" }, details.ToolbarItems.Select(i => i.Text));
+                await MovementTestSupport.OnMain(() => ((IMenuItemController)details.ToolbarItems[0]).Activate());
+                await MovementTestSupport.Until(() => details.Navigation.ModalStack.LastOrDefault() is NavigationPage modal && modal.RootPage is CreateNaitMovementPage, "the NAIT page");
+                await MovementTestSupport.OnMain(async () => { await details.Navigation.PopModalAsync(false); return true; });
+            }
+            finally
+            {
+                MovementTestSupport.Retrieval.SaveApplicationState(before ?? new ApplicationModel());
+            }
+        }
+    }
+}
