@@ -48,39 +48,47 @@ namespace DataLink.Tests
         public async Task TappingADownloadedSessionRowOpensItsDetails()
         {
             var scale = HardwareTestSupport.NewScale();
-            scale.SerialNumber = "XR-3003";
-            ScalePeripheral.Add((Adapter)CrossBluetoothLE.Current.Adapter, scale, "XRS2i 3003");
-
-            var page = await MovementTestSupport.OnMain(() =>
+            scale.SerialNumber = "XR-4114";
+            ScalePeripheral.Add((Adapter)CrossBluetoothLE.Current.Adapter, scale, "XRS2i 4114");
+            var mainBefore = await MovementTestSupport.OnMain(() => Task.FromResult(Application.Current.MainPage));
+            try
             {
-                var app = (App)Application.Current;
-                app.ShowPrimaryTabbedPage();
-                var devices = (SetupDevicesPage)((NavigationPage)((TabbedPage)app.MainPage).Children[0]).RootPage;
-                onTapped.Invoke(devices.FindByName<TableViewWithScroll>("DevicesTableView").Root[2].OfType<SetupDevicesCell>().Single(c => c.DeviceName == "XRS2i"), null);
-                return Task.FromResult(devices);
-            });
-            var viewModel = (SetupDevicesViewModel)page.BindingContext;
-            await MovementTestSupport.Until(() => viewModel.ConnectedDevices.Any(c => c.DeviceNumber == "3003") && !viewModel.IsRefreshing, "the scan");
-            var row = viewModel.ConnectedDevices.Single(c => c.DeviceNumber == "3003");
-            await MovementTestSupport.OnMain(() => row.OnClickCommand.Execute(null));
-            var deviceList = (DataLink.UI.ViewModels.DeviceList.DeviceListViewModel)typeof(SetupDevicesPage).GetField("_deviceListViewModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
-            await MovementTestSupport.Until(() => row.ButtonActionText == T.DeviceListCellViewModelSessions && row.ActionText != "" && !row.ShowsSpinner && !deviceList.BlockDeviceClickHandling, "the download", 40);
-            await MovementTestSupport.OnMain(() => row.OnClickCommand.Execute(null));
-            var sessions = await Shown<DeviceSessionListPage>(page.Navigation, "the session list");
+                var page = await MovementTestSupport.OnMain(() =>
+                {
+                    var app = (App)Application.Current;
+                    app.ShowPrimaryTabbedPage();
+                    var devices = (SetupDevicesPage)((NavigationPage)((TabbedPage)app.MainPage).Children[0]).RootPage;
+                    onTapped.Invoke(devices.FindByName<TableViewWithScroll>("DevicesTableView").Root[2].OfType<SetupDevicesCell>().Single(c => c.DeviceName == "XRS2i"), null);
+                    return Task.FromResult(devices);
+                });
+                var viewModel = (SetupDevicesViewModel)page.BindingContext;
+                await MovementTestSupport.Until(() => viewModel.ConnectedDevices.Any(c => c.DeviceNumber == "4114") && !viewModel.IsRefreshing, "the scan");
+                var row = viewModel.ConnectedDevices.Single(c => c.DeviceNumber == "4114");
+                await MovementTestSupport.OnMain(() => row.OnClickCommand.Execute(null));
+                var deviceList = (DataLink.UI.ViewModels.DeviceList.DeviceListViewModel)typeof(SetupDevicesPage).GetField("_deviceListViewModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                await MovementTestSupport.Until(() => row.ButtonActionText == T.DeviceListCellViewModelSessions && row.ActionText != "" && !row.ShowsSpinner && !deviceList.BlockDeviceClickHandling, "the download", 40);
+                await MovementTestSupport.OnMain(() => row.OnClickCommand.Execute(null));
+                var sessions = await Shown<DeviceSessionListPage>(page.Navigation, "the session list");
 
-            await MovementTestSupport.OnMain(() => TapRow((ListView)sessions.Content, 0));
-            var details = await Shown<SessionDetailsPage>(page.Navigation, "the session details");
-            var model = (SessionDetailsViewModel)details.BindingContext;
-            await MovementTestSupport.Until(() => model.Cells.Count == 3, "the animal rows");
+                await MovementTestSupport.OnMain(() => TapRow((ListView)sessions.Content, 0));
+                var details = await Shown<SessionDetailsPage>(page.Navigation, "the session details");
+                var model = (SessionDetailsViewModel)details.BindingContext;
+                await MovementTestSupport.Until(() => model.Cells.Count == 3, "the animal rows");
 
-            Assert.Equal("Yards", details.Title);
-            Assert.Equal("XR-3003", model.SessionViewModel.Session.Meta.DeviceSerialNumber);
+                Assert.Equal("Yards", details.Title);
+                Assert.Equal("XR-4114", model.SessionViewModel.Session.Meta.DeviceSerialNumber);
+            }
+            finally
+            {
+                await MovementTestSupport.OnMain(() => Application.Current.MainPage = mainBefore);
+            }
         }
 
         [Fact]
         public async Task SessionDetailsOfANewZealandFarmOpenTheNaitMovementPage()
         {
-            var before = MovementTestSupport.Retrieval.GetApplicationState();
+            var before = await MovementTestSupport.OnMain(() => Task.FromResult(MovementTestSupport.Retrieval.GetApplicationState()));
+            var mainBefore = await MovementTestSupport.OnMain(() => Task.FromResult(Application.Current.MainPage));
             MovementTestSupport.FreshState(s => s.CountryId = (int)DataLinkCountries.NZ);
             try
             {
@@ -111,6 +119,7 @@ namespace DataLink.Tests
             finally
             {
                 MovementTestSupport.Retrieval.SaveApplicationState(before ?? new ApplicationModel());
+                await MovementTestSupport.OnMain(() => Application.Current.MainPage = mainBefore);
             }
         }
     }
