@@ -7,6 +7,9 @@ using Scale.StandIn;
 using Xamarin.Forms;
 using Xunit;
 
+// The app's tests share one local storage, one Forms platform and one main looper: they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace DataLink.Tests
 {
     /// <summary>

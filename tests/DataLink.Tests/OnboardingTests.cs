@@ -160,7 +160,6 @@ namespace DataLink.Tests
             var farmSetup = Assert.IsType<FarmSetupPage>(await OnMain(() => Navigation.NavigationStack.Last()));
 
             // The platform tells the page it appeared; the page then loads the user's farm.
-            await OnMain(() => ((IPageController)farmSetup).SendAppearing());
             await Until(() => Entry(farmSetup, "Farm name").Text == "Ann's farm", "the farm's name loaded");
 
             await OnMain(() =>

@@ -100,7 +100,7 @@ namespace DataLink.Services
                 !upload.UploadInProgress &&
                 !upload.SuccessfullyUploadedToLivestock &&
                 upload.LastLivestockUploadException != null &&
-                upload.LastLivestockUploadException.UploadErrors.Any(u => !string.IsNullOrEmpty(u.Row)) &&
+                (upload.LastLivestockUploadException.UploadErrors?.Any(u => !string.IsNullOrEmpty(u.Row)) ?? false) &&
                 upload.LastLivestockUploadException.UploadErrors.Any(u => string.IsNullOrEmpty(u.Row))
                 )
             {
