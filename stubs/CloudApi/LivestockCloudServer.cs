@@ -141,6 +141,8 @@ namespace CloudApi
                 reply = Reply.Error(400, "The request body could not be read.");
             }
 
+            // Told before the reply goes out, so a client that got its answer finds its request told.
+            RequestHandled?.Invoke($"{method} {request.Url.PathAndQuery} -> {reply.Status}");
             var response = context.Response;
             response.StatusCode = reply.Status;
             if (reply.Json != null)
@@ -151,7 +153,6 @@ namespace CloudApi
                 response.OutputStream.Write(bytes, 0, bytes.Length);
             }
             response.Close();
-            RequestHandled?.Invoke($"{method} {request.Url.PathAndQuery} -> {reply.Status}");
         }
 
         Reply Route(string method, string path, HttpListenerRequest request, string body)

@@ -14,6 +14,8 @@ using Xunit;
 
 namespace DataLink.Tests
 {
+    // The drivers here share Android's Bluetooth adapter and the driver's statics with the started app.
+    [Collection("App")]
     public class DroidDriversTests
     {
         const string SerialPortProfile = "00001101-0000-1000-8000-00805f9b34fb";
@@ -49,6 +51,9 @@ namespace DataLink.Tests
                 remote = listener.AcceptTcpClient();
                 return local.GetStream();
             });
+            // The app's driver and activity (when started) get Android's broadcasts back afterwards.
+            var appDriver = BluetoothClassicDriver.CommonDriver;
+            var appActivity = BluetoothClassicDriver.ActivityComm;
             var host = new Instrumentation();
             var activity = host.NewActivity(typeof(BluetoothAdapterXamarinActivity), null, null);
             host.CallActivityOnCreate(activity, null);
@@ -86,6 +91,8 @@ namespace DataLink.Tests
                 host.CallActivityOnPause(activity);
                 host.CallActivityOnStop(activity);
                 host.CallActivityOnDestroy(activity);
+                BluetoothClassicDriver.CommonDriver = appDriver;
+                BluetoothClassicDriver.ActivityComm = appActivity;
                 BluetoothAdapter.DefaultAdapter.RemoveDeviceInRange("00:11:22:33:44:55");
                 remote?.Dispose();
                 listener.Stop();
@@ -98,6 +105,9 @@ namespace DataLink.Tests
             BluetoothAdapter.DefaultAdapter.AddDeviceInRange("00:11:22:33:44:66", "XRS2 0043", Bond.Bonded, uuid => null);
             var enablePrompt = Instrumentation.ActivityResults[BluetoothAdapter.ActionRequestEnable];
             var permissionAnswer = Instrumentation.PermissionAnswer;
+            // The app's driver and activity (when started) get Android's broadcasts back afterwards.
+            var appDriver = BluetoothClassicDriver.CommonDriver;
+            var appActivity = BluetoothClassicDriver.ActivityComm;
             var host = new Instrumentation();
             var activity = host.NewActivity(typeof(BluetoothAdapterXamarinActivity), null, null);
             host.CallActivityOnCreate(activity, null);
@@ -131,6 +141,8 @@ namespace DataLink.Tests
                 host.CallActivityOnPause(activity);
                 host.CallActivityOnStop(activity);
                 host.CallActivityOnDestroy(activity);
+                BluetoothClassicDriver.CommonDriver = appDriver;
+                BluetoothClassicDriver.ActivityComm = appActivity;
                 BluetoothAdapter.DefaultAdapter.RemoveDeviceInRange("00:11:22:33:44:66");
             }
         }

@@ -43,6 +43,10 @@ namespace DataLink.Tests
             await storage.SaveObjectAsync(new SessionUpload { SessionMeta = meta, FarmId = 7, SoftwareName = "DataLink" });
             await storage.SaveObjectAsync(new SessionUpload { SessionMeta = meta, FarmId = 8, SoftwareName = "DataLink" });
 
+            // Saved off the main thread, the store tells its changes there later; a round trip through the
+            // main thread's queue lets them arrive first.
+            await HardwareTestSupport.OnMainThreadAsync(() => Task.FromResult(true));
+
             // The store a reader held before stays as it was; the new one has the key once.
             Assert.DoesNotContain(meta, before);
             Assert.Single(storage.ImmutableStore, meta);
