@@ -7,6 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Bluetooth;
+using Android.OS;
 using DraviNex.Abstractions.HardwareDrivers;
 using DraviNex.Droid.HardwareDrivers.BluetoothClassic;
 using DraviNex.Droid.HardwareDrivers.Wifi;
@@ -36,6 +37,28 @@ namespace DataLink.Tests
             }
         }
 
+        /// <summary>
+        /// Runs work on the main looper, as the app calls the driver: Android answers the driver's
+        /// prompts on that thread too, so an answer cannot arrive before the driver waits for it.
+        /// </summary>
+        static Task OnMainLooper(Func<Task> work)
+        {
+            var done = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
+            new Handler(Looper.MainLooper).Post(async () =>
+            {
+                try
+                {
+                    await work();
+                    done.SetResult();
+                }
+                catch (Exception e)
+                {
+                    done.SetException(e);
+                }
+            });
+            return done.Task;
+        }
+
         [Fact]
         public async Task BluetoothClassicDriverFindsAndConnectsADeviceInRange()
         {
@@ -59,30 +82,33 @@ namespace DataLink.Tests
             host.CallActivityOnCreate(activity, null);
             try
             {
-                var driver = new BluetoothClassicDriver { ConnectionParameter = SerialPortProfile };
-                await driver.PerformScanForDevicesAsync(TimeSpan.FromMilliseconds(500));
+                await OnMainLooper(async () =>
+                {
+                    var driver = new BluetoothClassicDriver { ConnectionParameter = SerialPortProfile };
+                    await driver.PerformScanForDevicesAsync(TimeSpan.FromMilliseconds(500));
 
-                var device = driver.Devices.Single(d => d.SerialNumber == "00:11:22:33:44:55");
-                Assert.Equal("XRS2 0042", device.Name);
-                Assert.True(BluetoothAdapter.DefaultAdapter.IsEnabled);
+                    var device = driver.Devices.Single(d => d.SerialNumber == "00:11:22:33:44:55");
+                    Assert.Equal("XRS2 0042", device.Name);
+                    Assert.True(BluetoothAdapter.DefaultAdapter.IsEnabled);
 
-                await device.ConnectAsync();
-                Assert.True(device.IsConnected);
-                var channel = await device.GetChannelAsync();
+                    await device.ConnectAsync();
+                    Assert.True(device.IsConnected);
+                    var channel = await device.GetChannelAsync();
 
-                var fromDevice = await ReceiveAsync(channel, () => remote.GetStream().WriteAsync(Encoding.UTF8.GetBytes("{RW}")).AsTask());
-                Assert.Equal("{RW}", fromDevice);
+                    var fromDevice = await ReceiveAsync(channel, () => remote.GetStream().WriteAsync(Encoding.UTF8.GetBytes("{RW}")).AsTask());
+                    Assert.Equal("{RW}", fromDevice);
 
-                await channel.SendBytesAsync(Encoding.UTF8.GetBytes("{ZA1}"));
-                var buffer = new byte[5];
-                var read = 0;
-                while (read < 5)
-                    read += await remote.GetStream().ReadAsync(buffer, read, 5 - read);
-                Assert.Equal("{ZA1}", Encoding.UTF8.GetString(buffer));
+                    await channel.SendBytesAsync(Encoding.UTF8.GetBytes("{ZA1}"));
+                    var buffer = new byte[5];
+                    var read = 0;
+                    while (read < 5)
+                        read += await remote.GetStream().ReadAsync(buffer, read, 5 - read);
+                    Assert.Equal("{ZA1}", Encoding.UTF8.GetString(buffer));
 
-                await device.DisconnectAsync();
-                Assert.False(device.IsConnected);
-                await Assert.ThrowsAsync<NoDeviceConnectedException>(() => channel.SendBytesAsync(new byte[] { 1 }));
+                    await device.DisconnectAsync();
+                    Assert.False(device.IsConnected);
+                    await Assert.ThrowsAsync<NoDeviceConnectedException>(() => channel.SendBytesAsync(new byte[] { 1 }));
+                });
             }
             finally
             {
@@ -113,24 +139,30 @@ namespace DataLink.Tests
             host.CallActivityOnCreate(activity, null);
             try
             {
-                var driver = new BluetoothClassicDriver { ConnectionParameter = SerialPortProfile };
+                await OnMainLooper(async () =>
+                {
+                    var driver = new BluetoothClassicDriver { ConnectionParameter = SerialPortProfile };
 
-                BluetoothAdapter.DefaultAdapter.Disable();
-                Instrumentation.ActivityResults[BluetoothAdapter.ActionRequestEnable] = intent => (Result.Canceled, null);
-                await Assert.ThrowsAsync<UserDidNotAuthoriseRequestedResourcesException>(() => driver.PerformScanForDevicesAsync(TimeSpan.FromMilliseconds(100)));
-                Assert.False(driver.IsScanning);
+                    BluetoothAdapter.DefaultAdapter.Disable();
+                    Instrumentation.ActivityResults[BluetoothAdapter.ActionRequestEnable] = intent => (Result.Canceled, null);
+                    await Assert.ThrowsAsync<UserDidNotAuthoriseRequestedResourcesException>(() => driver.PerformScanForDevicesAsync(TimeSpan.FromMilliseconds(100)));
+                    Assert.False(driver.IsScanning);
+                    // The next scan starts once the driver has handled the answer, as a user's next tap would.
+                    await Task.Yield();
 
-                Instrumentation.ActivityResults[BluetoothAdapter.ActionRequestEnable] = enablePrompt;
-                Instrumentation.RevokePermission(Android.Manifest.Permission.AccessCoarseLocation);
-                Instrumentation.PermissionAnswer = permission => permission != Android.Manifest.Permission.AccessCoarseLocation;
-                await Assert.ThrowsAsync<UserDidNotAuthoriseLocationException>(() => driver.PerformScanForDevicesAsync(TimeSpan.FromMilliseconds(100)));
-                Assert.False(driver.IsScanning);
+                    Instrumentation.ActivityResults[BluetoothAdapter.ActionRequestEnable] = enablePrompt;
+                    Instrumentation.RevokePermission(Android.Manifest.Permission.AccessCoarseLocation);
+                    Instrumentation.PermissionAnswer = permission => permission != Android.Manifest.Permission.AccessCoarseLocation;
+                    await Assert.ThrowsAsync<UserDidNotAuthoriseLocationException>(() => driver.PerformScanForDevicesAsync(TimeSpan.FromMilliseconds(100)));
+                    Assert.False(driver.IsScanning);
+                    await Task.Yield();
 
-                Instrumentation.PermissionAnswer = permissionAnswer;
-                await driver.PerformScanForDevicesAsync(TimeSpan.FromMilliseconds(100));
-                var device = driver.Devices.Single(d => d.SerialNumber == "00:11:22:33:44:66");
-                await Assert.ThrowsAsync<ConnectionFailedException>(() => device.ConnectAsync());
-                Assert.False(device.IsConnected || device.IsConnecting);
+                    Instrumentation.PermissionAnswer = permissionAnswer;
+                    await driver.PerformScanForDevicesAsync(TimeSpan.FromMilliseconds(100));
+                    var device = driver.Devices.Single(d => d.SerialNumber == "00:11:22:33:44:66");
+                    await Assert.ThrowsAsync<ConnectionFailedException>(() => device.ConnectAsync());
+                    Assert.False(device.IsConnected || device.IsConnecting);
+                });
             }
             finally
             {
