@@ -23,12 +23,21 @@ namespace DataLink.Tests
         static async Task<IHardwareDevice> FindOverBleAsync(ScpScale scale, string name)
         {
             var manager = DraviNexManager.SharedInstance;
-            // The classic Bluetooth driver turns the adapter on; 002 registers the Android one.
-            manager.BluetoothSimulatorDriver = manager.BluetoothSimulatorDriver ?? new MockBleHardwareDriver();
+            // The classic Bluetooth driver turns the adapter on; 002 registers the Android one. The
+            // simulator stands in for it during this scan only, so the app's classic driver stays in use.
+            var simulator = manager.BluetoothSimulatorDriver;
+            manager.BluetoothSimulatorDriver = simulator ?? new MockBleHardwareDriver();
             var driver = manager.GetDriver(DraviNexConstants.KBluetoothLowEnergyDriver);
             ScalePeripheral.Add((Adapter)CrossBluetoothLE.Current.Adapter, scale, name);
             driver.ConnectionParameter = "6e400001-b5a3-f393-e0a9-e50e24dcca9e";
-            await driver.PerformScanForDevicesAsync(TimeSpan.FromMilliseconds(400), n => n == name);
+            try
+            {
+                await driver.PerformScanForDevicesAsync(TimeSpan.FromMilliseconds(400), n => n == name);
+            }
+            finally
+            {
+                manager.BluetoothSimulatorDriver = simulator;
+            }
             await Task.Delay(100);
             return driver.Devices.Single(d => d.Name == name);
         }
