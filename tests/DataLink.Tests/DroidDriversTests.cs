@@ -7,7 +7,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Bluetooth;
-using Android.OS;
 using DraviNex.Abstractions.HardwareDrivers;
 using DraviNex.Droid.HardwareDrivers.BluetoothClassic;
 using DraviNex.Droid.HardwareDrivers.Wifi;
@@ -37,28 +36,6 @@ namespace DataLink.Tests
             }
         }
 
-        /// <summary>
-        /// Runs work on the main looper, as the app calls the driver: Android answers the driver's
-        /// prompts on that thread too, so an answer cannot arrive before the driver waits for it.
-        /// </summary>
-        static Task OnMainLooper(Func<Task> work)
-        {
-            var done = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
-            new Handler(Looper.MainLooper).Post(async () =>
-            {
-                try
-                {
-                    await work();
-                    done.SetResult();
-                }
-                catch (Exception e)
-                {
-                    done.SetException(e);
-                }
-            });
-            return done.Task;
-        }
-
         [Fact]
         public async Task BluetoothClassicDriverFindsAndConnectsADeviceInRange()
         {
@@ -82,7 +59,10 @@ namespace DataLink.Tests
             host.CallActivityOnCreate(activity, null);
             try
             {
-                await OnMainLooper(async () =>
+                // On the main looper, as the app calls the driver: Android answers the driver's prompts
+                // on that thread too, so an answer cannot arrive before the driver waits for it.
+                Xamarin.Forms.Forms.Init();
+                await Xamarin.Forms.Device.InvokeOnMainThreadAsync(async () =>
                 {
                     var driver = new BluetoothClassicDriver { ConnectionParameter = SerialPortProfile };
                     await driver.PerformScanForDevicesAsync(TimeSpan.FromMilliseconds(500));
@@ -139,7 +119,10 @@ namespace DataLink.Tests
             host.CallActivityOnCreate(activity, null);
             try
             {
-                await OnMainLooper(async () =>
+                // On the main looper, as the app calls the driver: Android answers the driver's prompts
+                // on that thread too, so an answer cannot arrive before the driver waits for it.
+                Xamarin.Forms.Forms.Init();
+                await Xamarin.Forms.Device.InvokeOnMainThreadAsync(async () =>
                 {
                     var driver = new BluetoothClassicDriver { ConnectionParameter = SerialPortProfile };
 
