@@ -54,11 +54,6 @@ namespace DataLink
         private volatile string LinkPort;
         private volatile bool Connecting;
         private bool LinkReported;
-        /// <summary>
-        /// Fast mode in which the missing HID device was last reported (-1: none), so a mode
-        /// reports it once.
-        /// </summary>
-        private int HidMissingMode = -1;
         private volatile bool LinkConnected;
         private volatile bool Scanning;
         private EscInfo ScanInfo;
@@ -511,10 +506,6 @@ namespace DataLink
         /// </summary>
         public void SwitchMode(int mode)
         {
-            if (mode != CurrentMode)
-            {
-                HidMissingMode = -1;
-            }
             CurrentMode = mode;
             Scanning = false;
             ScanInfo = null;
@@ -536,22 +527,11 @@ namespace DataLink
         }
 
         /// <summary>
-        /// Opens the HID device if it is not open; reports in the page's log when it is missing.
+        /// Opens the HID device if it is not open.
         /// </summary>
         private bool HidPresent()
         {
-            if (Hid.IsOpen || Hid.Open(Constant.myVID, Constant.myPID))
-            {
-                HidMissingMode = -1;
-                return true;
-            }
-            if (HidMissingMode == CurrentMode)
-            {
-                return false;
-            }
-            HidMissingMode = CurrentMode;
-            Report("未找到USB设备 (VID " + Constant.myVID.ToString("X4") + ", PID " + Constant.myPID.ToString("X4") + ")", Color.Red);
-            return false;
+            return Hid.IsOpen || Hid.Open(Constant.myVID, Constant.myPID);
         }
 
         /// <summary>

@@ -76,18 +76,15 @@ namespace DataLink.Desktop.Tests
         }
 
         [Fact]
-        public void FastModeWithoutTheUsbDeviceSaysSoAndKeepsScanningOff()
+        public void FastModeWithoutTheUsbDeviceKeepsScanningOff()
         {
             app.Ui(() =>
             {
                 app.Main.ShowPage(Page);
-                SerialLinkFixture.Field<RichTextBox>(Page, "richTextBox1").Clear();
                 SerialLinkFixture.Field<RadioButton>(Page, "RbUF").PerformClick();
             });
             try
             {
-                string log = app.Ui(() => SerialLinkFixture.Field<RichTextBox>(Page, "richTextBox1").Text);
-                Assert.Contains("未找到USB设备 (VID 0483, PID 5720)", log);
                 xianshi4 view = SerialLinkFixture.Field<xianshi4>(Page, "m_xianshi4");
                 Assert.False(app.Ui(() => SerialLinkFixture.Field<Button>(view, "BtnScan").Enabled));
                 Assert.False(app.Main.SendCommand(0x11, 0x00, 0x01));

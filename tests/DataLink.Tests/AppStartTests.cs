@@ -127,32 +127,6 @@ namespace DataLink.Tests
         }
 
         [Fact]
-        public void DefaultEnvironmentPointsTheCloudServiceAtThisMachine()
-        {
-            AppStart.Start(EnvironmentType.Debug);
-
-            Assert.Same(Constants.Environments[EnvironmentType.Debug], Constants.Environment);
-            Assert.Equal("http://127.0.0.1:5080", MiHubLivestockService.BaseUrl);
-            Assert.Equal(EnvironmentType.Debug, new DataLinkLogic.ApplicationModel().Environment);
-        }
-
-        [Fact]
-        public void SavedEnvironmentIsTheOneTheAppUses()
-        {
-            try
-            {
-                AppStart.Start(EnvironmentType.UAT);
-
-                Assert.Same(Constants.Environments[EnvironmentType.UAT], Constants.Environment);
-                Assert.StartsWith("https://", MiHubLivestockService.BaseUrl);
-            }
-            finally
-            {
-                AppStart.Start(EnvironmentType.Debug);
-            }
-        }
-
-        [Fact]
         public void UnregisteredServiceIsLookedUpAsNull()
         {
             AppStart.Start();

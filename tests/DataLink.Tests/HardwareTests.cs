@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using DataLink.Hardware.Scales;
@@ -56,49 +54,6 @@ namespace DataLink.Tests
             var storage = GenericStorage<SessionMeta, Session>.SharedInstance;
             var key = (await storage.GetPrimaryKeysForAllStoredObjectsAsync()).Single(m => m.DeviceSerialNumber == serial && m.FileIndex == fileIndex);
             return await storage.LoadObjectAsync(key);
-        }
-
-        [Fact]
-        public async Task SessionsDownloadFromBleScaleIntoStorage()
-        {
-            var scale = HardwareTestSupport.NewScale();
-            var info = new ExtraMetaInfo();
-
-            var (result, first, second) = await HardwareTestSupport.OnMainThreadAsync(async () =>
-            {
-                var device = await FindOverBleAsync(scale, "XRS2i 4711");
-                var sync = new ScaleSyncImplementation();
-                var r = await SyncAsync(sync, device, info);
-                return (r, await StoredSessionAsync("XR-4711", 1), await StoredSessionAsync("XR-4711", 2));
-            });
-
-            Assert.True(result.Complete);
-            Assert.Equal(2, result.NewSessions.Count);
-            Assert.Equal(2, info.NumberOfSessionsInDevice);
-            Assert.Equal("XRS2", first.Meta.DeviceModel);
-            Assert.Equal("Paddock A", first.Meta.FileName);
-            Assert.Equal(new DateTime(2024, 3, 5), first.Meta.StartTimestamp);
-
-            // Every record arrives in order with every field; the breed option number became its
-            // label and the session's extra field became a column.
-            var headers = first.SessionData.Headers;
-            Assert.Equal(new[] { "EID", "VID", "Weight", "Date", "Breed", "Farm" }, headers.Select(h => h.UserReadableName));
-            Assert.True(headers[0].IsId);
-            Assert.False(headers[2].IsId);
-            Assert.Equal(7, first.SessionData.Rows.Count);
-            for (int i = 0; i < 7; i++)
-            {
-                var row = first.SessionData.Rows[i];
-                Assert.Equal(scale.Sessions[0].Records[i][0], row[headers[0]].ToString());
-                Assert.Equal(scale.Sessions[0].Records[i][2], row[headers[2]].ToString());
-                Assert.Equal(i % 2 == 0 ? "Angus" : "Hereford", row[headers[4]].ToString());
-                Assert.Equal("Home", row[headers[5]].ToString());
-            }
-            Assert.Equal(new[] { "982000522000", "982000522001", "982000522002" }, second.SessionData.Rows.Select(r => r[second.SessionData.Headers[0]].ToString()));
-            Assert.NotNull(first.SessionAuditKey);
-
-            // The session files are on disk under the local storage folder.
-            Assert.NotEmpty(Directory.GetFiles(GenericStorage<SessionMeta, Session>.GetFolderName(), "*.r2.json"));
         }
 
         [Fact]

@@ -6,6 +6,8 @@ namespace DataLink.Model
         Success,
         Failure,
         ConnectionIssue,
+        InvalidLogin,
+        TooManyTries,
         FailureBadCredentials,
         ApplicationLockedDueToTooManyIncorrectLogins,
         FailureButNoMessageProvided,

@@ -7,6 +7,7 @@ using DataLink.CrossCutting;
 using DataLink.Hardware.Scales;
 using DataLink.Hardware.Scales.DataModel;
 using DataLink.Hardware.ScaleSync;
+using DataLink.Model;
 using DataLink.Services;
 using DataLink.Services.Extensions;
 using DataLink.Services.Interfaces;
@@ -57,7 +58,7 @@ namespace DataLink.UI.Pages
         public SetupDevicesPage()
         {
             var bluetoothClassicDriver = DriverManagerExtensions.GetBluetoothClassicDriver();
-            bluetoothClassicDriver.ConnectionParameter = Device.RuntimePlatform == Device.Android ? "00001101-0000-1000-8000-00805f9b34fb" : "com.tru-test.scp";
+            bluetoothClassicDriver.ConnectionParameter = Device.RuntimePlatform == Device.Android ? DriverParameters.AndroidBluetoothDriverConnectionParameter : "com.tru-test.scp";
 
             var bluetoothLowEnergyDriver = DriverManagerExtensions.GetBluetoothLowEnergyDriver();
             // Android filters its scan on one service UUID. Other platforms get a
