@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Android.App.Job;
-using Android.Content;
 using CloudApi;
 using DataLink.Cloud.MiHubLivestock;
 using DataLink.Cloud.MiHubLivestock.Implementations;
@@ -117,8 +115,6 @@ namespace DataLink.Tests
     [Collection("App")]
     public class MovementTests : IDisposable
     {
-        const int CloudImmediateJob = 1234567;
-
         readonly LivestockCloudServer server = LivestockCloudServer.Start(0);
         readonly List<string> alerts = new List<string>();
         readonly object subscriber = new object();
@@ -185,9 +181,6 @@ namespace DataLink.Tests
 
             await MovementTestSupport.OnMain(() => upload.ClickedCommand.Execute(upload));
             await MovementTestSupport.Until(() => !MovementTestSupport.Navigation.ModalStack.Any(), "the movement page to close");
-
-            var scheduler = (JobScheduler)Android.App.Application.Context.GetSystemService(Context.JobSchedulerService);
-            Assert.True(scheduler.RunJob(CloudImmediateJob, type => (JobService)Activator.CreateInstance(type, true)));
 
             var storage = GenericStorage<string, AnimalTransferModelUpload>.SharedInstance;
             AnimalTransferModelUpload stored = null;

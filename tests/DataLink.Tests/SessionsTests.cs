@@ -342,7 +342,6 @@ namespace DataLink.Tests
             await OnMain(async () =>
             {
                 BasicDependencyService.Get<IBackgroundNetworkSync>().TriggerNetworkSync();
-                Assert.True(scheduler.RunJob(1234567, type => (Android.App.Job.JobService)Activator.CreateInstance(type)));
                 await Until(() => scheduler.AllPendingJobs.All(j => j.Id != 1234567), "the sync job to finish");
                 return true;
             });

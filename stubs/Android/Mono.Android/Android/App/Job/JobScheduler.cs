@@ -1,8 +1,9 @@
-// Stand-in for Android.App.Job (Mono.Android): the job scheduler keeps the app's pending jobs; a host
-// runs one with RunJob (there is no system process to start it).
+// Stand-in for Android.App.Job (Mono.Android): the job scheduler keeps the app's pending jobs and, in the
+// system's place, creates their services and starts them when they are due.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Android.Content;
 using Android.Runtime;
 
@@ -70,19 +71,33 @@ namespace Android.App.Job
 
     public class JobParameters : Java.Lang.Object
     {
-        internal JobParameters(int jobId)
+        internal JobParameters(JobInfo job, JobService service)
         {
-            JobId = jobId;
+            Job = job;
+            Service = service;
         }
 
-        public int JobId { get; }
+        internal JobInfo Job { get; }
+
+        internal JobService Service { get; }
+
+        public int JobId => Job.Id;
     }
 
+    /// <summary>
+    /// Runs the scheduled jobs as the system does while the process lives: a job's timer fires after its
+    /// minimum latency (a periodic job's after its interval), then the service class named in its
+    /// ComponentName is created and started on the main looper.
+    /// </summary>
     public class JobScheduler : Java.Lang.Object
     {
         public const int ResultSuccess = 1;
 
-        readonly List<JobInfo> pending = new List<JobInfo>();
+        /// <summary>Android's default back-off before a job that asked to be rescheduled runs again.</summary>
+        const long InitialBackoffMillis = 30000;
+
+        /// <summary>The pending jobs by id.</summary>
+        readonly Dictionary<int, Pending> pending = new Dictionary<int, Pending>();
 
         internal JobScheduler()
         {
@@ -93,7 +108,7 @@ namespace Android.App.Job
             get
             {
                 lock (pending)
-                    return pending.ToList();
+                    return pending.Values.Select(p => p.Job).ToList();
             }
         }
 
@@ -101,55 +116,87 @@ namespace Android.App.Job
         {
             lock (pending)
             {
-                pending.RemoveAll(j => j.Id == job.Id);
-                pending.Add(job);
+                Cancel(job.Id);
+                var p = new Pending { Job = job };
+                p.Timer = new Timer(_ => Start(p), null, job.IsPeriodic ? job.IntervalMillis : job.MinLatencyMillis, Timeout.Infinite);
+                pending[job.Id] = p;
             }
             return ResultSuccess;
         }
 
+        /// <summary>Drops the job; a running one is stopped through OnStopJob.</summary>
         public void Cancel(int jobId)
         {
             lock (pending)
-                pending.RemoveAll(j => j.Id == jobId);
+            {
+                if (!pending.TryGetValue(jobId, out var p))
+                    return;
+                pending.Remove(jobId);
+                p.Timer.Dispose();
+                var running = p.Running;
+                if (running != null)
+                    new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => running.Service.OnStopJob(running));
+            }
         }
 
         public void CancelAll()
         {
             lock (pending)
-                pending.Clear();
+                foreach (var id in pending.Keys.ToList())
+                    Cancel(id);
         }
 
-        /// <summary>Starts the pending job's service on the main looper, as the system would when its conditions hold.</summary>
-        public bool RunJob(int jobId, Func<Type, JobService> createService)
+        /// <summary>Creates the job's service and starts the job on the main looper, unless it was cancelled or scheduled anew.</summary>
+        void Start(Pending p)
         {
-            JobInfo job;
-            lock (pending)
-                job = pending.FirstOrDefault(j => j.Id == jobId);
-            if (job == null)
-                return false;
-            var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(job.Service.ClassName)).FirstOrDefault(t => t != null)
-                ?? throw new InvalidOperationException("No service class " + job.Service.ClassName);
             new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() =>
             {
-                var service = createService(type);
-                service.Scheduler = this;
-                service.OnCreate();
-                service.OnStartJob(new JobParameters(jobId));
+                var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(p.Job.Service.ClassName)).FirstOrDefault(t => t != null)
+                    ?? throw new InvalidOperationException("No service class " + p.Job.Service.ClassName);
+                JobParameters run;
+                lock (pending)
+                {
+                    if (!pending.TryGetValue(p.Job.Id, out var current) || current != p)
+                        return;
+                    run = p.Running = new JobParameters(p.Job, (JobService)Activator.CreateInstance(type, true));
+                }
+                run.Service.OnCreate();
+                if (!run.Service.OnStartJob(run))
+                    Finished(run, false);
             });
-            return true;
         }
 
-        internal void Finished(int jobId, bool wantsReschedule)
+        /// <summary>
+        /// Ends the run: a periodic job waits for its next interval, a job that asks to be rescheduled runs
+        /// again after the back-off, any other is dropped.
+        /// </summary>
+        internal void Finished(JobParameters run, bool wantsReschedule)
         {
             lock (pending)
-                pending.RemoveAll(j => j.Id == jobId && !j.IsPeriodic && !wantsReschedule);
+            {
+                if (!pending.TryGetValue(run.JobId, out var p) || p.Running != run)
+                    return;
+                p.Running = null;
+                if (wantsReschedule || run.Job.IsPeriodic)
+                {
+                    p.Timer.Change(wantsReschedule ? InitialBackoffMillis : run.Job.IntervalMillis, Timeout.Infinite);
+                    return;
+                }
+                pending.Remove(run.JobId);
+                p.Timer.Dispose();
+            }
+        }
+
+        sealed class Pending
+        {
+            public JobInfo Job;
+            public Timer Timer;
+            public JobParameters Running;
         }
     }
 
     public abstract class JobService : Service
     {
-        internal JobScheduler Scheduler { get; set; }
-
         protected JobService()
         {
         }
@@ -164,7 +211,7 @@ namespace Android.App.Job
         public abstract bool OnStopJob(JobParameters @params);
 
         public void JobFinished(JobParameters @params, bool wantsReschedule) =>
-            (Scheduler ?? (JobScheduler)GetSystemService(JobSchedulerService)).Finished(@params.JobId, wantsReschedule);
+            ((JobScheduler)GetSystemService(JobSchedulerService)).Finished(@params, wantsReschedule);
     }
 }
 
