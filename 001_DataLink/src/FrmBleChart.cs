@@ -328,8 +328,9 @@ namespace DataLink
                     return;
                 }
 
-                // Only dat, in any case, is loaded. cdat and udat reach the format message.
-                if (type.ToLower().Equals("dat"))
+                // Only dat and csv (the page's own save), in any case, are loaded. cdat and udat
+                // reach the format message.
+                if (type.ToLower().Equals("dat") || type.ToLower().Equals("csv"))
                 {
                     ShowWaiting(4, fileNames);
                 }
@@ -342,6 +343,72 @@ namespace DataLink
 
         private void BtnSave_Click(object sender, EventArgs e)
         {
+            if (Visible && !IsDisposed)
+            {
+                ExportCSV(SaveTable());
+            }
+        }
+
+        /// <summary>
+        /// The rows of every channel slot that holds any, live or loaded: ten columns per channel
+        /// ("1-包号" .. "1-电调状态"), row j holding each channel's j-th sample, as LoadFromBle reads
+        /// them back.
+        /// </summary>
+        private DataTable SaveTable()
+        {
+            string[] names = { "包号", "转速", "输入油门", "输出油门", "电压", "电流", "电调温度", "电容温度", "电机温度", "电调状态" };
+            DataTable t = new DataTable();
+            for (int i = 0; i < DataList.Count; i++)
+            {
+                if (DataList[i].Count == 0)
+                {
+                    continue;
+                }
+                int first = t.Columns.Count;
+                foreach (string name in names)
+                {
+                    t.Columns.Add(IdList[i] + "-" + name);
+                }
+                for (int j = 0; j < DataList[i].Count; j++)
+                {
+                    if (t.Rows.Count <= j)
+                    {
+                        t.Rows.Add(t.NewRow());
+                    }
+                    BleData d = DataList[i][j];
+                    object[] values = { d.No, d.Rpm, d.ThInput, d.ThOutput, d.Volt, d.Current, d.EscTemperature, d.BecTemperature, d.MotorTemperature, d.Status };
+                    for (int k = 0; k < values.Length; k++)
+                    {
+                        t.Rows[j][first + k] = values[k];
+                    }
+                }
+            }
+            return t;
+        }
+
+        /// <summary>
+        /// Rows of a CSV in SaveTable's layout: each group of ten columns goes to the slot of the
+        /// channel its first header names.
+        /// </summary>
+        private void LoadCsv(DataTable table)
+        {
+            for (int l = 0; l < table.Columns.Count / 10; l++)
+            {
+                string header = table.Columns[l * 10].ColumnName;
+                int slot = IdList.IndexOf(int.Parse(header.Substring(0, header.IndexOf('-'))));
+                foreach (DataRow row in table.Rows)
+                {
+                    // A channel with fewer samples than the longest leaves its last rows empty.
+                    if (GetString(row[l * 10]) == "")
+                    {
+                        continue;
+                    }
+                    DataList[slot].Add(new BleData(GetInt(row[l * 10]), 0, GetDouble(row[l * 10 + 2]), GetDouble(row[l * 10 + 3]), GetString(row[l * 10 + 9]),
+                        GetDouble(row[l * 10 + 1]), GetDouble(row[l * 10 + 4]), GetDouble(row[l * 10 + 5]), GetDouble(row[l * 10 + 6]),
+                        GetDouble(row[l * 10 + 7]), GetDouble(row[l * 10 + 8]), 0, 0, 0));
+                    CountList[slot]++;
+                }
+            }
         }
 
         private void BtnReset_Click(object sender, EventArgs e)
@@ -446,7 +513,8 @@ namespace DataLink
                 // each GoOn must be matched by one DoClose, or the handler runs twice per move.
                 cursorTool1.Active = false;
                 cursorTool1.Change -= CursorTool_Change;
-                // AutoSave fires every 1,800,000 ms (30 minutes), and its Tick only logs.
+                // AutoSave fires every 1,800,000 ms (30 minutes); each Tick writes the rows gathered
+                // since the last one to a CSV under AutoSave.
                 AutoSave.Start();
 
                 TbMove.Enabled = false;
@@ -470,8 +538,7 @@ namespace DataLink
 
         /// <summary>
         /// Starts the worker and blocks on a modal WaitingBox. Type 4 loads files from a string[].
-        /// Type 10 expects a SaveInfo, whose FileName goes to the box. Only type 4 attaches a
-        /// DoWork handler here.
+        /// Type 10 saves a SaveInfo, whose FileName goes to the box.
         /// </summary>
         private void ShowWaiting(int type, object obj)
         {
@@ -481,6 +548,9 @@ namespace DataLink
             {
                 case 4:
                     bgWorker.DoWork += LoadFromBle;
+                    break;
+                case 10:
+                    bgWorker.DoWork += FileUtils.SaveToExcel;
                     break;
             }
 
@@ -581,6 +651,14 @@ namespace DataLink
                                 ShowReal();
                             }
                         }));
+
+                        if (fileNames[k].ToLower().EndsWith(".csv"))
+                        {
+                            file.Close();
+                            LoadCsv(FileUtils.OpenCSV(fileNames[k]));
+                            SetChannelData();
+                            continue;
+                        }
 
                         // Skips leading bytes up to the first 0xFE, then seeks back onto it so the
                         // first 32-byte read starts on the marker. If the file has no 0xFE, the
@@ -825,8 +903,6 @@ namespace DataLink
                                 int ESCMaximumTemperatures = buf[10] & 0xFF;
 
                                 byte[] ESCSpeed = new byte[2];
-                                // Speed reaches BleData as the hex text of bytes 11-12 from
-                                // Converter.ToHexString; the other fields are passed as numbers.
                                 Buffer.BlockCopy(buf, 11, ESCSpeed, 0, 2);
 
                                 byte[] ESCThrottleInput = new byte[2];
@@ -852,17 +928,17 @@ namespace DataLink
                                 BleData bleData = new BleData(
                                     CountList[0],
                                     ESCErrorStatus,
-                                    GetDouble(ESCTemperatures),
-                                    GetDouble(ESCMaximumTemperatures),
-                                    Converter.ToHexString(ESCSpeed, false),
                                     GetDouble(Converter.BytesToInt(ESCThrottleInput)),
                                     GetDouble(Converter.BytesToInt(ESCThrottleOutput)),
+                                    GetString(ESCStatus),
+                                    GetDouble(Converter.BytesToInt(ESCSpeed)),
                                     GetDouble(Converter.BytesToInt(ESCVoltage)),
                                     GetDouble(ESCElectric),
                                     GetDouble(ESCMosTemp),
                                     GetDouble(ESCCapTemp),
                                     GetDouble(ESCMotorTemperature),
-                                    GetDouble(ESCStatus),
+                                    0,
+                                    0,
                                     ESCAlarmStatus);
 
                                 //最终结果
@@ -1235,9 +1311,28 @@ namespace DataLink
             SetChannelData();
         }
 
+        /// <summary>
+        /// Writes the rows gathered since the last tick (SaveTable) to a new CSV under AutoSave
+        /// beside the exe, then empties the slots, as FrmUartChart's autosave does.
+        /// </summary>
         private void AutoSave_Tick(object sender, EventArgs e)
         {
             Log.Debug("开始自动保存");
+            DataTable dt = SaveTable();
+            if (dt.Rows.Count <= 0)
+            {
+                Log.Debug("自动保存 没有数据可供导出！");
+                return;
+            }
+            foreach (ObservableCollection<BleData> list in DataList)
+            {
+                list.Clear();
+            }
+            string file = AppDomain.CurrentDomain.BaseDirectory + "AutoSave\\" + DateTime.Now.ToString("yyyyMMddhhmmssfff") + ".csv";
+            BackgroundWorker worker = new BackgroundWorker { WorkerSupportsCancellation = true };
+            worker.DoWork += FileUtils.SaveToExcel;
+            worker.RunWorkerCompleted += AutoSave_RunWorkerCompleted;
+            worker.RunWorkerAsync(new SaveInfo(file, dt));
         }
 
         private void AutoSave_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

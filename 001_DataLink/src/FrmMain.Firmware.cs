@@ -45,7 +45,6 @@ namespace DataLink
         private volatile bool IsBusy;
         private volatile int CurrentMode = Constant.MODE_UART_ESC;
         private readonly bool[] Channels = new bool[8];
-        private fast_buton_baulset_Event FastSetting;
 
         private readonly object _LinkLock = new object();
         private readonly List<byte> LinkBuf = new List<byte>();
@@ -221,28 +220,18 @@ namespace DataLink
 
         /// <summary>
         /// start: scan the device's channels (ACTION_GET_CHANNEL, then ACTION_GET_INFO for each)
-        /// once a second until called with start false; each change goes to the upgrade page.
+        /// once a second until called with start false; each change goes to the upgrade page,
+        /// which passes it on to its view. The requests and answers go over the serial port, or
+        /// over HID in the fast modes (SendLink, GetReceived).
         /// </summary>
         public void ScanChannel(bool start, bool flag)
         {
-            if (IsFastMode)
-            {
-                if (!HidPresent())
-                {
-                    return;
-                }
-                if (!IsBusy)
-                {
-                    SendCommand(Constant.ACTION_GET_CHANNEL, start ? Constant.ACTION_CONNECT : Constant.ACTION_FINISH, flag ? (byte)1 : (byte)0);
-                }
-                return;
-            }
             if (!start)
             {
                 Scanning = false;
                 return;
             }
-            if (Scanning)
+            if (Scanning || (IsFastMode && !HidPresent()))
             {
                 return;
             }
@@ -535,11 +524,11 @@ namespace DataLink
         }
 
         /// <summary>
-        /// Bus speed, protocol and target chosen for the CAN fast upgrade.
+        /// Bus speed, protocol and target chosen for the CAN fast upgrade. The view has sent them to
+        /// the device itself (ACTION_SET_SETTING); the scan needs none of them.
         /// </summary>
         public void fast_bau_set(object sender, EventArgs e)
         {
-            FastSetting = e as fast_buton_baulset_Event;
         }
 
         /// <summary>

@@ -106,11 +106,22 @@ namespace DataLink
         }
 
         /// <summary>
-        /// Puts page into the page area of FrmSerial.
+        /// Puts page into the page area of FrmSerial. The pages put their read-outs back in
+        /// VisibleChanged; Mono raises only Load when a hidden page is shown again, so the page is
+        /// then hidden and shown once more to raise it.
         /// </summary>
         public void ShowPage(Form page)
         {
+            bool raised = false;
+            EventHandler seen = (s, e) => raised |= page.Visible;
+            page.VisibleChanged += seen;
             frmSerial.GoToForm(page);
+            page.VisibleChanged -= seen;
+            if (!raised)
+            {
+                page.Hide();
+                page.Show();
+            }
             Text = "DataLink - " + MenuItems().First(m => m.Tag == page).Text;
         }
 

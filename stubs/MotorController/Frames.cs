@@ -107,9 +107,10 @@ namespace MotorController
 
         /// <summary>
         /// 32-byte BLE telemetry frame: FE, address, length, sequence, 30 5C, then type (7),
-        /// communication status (8), ESC and max temperature (9, 10), speed rpm/10 (11-12), throttle
-        /// in and out ‰ (13-14, 15-16), volt ×10 (17-18), current A (19), MOS, capacitor and motor
-        /// °C (20-22), status (23), alarm (29), and the Modbus CRC of bytes 0..29 in 30-31.
+        /// communication status (8), ESC and max temperature (9, 10), speed rpm (11-12), throttle
+        /// in and out % (13-14, 15-16), volt V (17-18), current A (19), MOS, capacitor and motor
+        /// °C (20-22), status (23), alarm (29), and the Modbus CRC of bytes 0..29 in 30-31. Each
+        /// value is in the unit FrmBleChart shows it in.
         /// </summary>
         public static byte[] Ble(Motor m, int seq, double maxTemp)
         {
@@ -123,10 +124,10 @@ namespace MotorController
             f[7] = 0x01;
             f[9] = (byte)Clamp(m.MosTemp, 0, 255);
             f[10] = (byte)Clamp(maxTemp, 0, 255);
-            PutBE(f, 11, (int)Math.Round(m.Rpm / 10));
-            PutBE(f, 13, (int)Math.Round(m.ThrottleIn * 1000));
-            PutBE(f, 15, (int)Math.Round(m.Duty * 1000));
-            PutBE(f, 17, (int)Math.Round(m.Volt * 10));
+            PutBE(f, 11, (int)Math.Round(m.Rpm));
+            PutBE(f, 13, (int)Math.Round(m.ThrottleIn * 100));
+            PutBE(f, 15, (int)Math.Round(m.Duty * 100));
+            PutBE(f, 17, (int)Math.Round(m.Volt));
             f[19] = (byte)Clamp(m.InputCurrent, 0, 255);
             f[20] = (byte)Clamp(m.MosTemp, 0, 255);
             f[21] = (byte)Clamp(m.CapTemp, 0, 255);

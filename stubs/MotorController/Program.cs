@@ -1,6 +1,6 @@
 // Stand-in for the motor-controller link device: command line.
 //   MotorController.exe <pty path> [--stream auto|uart|can|ble|none] [--crc both|0|1] [--rate HZ]
-// Runs until stdin closes or Ctrl-C.
+// Runs until it is stopped (Ctrl-C or a signal).
 using System;
 using System.Threading;
 
@@ -39,11 +39,6 @@ namespace MotorController
                 Console.CancelKeyPress += (s, e) => { e.Cancel = true; quit.Set(); };
                 device.Log += text => Console.WriteLine(DateTime.Now.ToString("HH:mm:ss.fff ") + text);
                 device.Start();
-                if (Console.IsInputRedirected)
-                {
-                    // started from a script: stop when its stdin closes
-                    new Thread(() => { while (Console.In.ReadLine() != null) { } quit.Set(); }) { IsBackground = true }.Start();
-                }
                 quit.WaitOne();
             }
             return 0;

@@ -2,13 +2,15 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
+using MotorController;
 using Steema.TeeChart;
 using Xunit;
 
 namespace DataLink.Desktop.Tests
 {
     /// <summary>
-    /// FrmBleChart from the main window: a BLE telemetry log (.dat) loads and is plotted.
+    /// FrmBleChart from the main window: a BLE telemetry log (.dat) loads and is plotted; a live
+    /// session's rows autosave and save as CSV, which loads back.
     /// </summary>
     [Collection("SerialLink")]
     public class RecordingBleTests
@@ -37,6 +39,45 @@ namespace DataLink.Desktop.Tests
             TChart chart = SerialLinkFixture.Field<TChart>(page, "chart");
             Assert.Equal(9, app.Ui(() => chart.Series.Count));
             Assert.Equal(data.Select(d => d.Rpm), app.Ui(() => chart[0].YValues.Value.Take(chart[0].Count).ToArray()));
+            Directory.Delete(dir, true);
+        }
+
+        private static object[] Values(BleData d)
+        {
+            return new object[] { d.No, d.Rpm, d.ThInput, d.ThOutput, d.Volt, d.Current, d.EscTemperature, d.BecTemperature, d.MotorTemperature, d.Status };
+        }
+
+        [Fact]
+        public void LiveSessionAutosavesAndItsSaveLoadsBackWithTheSameValues()
+        {
+            string dir = RecordingSteps.NewFolder();
+            using (PtyPair pty = new PtyPair())
+            using (Device device = new Device(pty.DevicePath, StreamKind.Ble))
+            {
+                device.Start();
+                app.StartSession(page, pty.ToolPath);
+                string auto = null;
+                try
+                {
+                    auto = app.AutoSave(page);
+                    // the autosave took the rows so far; enough new ones for a file the loader takes (1100 bytes)
+                    SerialLinkFixture.WaitUntil(() => Channel1().Length >= 40, 20, "BLE samples after the autosave");
+                }
+                finally
+                {
+                    app.ClickOnOff(page);
+                    SerialLinkFixture.WaitUntil(() => !app.Ui(() => app.Main.IsOpen), 10, "port closed");
+                    app.CloseMessages();
+                }
+                Assert.StartsWith("1-包号,1-转速,1-输入油门,1-输出油门,1-电压,1-电流", File.ReadLines(auto).First().TrimStart('\uFEFF'));
+                File.Delete(auto);
+            }
+
+            BleData[] live = Channel1();
+            string csv = Path.Combine(dir, "ble.csv");
+            Assert.Contains("导保存完毕", app.Save(csv));
+            Assert.Null(app.Load(page, csv));
+            Assert.Equal(live.Select(Values), Channel1().Select(Values));
             Directory.Delete(dir, true);
         }
 

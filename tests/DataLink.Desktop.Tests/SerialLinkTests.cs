@@ -88,6 +88,15 @@ namespace DataLink.Desktop.Tests
                     Assert.InRange(d.Rpm, 1, 4500);
                     Assert.InRange(d.Mos, 20, 100);
                     Assert.Equal(d.Rpm.ToString(), readout[1]);
+
+                    // channel 2 chosen while streaming: each series holds one point per sample of it
+                    app.Ui(() => SerialLinkFixture.Field<FlowLayoutPanel>(page, "ChannelPanel").Controls.OfType<RadioButton>().Single(b => b.Text == "2").Checked = true);
+                    Func<ObservableCollection<Drone>> shown = () => SerialLinkFixture.Field<ObservableCollection<Drone>>(page, "DynamicData");
+                    SerialLinkFixture.WaitUntil(() => app.Ui(() => shown().Count) >= 10, 20, "samples of channel 2");
+                    (Drone last, int samples, int[] points) = app.Ui(() => (shown().Last(), shown().Count,
+                        SerialLinkFixture.Field<Steema.TeeChart.TChart>(page, "chart").Series.Cast<Steema.TeeChart.Styles.Series>().Select(s => s.Count).ToArray()));
+                    Assert.Equal(2, last.Bale);
+                    Assert.All(points, n => Assert.Equal(samples, n));
                 }
                 finally
                 {
@@ -153,6 +162,15 @@ namespace DataLink.Desktop.Tests
                     app.AnswerMotorDialog();
                     SerialLinkFixture.WaitUntil(() => Samples<BleData>(page, 0) >= 5, 20, "BLE samples");
                     Assert.True(app.Ui(() => SerialLinkFixture.Field<Steema.TeeChart.TChart>(page, "chart")[0].Count) >= 5);
+
+                    // 转速 and 电压 in the left panel are the motor's, once it turns (the stand-in
+                    // sweeps its throttle)
+                    Motor m = device.Motors[0];
+                    SerialLinkFixture.WaitUntil(() =>
+                    {
+                        string[] readout = app.Ui(() => SerialLinkFixture.Field<FrmSerial>(app.Main, "frmSerial").Values);
+                        return m.Rpm > 1000 && Math.Abs(double.Parse(readout[1]) - m.Rpm) < 300 && Math.Abs(double.Parse(readout[4]) - m.Volt) <= 1;
+                    }, 30, "the motor's speed and voltage in the read-out");
                 }
                 finally
                 {

@@ -1,12 +1,12 @@
 // Stand-in for Steema TeeChart (WinForms): chart series. A series holds its points: added one by one
 // with Add(y), or bound through DataSource (a list of objects, a DataTable or an ObservableCollection)
 // with XValues.DataMember/YValues.DataMember naming the property or column read from each item. A
-// source that raises CollectionChanged is followed as it changes.
+// bound series loads its points from the source when DataSource or a DataMember is set, not as the
+// source changes afterwards.
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
@@ -200,25 +200,7 @@ namespace Steema.TeeChart.Styles
             get { return dataSource; }
             set
             {
-                if (dataSource is INotifyCollectionChanged oldList)
-                {
-                    oldList.CollectionChanged -= Source_CollectionChanged;
-                }
-                if (dataSource is DataTable oldTable)
-                {
-                    oldTable.RowChanged -= Table_Changed;
-                    oldTable.RowDeleted -= Table_Changed;
-                }
                 dataSource = value;
-                if (value is INotifyCollectionChanged newList)
-                {
-                    newList.CollectionChanged += Source_CollectionChanged;
-                }
-                if (value is DataTable newTable)
-                {
-                    newTable.RowChanged += Table_Changed;
-                    newTable.RowDeleted += Table_Changed;
-                }
                 Rebind();
             }
         }
@@ -241,31 +223,6 @@ namespace Steema.TeeChart.Styles
                 }
             }
             Chart?.RequestRepaint();
-        }
-
-        private void Source_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
-        {
-            if (e.Action == NotifyCollectionChangedAction.Add && e.NewItems != null)
-            {
-                lock (Sync)
-                {
-                    int i = e.NewStartingIndex < 0 ? YValues.Items.Count : e.NewStartingIndex;
-                    foreach (object item in e.NewItems)
-                    {
-                        AppendItem(item, i++);
-                    }
-                }
-                Chart?.RequestRepaint();
-            }
-            else
-            {
-                Rebind();
-            }
-        }
-
-        private void Table_Changed(object sender, DataRowChangeEventArgs e)
-        {
-            Rebind();
         }
 
         private static IEnumerable Enumerate(object source)
