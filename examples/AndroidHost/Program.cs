@@ -12,7 +12,7 @@ namespace AndroidHost
     /// Starts the app as Android would, on the main thread: the application object first, then
     /// MainActivity through onCreate, onStart and onResume (MainActivity.OnCreate ends in
     /// LoadApplication(new App())). Then prints the page on screen as a tree of its elements and
-    /// their texts.
+    /// their texts, and any alert dialog showing over it.
     /// </summary>
     public static class Program
     {
@@ -34,6 +34,7 @@ namespace AndroidHost
                     Console.WriteLine($"Cloud service: {DataLink.Constants.Environment?.LivestockBaseUrl}");
                     Console.WriteLine("Page on screen:");
                     Print(page, 1);
+                    PrintDialogs();
                     result = page == null ? 1 : 0;
                 }
                 catch (Exception e)
@@ -101,6 +102,20 @@ namespace AndroidHost
             foreach (var child in children)
             {
                 Print(child, depth + 1);
+            }
+        }
+
+        /// <summary>
+        /// Prints the alert dialogs on screen over the page: title, message, items and buttons.
+        /// </summary>
+        public static void PrintDialogs()
+        {
+            foreach (var dialog in AlertDialog.Showing)
+            {
+                var list = dialog.ListView;
+                var items = Enumerable.Range(0, list?.ChildCount ?? 0).Select(i => ((Android.Widget.TextView)list.GetChildAt(i)).Text);
+                var buttons = new[] { DialogButtonType.Positive, DialogButtonType.Negative }.Select(b => dialog.GetButton((int)b)?.Text).Where(t => t != null);
+                Console.WriteLine($"Dialog: \"{dialog.Title}\" \"{dialog.Message}\"" + string.Concat(items.Select(i => $" <{i}>")) + string.Concat(buttons.Select(b => $" [{b}]")));
             }
         }
 

@@ -51,6 +51,42 @@ namespace DataLink.Tests
             return started.Task.GetAwaiter().GetResult();
         }
 
+        /// <summary>
+        /// Starts the app as a new user's: without a stored login or a recorded skip, so the welcome
+        /// page opens. Call it off the main thread.
+        /// </summary>
+        public static MainActivity StartAsNewUser()
+        {
+            Start(EnvironmentType.Debug);
+            Xamarin.Forms.Device.InvokeOnMainThreadAsync(async () =>
+            {
+                await BasicDependencyService.Get<IMiHubLivestockService>().CompletelyRemoveTokenAsync();
+                var retrieval = BasicDependencyService.Get<IApplicationModelRetrieval>();
+                var state = retrieval.GetApplicationState();
+                state.LastSkipDate = null;
+                retrieval.SaveApplicationState(state);
+            }).GetAwaiter().GetResult();
+            return Start(EnvironmentType.Debug);
+        }
+
+        /// <summary>
+        /// Waits for the alert dialog the activity shows (the newest on screen) and presses its
+        /// button of that text on the main thread, as a tap does; returns the dialog's message.
+        /// </summary>
+        public static async Task<string> PressDialogButton(string button)
+        {
+            var end = DateTime.UtcNow.AddSeconds(30);
+            AlertDialog dialog;
+            while ((dialog = AlertDialog.Showing.LastOrDefault()) == null)
+            {
+                Assert.True(DateTime.UtcNow < end, "Timed out waiting for an alert dialog");
+                await Task.Delay(20);
+            }
+            await Xamarin.Forms.Device.InvokeOnMainThreadAsync(() =>
+                Assert.True(new[] { DialogButtonType.Positive, DialogButtonType.Negative }.Select(b => dialog.GetButton((int)b)).Single(b => b?.Text == button).PerformClick()));
+            return dialog.Message;
+        }
+
         private static MainActivity StartOnMainThread(EnvironmentType? savedEnvironment)
         {
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DATALINK_LOCAL_STORAGE")))
@@ -93,7 +129,7 @@ namespace DataLink.Tests
         [Fact]
         public void StartedAppShowsHomePageWithServicesRegistered()
         {
-            var activity = AppStart.Start(EnvironmentType.Debug);
+            var activity = AppStart.StartAsNewUser();
 
             Assert.Equal(ActivityState.Resumed, activity.State);
             var app = Assert.IsType<App>(Xamarin.Forms.Application.Current);

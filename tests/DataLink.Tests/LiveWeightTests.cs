@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using DataLink.Hardware.Scales;
 using DataLink.Hardware.Scales.DataModel;
 using DataLink.Services.Extensions;
+using DataLink.UI.Pages;
 using DataLink.UI.Pages.SessionRecording;
+using DataLink.UI.ViewModels;
 using DataLink.UI.ViewModels.SessionRecording;
 using DataLink.UI.Views;
 using Plugin.BLE;
@@ -19,8 +22,8 @@ namespace DataLink.Tests
 {
     /// <summary>
     /// Live weighing with an S2/S3 (the scale stand-in over the BLE stand-in) in the started app:
-    /// the live weight page reads and records weights into the software scale's session, and opens
-    /// the scale's diagnostics.
+    /// the live weight page, opened from the Devices tab, reads and records weights into the software
+    /// scale's session, and opens the scale's diagnostics.
     /// </summary>
     [Collection("App")]
     public class LiveWeightTests
@@ -32,7 +35,7 @@ namespace DataLink.Tests
 
             var (weight, units, records) = await LiveWeightTestSupport.OnMainThread(async () =>
             {
-                var page = await LiveWeightTestSupport.OpenLiveWeightPageAsync(scale, "S3 4242");
+                var page = await LiveWeightTestSupport.OpenFromDevicesTabAsync(scale, "S3 4242");
                 var view = (SessionRecordingV2)page.Content;
                 var viewModel = (SessionRecordingViewModel)view.BindingContext;
                 var weightLabel = view.FindByName<Label>("WeightLabel");
@@ -227,6 +230,27 @@ namespace DataLink.Tests
             var navigationPage = new NavigationPage(page);
             await Application.Current.MainPage.Navigation.PushModalAsync(navigationPage);
             return page;
+        }
+
+        /// <summary>
+        /// Opens the scale's live weight page as a user does, with no session open: the Devices tab's
+        /// row of its model scans, then the scale's row connects.
+        /// </summary>
+        public static async Task<LiveWeightPage> OpenFromDevicesTabAsync(ScpScale scale, string name)
+        {
+            ScalePeripheral.Add((Adapter)CrossBluetoothLE.Current.Adapter, scale, name);
+            await GenericStorage<string, SoftwareScaleState>.SharedInstance.AtomicSingletonSaveObjectAsync(new SoftwareScaleState());
+            var app = (App)Application.Current;
+            app.ShowPrimaryTabbedPage();
+            var devices = (SetupDevicesPage)((NavigationPage)((TabbedPage)app.MainPage).Children[0]).RootPage;
+            var viewModel = (SetupDevicesViewModel)devices.BindingContext;
+            var modelRow = devices.FindByName<TableViewWithScroll>("DevicesTableView").Root[2].OfType<SetupDevicesCell>().Single(c => c.DeviceName == scale.Model);
+            typeof(Cell).GetMethod("OnTapped", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(modelRow, null);
+            var number = name.Split(' ')[1];
+            await Until(() => viewModel.ConnectedDevices.Any(c => c.DeviceNumber == number) && !viewModel.IsRefreshing, "the scan");
+            viewModel.ConnectedDevices.Single(c => c.DeviceNumber == number).OnClickCommand.Execute(null);
+            await Until(() => devices.Navigation.ModalStack.LastOrDefault() is NavigationPage modal && modal.RootPage is LiveWeightPage, "the live weight page");
+            return (LiveWeightPage)((NavigationPage)devices.Navigation.ModalStack.Last()).RootPage;
         }
 
         /// <summary>

@@ -116,8 +116,6 @@ namespace DataLink.Tests
     public class MovementTests : IDisposable
     {
         readonly LivestockCloudServer server = LivestockCloudServer.Start(0);
-        readonly List<string> alerts = new List<string>();
-        readonly object subscriber = new object();
 
         public MovementTests()
         {
@@ -127,16 +125,10 @@ namespace DataLink.Tests
                 return true;
             }).GetAwaiter().GetResult();
             Constants.SetEnvironment_Raw(new AppEnvironment { LivestockBaseUrl = server.BaseUrl, LivestockEnvironment = "Test" });
-            MessagingCenter.Subscribe<Page, Xamarin.Forms.Internals.AlertArguments>(subscriber, Page.AlertSignalName, (page, args) =>
-            {
-                lock (alerts) alerts.Add(args.Message);
-                args.SetResult(true);
-            });
         }
 
         public void Dispose()
         {
-            MessagingCenter.Unsubscribe<Page, Xamarin.Forms.Internals.AlertArguments>(subscriber, Page.AlertSignalName);
             MovementTestSupport.OnMain(async () => { await MovementTestSupport.Navigation.PopModalAsync(false); return true; }).ContinueWith(t => { }).Wait(2000);
             Constants.SetEnvironment_Raw(Constants.Environments[EnvironmentType.Debug]);
             server.Stop();
@@ -213,7 +205,8 @@ namespace DataLink.Tests
             });
             var viewModel = (NaitSettingsViewModel)page.BindingContext;
 
-            async Task Save(string username, string password, string number)
+            // A refused login is told in an alert that the save waits on until OK is pressed.
+            async Task<string> Save(string username, string password, string number, bool refused = false)
             {
                 await MovementTestSupport.OnMain(() =>
                 {
@@ -222,17 +215,15 @@ namespace DataLink.Tests
                     MovementTestSupport.Type(MovementTestSupport.Descendants<FormEntryViewList>(page).Single().Lines[0], number);
                 });
                 await MovementTestSupport.OnMain(() => MovementTestSupport.Button(page, T.NlisSettingsPageSave).ClickedCommand.Execute(null));
+                var refusal = refused ? await AppStart.PressDialogButton(T.OK) : null;
                 await MovementTestSupport.Until(() => !viewModel.RequestInProgress && server.Movements.Count > 0, "the login check");
+                return refusal;
             }
 
-            await Save("farmer", "wrong", "12345");
-            await MovementTestSupport.Until(() => { lock (alerts) return alerts.Count == 1; }, "the refusal");
-            Assert.Equal(NaitSettingsViewModel.DescribeLoginResponse(NaitLoginResponseCode.FailureBadCredentials, "12345"), alerts[0]);
+            Assert.Equal(NaitSettingsViewModel.DescribeLoginResponse(NaitLoginResponseCode.FailureBadCredentials, "12345"), await Save("farmer", "wrong", "12345", refused: true));
             Assert.Null(MovementTestSupport.Retrieval.GetApplicationState().NaitUsername);
 
-            await Save("farmer", "pw-1", "99999");
-            await MovementTestSupport.Until(() => { lock (alerts) return alerts.Count == 2; }, "the refused number");
-            Assert.Equal(NaitSettingsViewModel.DescribeLoginResponse(NaitLoginResponseCode.FailureButMessageProvided, "99999"), alerts[1]);
+            Assert.Equal(NaitSettingsViewModel.DescribeLoginResponse(NaitLoginResponseCode.FailureButMessageProvided, "99999"), await Save("farmer", "pw-1", "99999", refused: true));
 
             await Save("farmer", "pw-1", "12345");
             await MovementTestSupport.Until(() => viewModel.IsSignedIn, "the accepted login");

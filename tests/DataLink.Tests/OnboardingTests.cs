@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -7,12 +6,19 @@ using Android.OS;
 using CloudApi;
 using DataLink.Cloud.MiHubLivestock;
 using DataLink.CrossCutting;
+using DataLink.Hardware.Scales.DataModel;
+using DataLink.Model;
 using DataLink.Services;
 using DataLink.UI.Pages;
+using DataLink.UI.Pages.AnimalMovementIntegrations;
+using DataLink.UI.Pages.Sessions;
+using DataLink.UI.Pages.Transactions;
 using DataLink.UI.ViewModels;
+using DataLink.UI.ViewModels.AnimalMovementIntegrations;
+using DataLink.UI.ViewModels.SessionList;
+using DataLink.UI.ViewModels.Transactions;
 using DataLink.UI.Views;
 using Xamarin.Forms;
-using Xamarin.Forms.Internals;
 using Xunit;
 using Xunit.Abstractions;
 using T = DataLink.UI.Translations.Translations;
@@ -20,38 +26,29 @@ using T = DataLink.UI.Translations.Translations;
 namespace DataLink.Tests
 {
     /// <summary>
-    /// The welcome jobs (log in, sign up, forgot password, farm setup, skip), driven through the
-    /// pages' views as a user would, against the livestock cloud stand-in started on a free port
-    /// with the app's environment pointed at it.
+    /// The welcome jobs (log in, sign up, forgot password, farm setup, skip), a returning user's
+    /// start, and a New Zealand farmer's NAIT movement after log-in, driven through the pages' views
+    /// as a user would (alerts answered on the activity's dialog), against the livestock cloud
+    /// stand-in started on a free port with the app's environment pointed at it.
     /// </summary>
     [Collection("App")]
     public class OnboardingTests : IDisposable
     {
         private readonly ITestOutputHelper output;
         private readonly LivestockCloudServer server;
-        private readonly App app;
-        private readonly ConcurrentQueue<string> alerts = new ConcurrentQueue<string>();
-        private readonly object subscriber = new object();
 
         public OnboardingTests(ITestOutputHelper output)
         {
             this.output = output;
             server = LivestockCloudServer.Start(0);
             // Android runs the activity's lifecycle and every UI event on its main thread.
-            OnMain(() => AppStart.Start(EnvironmentType.Debug)).GetAwaiter().GetResult();
-            app = (App)Application.Current;
+            AppStart.StartAsNewUser();
             Constants.SetEnvironment_Raw(new AppEnvironment { LivestockBaseUrl = server.BaseUrl, LivestockEnvironment = "Test" });
-            MessagingCenter.Subscribe<Page, AlertArguments>(subscriber, Page.AlertSignalName, (page, args) =>
-            {
-                alerts.Enqueue(args.Message);
-                args.SetResult(true);
-            });
         }
 
         public void Dispose()
         {
             output.WriteLine("Cloud stand-in state:" + Environment.NewLine + server.State.Describe());
-            MessagingCenter.Unsubscribe<Page, AlertArguments>(subscriber, Page.AlertSignalName);
             Constants.SetEnvironment_Raw(Constants.Environments[EnvironmentType.Debug]);
             server.Stop();
         }
@@ -61,22 +58,15 @@ namespace DataLink.Tests
         {
             var user = server.State.AddUser(UniqueEmail(), "Secret-1", farmName: "Hill Farm", country: "New Zealand");
 
-            var login = await Open<LoginPage>(T.HomePageLogin);
-            await OnMain(() =>
-            {
-                Entry(login, "Email").Text = user.Email;
-                Entry(login, "Password").Text = "Secret-1";
-                Button(login).ClickedCommand.Execute(null);
-            });
+            await LogIn(user.Email, "Secret-1");
 
-            await Until(() => app.MainPage is PrimaryTabbedPage, "the main tabs after log-in");
-            var state = app.GetApplicationState();
+            var state = CurrentApp.GetApplicationState();
             Assert.Equal(user.Email, state.Email);
             Assert.Equal(user.UserId, state.MiHubUserId);
             Assert.Equal(user.CurrentFarmId, state.DefaultFarmId);
             Assert.Equal(("Hill Farm", user.CurrentFarmId.Value, "New Zealand"), Assert.Single(state.Farms));
             Assert.True(BasicDependencyService.Get<IMiHubLivestockService>().LoginCredentialsValid);
-            Assert.Empty(alerts);
+            Assert.Empty(Android.App.AlertDialog.Showing);
         }
 
         [Fact]
@@ -99,7 +89,7 @@ namespace DataLink.Tests
                     return ((LoginViewModel)login.BindingContext).LoginAsync();
                 });
 
-                Assert.Equal(expected, await NextAlert());
+                Assert.Equal(expected, await AppStart.PressDialogButton(T.OK));
                 Assert.Same(login, await OnMain(() => Navigation.NavigationStack.Last()));
                 Assert.False(BasicDependencyService.Get<IMiHubLivestockService>().LoginCredentialsValid);
             }
@@ -124,7 +114,7 @@ namespace DataLink.Tests
             var user = server.State.FindUser(email);
             Assert.NotNull(user);
             Assert.Equal(("Ann", "Smith", "Uruguay"), (user.FirstName, user.LastName, user.Country));
-            Assert.Equal(user.UserId, app.GetApplicationState().MiHubUserId);
+            Assert.Equal(user.UserId, CurrentApp.GetApplicationState().MiHubUserId);
             Assert.True(BasicDependencyService.Get<IMiHubLivestockService>().LoginCredentialsValid);
         }
 
@@ -140,7 +130,7 @@ namespace DataLink.Tests
                 return ((RegistrationViewModel)registration.BindingContext).RegisterAsync();
             });
 
-            Assert.Contains("already registered", await NextAlert());
+            Assert.Contains("already registered", await AppStart.PressDialogButton(T.OK));
             Assert.Same(registration, await OnMain(() => Navigation.NavigationStack.Last()));
             Assert.Single(server.State.Users);
         }
@@ -171,15 +161,15 @@ namespace DataLink.Tests
                 Button(farmSetup).ClickedCommand.Execute(null);
             });
 
-            await Until(() => app.MainPage is PrimaryTabbedPage, "the main tabs after farm setup");
+            await Until(() => CurrentApp.MainPage is PrimaryTabbedPage, "the main tabs after farm setup");
             var user = server.State.FindUser(email);
             var farm = server.State.FindFarm(user.CurrentFarmId.Value);
             Assert.Equal(("Green Acres", "New Zealand", "Otago"), (farm.FarmName, farm.Country, farm.Region));
             Assert.Equal(("New Zealand", "Otago"), (user.Country, user.Region));
-            var state = app.GetApplicationState();
+            var state = CurrentApp.GetApplicationState();
             Assert.Equal(("Green Acres", farm.FarmId, "New Zealand"), Assert.Single(state.Farms));
             Assert.Equal(150, state.CountryId);
-            Assert.Empty(alerts);
+            Assert.Empty(Android.App.AlertDialog.Showing);
         }
 
         [Fact]
@@ -193,7 +183,7 @@ namespace DataLink.Tests
                 Button(forgot).ClickedCommand.Execute(null);
             });
 
-            Assert.Equal(T.ForgotPasswordViewModelPasswordReset, await NextAlert());
+            Assert.Equal(T.ForgotPasswordViewModelPasswordReset, await AppStart.PressDialogButton(T.OK));
             Assert.Equal(user.Email, Assert.Single(server.State.PasswordResetMails).Email);
         }
 
@@ -207,15 +197,15 @@ namespace DataLink.Tests
             try
             {
                 await Reset("not-an-email");
-                Assert.Equal(T.LivestockLoginSettingsViewModelInvalidEmail, await NextAlert());
+                Assert.Equal(T.LivestockLoginSettingsViewModelInvalidEmail, await AppStart.PressDialogButton(T.OK));
 
                 await Reset("nobody@farm.example");
-                Assert.Equal(T.ForgotPasswordViewModelFailed, await NextAlert());
+                Assert.Equal(T.ForgotPasswordViewModelFailed, await AppStart.PressDialogButton(T.OK));
 
                 server.Stop();
                 reachability.Status = NetworkStatus.NotReachable;
                 await Reset("nobody@farm.example");
-                Assert.Equal(T.NoInternetConnection, await NextAlert());
+                Assert.Equal(T.NoInternetConnection, await AppStart.PressDialogButton(T.OK));
             }
             finally
             {
@@ -240,8 +230,73 @@ namespace DataLink.Tests
                 skip.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(skip);
             });
 
-            await Until(() => app.MainPage is PrimaryTabbedPage, "the main tabs after skip");
-            Assert.InRange(app.GetApplicationState().LastSkipDate.Value, before, DateTime.UtcNow);
+            await Until(() => CurrentApp.MainPage is PrimaryTabbedPage, "the main tabs after skip");
+            Assert.InRange(CurrentApp.GetApplicationState().LastSkipDate.Value, before, DateTime.UtcNow);
+        }
+
+        [Fact]
+        public async Task RestartOpensTheMainTabsAfterALogInOrASkipElseTheWelcomePage()
+        {
+            var user = server.State.AddUser(UniqueEmail(), "Secret-1");
+            await LogIn(user.Email, "Secret-1");
+            AppStart.Start();
+            Assert.IsType<PrimaryTabbedPage>(await OnMain(() => CurrentApp.MainPage));
+
+            AppStart.StartAsNewUser();
+            Assert.IsType<HomePage>(await OnMain(() => Home));
+            await OnMain(() =>
+            {
+                var skip = Descendants<StackLayout>(Home).Single(s => s.Children.OfType<Label>().Any(l => l.Text == T.SkipRegistrationAndLogin));
+                skip.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(skip);
+            });
+            await Until(() => CurrentApp.MainPage is PrimaryTabbedPage, "the main tabs after skip");
+            AppStart.Start();
+            Assert.IsType<PrimaryTabbedPage>(await OnMain(() => CurrentApp.MainPage));
+        }
+
+        [Fact]
+        public async Task NewZealandLogInLeadsFromASessionsDetailsToANaitMovementOnTheTransactionsTab()
+        {
+            var user = server.State.AddUser(UniqueEmail(), "Secret-1", farmName: "Hill Farm", country: "New Zealand");
+            server.AddNaitAccount("farmer", "pw-1", "12345");
+            var session = MovementTestSupport.NewSession("Steers", "982000411000001", "982000411000002");
+            await await OnMain(async () =>
+            {
+                await GenericStorage<SessionMeta, Session>.SharedInstance.ClearStorageAsync();
+                await GenericStorage<SessionMeta, Session>.SharedInstance.SaveObjectAsync(session);
+                await GenericStorage<string, AnimalTransferModelUpload>.SharedInstance.ClearStorageAsync();
+                // The farmer's NAIT login, kept on the phone from the NAIT settings.
+                var state = CurrentApp.GetApplicationState();
+                (state.NaitUsername, state.NaitPassword, state.NaitNumber) = ("farmer", "pw-1", "12345");
+                CurrentApp.SaveApplicationState(state);
+            });
+
+            await LogIn(user.Email, "Secret-1");
+            var tabs = (PrimaryTabbedPage)CurrentApp.MainPage;
+            var sessions = tabs.Children.OfType<NavigationPage>().Single(t => t.RootPage is SessionListPage);
+            await OnMain(() => tabs.CurrentPage = sessions);
+            await Until(() => ((SessionListViewModel)sessions.RootPage.BindingContext).Sessions.Count == 1, "the stored session");
+            await OnMain(() => TapRow((ListView)((ContentPage)sessions.RootPage).Content, 0));
+            await Until(() => sessions.CurrentPage is SessionDetailsPage page && ((SessionDetailsViewModel)page.BindingContext).Cells.Count == 2, "the session's details");
+            var details = sessions.CurrentPage;
+            await OnMain(() => ((IMenuItemController)details.ToolbarItems.Single(i => i.Text == "NAIT movement")).Activate());
+            await Until(() => details.Navigation.ModalStack.LastOrDefault() is NavigationPage modal && modal.RootPage is CreateNaitMovementPage, "the NAIT movement page");
+
+            await OnMain(() =>
+            {
+                var movement = ((NavigationPage)details.Navigation.ModalStack.Last()).RootPage;
+                var pickers = Descendants<Picker>(movement).ToList();
+                pickers.Single(p => p.Title == "Movement").SelectedItem = CreateNaitMovementViewModel.RegistrationString;
+                pickers.Single(p => p.Title == "NAIT number").SelectedItem = "12345";
+                Descendants<BlueButton>(movement).Single(b => b.Title == T.UPLOAD).ClickedCommand.Execute(null);
+            });
+            await Until(() => !details.Navigation.ModalStack.Any(), "the movement page to close");
+
+            var transactions = tabs.Children.OfType<NavigationPage>().Single(t => t.RootPage is TransactionsPage);
+            await OnMain(() => tabs.CurrentPage = transactions);
+            var listed = ((TransactionsViewModel)transactions.RootPage.BindingContext).Transactions;
+            await Until(() => listed.Count == 1, "the movement on the Transactions tab");
+            Assert.Equal(("Steers", 2, AnimalMovementTypes.NaitRegistration), (listed[0].SessionName, listed[0].NumberOfRecords, listed[0].Upload.Model.AnimalMovementType));
         }
 
         private sealed class FixedReachability : IReachability
@@ -253,9 +308,11 @@ namespace DataLink.Tests
 
         private static string UniqueEmail() => $"user-{Guid.NewGuid():N}@farm.example";
 
-        private INavigation Navigation => ((NavigationPage)app.MainPage).Navigation;
+        private static App CurrentApp => (App)Application.Current;
 
-        private HomePage Home => (HomePage)((NavigationPage)app.MainPage).RootPage;
+        private INavigation Navigation => ((NavigationPage)CurrentApp.MainPage).Navigation;
+
+        private HomePage Home => (HomePage)((NavigationPage)CurrentApp.MainPage).RootPage;
 
         /// <summary>
         /// Taps the welcome page's button of that title and returns the page it opens.
@@ -266,6 +323,24 @@ namespace DataLink.Tests
             await Until(() => Navigation.NavigationStack.Last() is TPage, typeof(TPage).Name);
             return (TPage)await OnMain(() => Navigation.NavigationStack.Last());
         }
+
+        /// <summary>
+        /// Logs in on the login page opened from the welcome page; returns once the main tabs show.
+        /// </summary>
+        private async Task LogIn(string email, string password)
+        {
+            var login = await Open<LoginPage>(T.HomePageLogin);
+            await OnMain(() =>
+            {
+                Entry(login, "Email").Text = email;
+                Entry(login, "Password").Text = password;
+                Button(login).ClickedCommand.Execute(null);
+            });
+            await Until(() => CurrentApp.MainPage is PrimaryTabbedPage, "the main tabs after log-in");
+        }
+
+        private static void TapRow(ListView list, int index) =>
+            ((IListViewController)list).NotifyRowTapped(index, ((ITemplatedItemsView<Cell>)list).TemplatedItems[index]);
 
         private async Task<ForgotPasswordPage> OpenForgotPassword()
         {
@@ -321,13 +396,6 @@ namespace DataLink.Tests
         }
 
         private static Task OnMain(Action action) => OnMain(() => { action(); return true; });
-
-        private async Task<string> NextAlert()
-        {
-            await Until(() => !alerts.IsEmpty, "an alert");
-            alerts.TryDequeue(out var message);
-            return message;
-        }
 
         private static async Task Until(Func<bool> condition, string what)
         {

@@ -2,11 +2,8 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
-using DataLink.DataLinkLogic;
 using DataLink.Hardware.Scales.DataModel;
-using DataLink.Model;
 using DataLink.UI.Pages;
-using DataLink.UI.Pages.AnimalMovementIntegrations;
 using DataLink.UI.Pages.Devices;
 using DataLink.UI.Pages.Sessions;
 using DataLink.UI.ViewModels;
@@ -22,8 +19,8 @@ using T = DataLink.UI.Translations.Translations;
 namespace DataLink.Tests
 {
     /// <summary>
-    /// The links into a session's details: a row of a scale's session list after a download, and
-    /// from the details the movement page of the farm's country.
+    /// The link into a session's details from a row of a scale's session list after a download (the
+    /// details' NAIT movement is followed from a log-in in OnboardingTests).
     /// </summary>
     [Collection("App")]
     public class SessionNavigationTests
@@ -80,45 +77,6 @@ namespace DataLink.Tests
             }
             finally
             {
-                await MovementTestSupport.OnMain(() => Application.Current.MainPage = mainBefore);
-            }
-        }
-
-        [Fact]
-        public async Task SessionDetailsOfANewZealandFarmOpenTheNaitMovementPage()
-        {
-            var before = await MovementTestSupport.OnMain(() => Task.FromResult(MovementTestSupport.Retrieval.GetApplicationState()));
-            var mainBefore = await MovementTestSupport.OnMain(() => Task.FromResult(Application.Current.MainPage));
-            MovementTestSupport.FreshState(s => s.CountryId = (int)DataLinkCountries.NZ);
-            try
-            {
-                var session = MovementTestSupport.NewSession("Steers", "982000411000001", "982000411000002");
-                session.Meta.FileIndex = 41;
-                await MovementTestSupport.OnMain(async () =>
-                {
-                    await GenericStorage<SessionMeta, Session>.SharedInstance.ClearStorageAsync();
-                    await GenericStorage<SessionMeta, Session>.SharedInstance.SaveObjectAsync(session);
-                    var app = (App)Application.Current;
-                    app.ShowPrimaryTabbedPage();
-                    return true;
-                });
-                var tab = ((TabbedPage)Application.Current.MainPage).Children.OfType<NavigationPage>().Single(t => t.RootPage is SessionListPage);
-                var list = await Shown<SessionListPage>(tab.Navigation, "the session list");
-                var listModel = (SessionListViewModel)list.BindingContext;
-                await MovementTestSupport.Until(() => listModel.Sessions.Count == 1, "the stored session");
-                await MovementTestSupport.OnMain(() => TapRow((ListView)list.Content, 0));
-                var details = await Shown<SessionDetailsPage>(tab.Navigation, "the session details");
-                var model = (SessionDetailsViewModel)details.BindingContext;
-                await MovementTestSupport.Until(() => model.Cells.Count == 2, "the animal rows");
-
-                Assert.Equal(new[] { "NAIT movement" }, details.ToolbarItems.Select(i => i.Text));
-                await MovementTestSupport.OnMain(() => ((IMenuItemController)details.ToolbarItems[0]).Activate());
-                await MovementTestSupport.Until(() => details.Navigation.ModalStack.LastOrDefault() is NavigationPage modal && modal.RootPage is CreateNaitMovementPage, "the NAIT page");
-                await MovementTestSupport.OnMain(async () => { await details.Navigation.PopModalAsync(false); return true; });
-            }
-            finally
-            {
-                MovementTestSupport.Retrieval.SaveApplicationState(before ?? new ApplicationModel());
                 await MovementTestSupport.OnMain(() => Application.Current.MainPage = mainBefore);
             }
         }

@@ -34,7 +34,6 @@ namespace DataLink.Tests
     {
         readonly LivestockCloudServer server = LivestockCloudServer.Start(0);
         readonly List<string> requests = new List<string>();
-        readonly object subscriber = new object();
 
         public SessionsTests()
         {
@@ -48,12 +47,10 @@ namespace DataLink.Tests
                 return true;
             }).GetAwaiter().GetResult();
             Constants.SetEnvironment_Raw(new AppEnvironment { LivestockBaseUrl = server.BaseUrl, LivestockEnvironment = "Test" });
-            MessagingCenter.Subscribe<Page, AlertArguments>(subscriber, Page.AlertSignalName, (page, args) => args.SetResult(true));
         }
 
         public void Dispose()
         {
-            MessagingCenter.Unsubscribe<Page, AlertArguments>(subscriber, Page.AlertSignalName);
             Constants.SetEnvironment_Raw(Constants.Environments[EnvironmentType.Debug]);
             server.Stop();
         }
@@ -255,6 +252,7 @@ namespace DataLink.Tests
                 var page = await Appeared<TransactionsDetailsPage>(tab, "the transaction details");
                 var detailsModel = (TransactionDetailsViewModel)page.BindingContext;
                 ((IMenuItemController)page.ToolbarItems.Single()).Activate();
+                await AppStart.PressDialogButton("Ok");
                 await Until(() => tab.CurrentPage is TransactionsPage, "the page to close after the delete");
                 // Back on the list: it disappeared under the details page and now appears again.
                 ((IPageController)tab.CurrentPage).SendDisappearing();

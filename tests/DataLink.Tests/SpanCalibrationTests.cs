@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -9,7 +8,6 @@ using DataLink.UI.Pages.SessionRecording.SpanCalibration;
 using DataLink.UI.ViewModels.SessionRecording;
 using DataLink.UI.Views;
 using Xamarin.Forms;
-using Xamarin.Forms.Internals;
 using Xunit;
 using T = DataLink.UI.Translations.Translations;
 
@@ -20,25 +18,8 @@ namespace DataLink.Tests
     /// over the BLE stand-in), run step by step as a user would.
     /// </summary>
     [Collection("App")]
-    public class SpanCalibrationTests : IDisposable
+    public class SpanCalibrationTests
     {
-        readonly ConcurrentQueue<string> alerts = new ConcurrentQueue<string>();
-        readonly object subscriber = new object();
-
-        public SpanCalibrationTests()
-        {
-            MessagingCenter.Subscribe<Page, AlertArguments>(subscriber, Page.AlertSignalName, (page, args) =>
-            {
-                alerts.Enqueue(args.Message);
-                args.SetResult(true);
-            });
-        }
-
-        public void Dispose()
-        {
-            MessagingCenter.Unsubscribe<Page, AlertArguments>(subscriber, Page.AlertSignalName);
-        }
-
         [Fact]
         public async Task WizardStepsRunToCompletionAndTheScaleWeighsWithTheNewCalibration()
         {
@@ -90,7 +71,7 @@ namespace DataLink.Tests
                 return shown;
             });
 
-            Assert.Empty(alerts);
+            Assert.Empty(Android.App.AlertDialog.Showing);
             Assert.Equal(string.Format(T.SpanCalibrationSuccessMessage, "500", T.LiveWeightPageKgs), successMessage);
             Assert.Equal(500m, decimal.Parse(weight, CultureInfo.InvariantCulture));
             Assert.Equal((0.4m, 2m, "1"), (scale.ZeroOffset, scale.SpanFactor, scale.Settings["SCMD"]));
@@ -103,6 +84,8 @@ namespace DataLink.Tests
         {
             var scale = LiveWeightTestSupport.NewIndicator("S3-9292", 0.4m);
             scale.Settings["SACC"] = "99";
+            // The refused span is shown in an alert that the step waits on until OK is pressed.
+            var refusal = AppStart.PressDialogButton(T.OK);
 
             var (viewModel, validation, saved, zeroed, testSet, spanned) = await LiveWeightTestSupport.OnMainThread(async () =>
             {
@@ -139,7 +122,8 @@ namespace DataLink.Tests
             Assert.True(zeroed);
             Assert.True(testSet);
             Assert.False(spanned);
-            Assert.Single(alerts);
+            Assert.Equal("The scale replied with error (11)", await refusal);
+            Assert.Empty(Android.App.AlertDialog.Showing);
             Assert.Equal(("0", 1m), (scale.Settings["SCMD"], scale.SpanFactor));
             Assert.False(viewModel.CanClearCalibration);
             Assert.False(scale.IsCalibrating);

@@ -1,4 +1,5 @@
 using System.Globalization;
+using DataLink.Cloud.MiHubLivestock;
 using DataLink.CrossCutting;
 using DataLink.DataLinkLogic;
 using DataLink.Services;
@@ -11,7 +12,8 @@ namespace DataLink
 {
     /// <summary>
     /// The Forms application: picks the cloud environment from the saved state, then opens the
-    /// welcome page; the main tabs follow once the user logs in, signs up or skips.
+    /// main tabs for a returning user (valid stored login or a recorded skip), else the welcome
+    /// page; the main tabs follow once the user logs in, signs up or skips.
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class App : Application
@@ -53,7 +55,14 @@ namespace DataLink
             Constants.SetEnvironment_Raw(Constants.Environments[state.Environment]);
             BasicDependencyService.Get<IEnvironment>()?.SetupMobileEnvironment();
 
-            MainPage = new NavigationPage(new HomePage());
+            if (BasicDependencyService.Get<IMiHubLivestockService>()?.LoginCredentialsValid == true || state.LastSkipDate.HasValue)
+            {
+                ShowPrimaryTabbedPage();
+            }
+            else
+            {
+                MainPage = new NavigationPage(new HomePage());
+            }
         }
 
         public ApplicationModel GetApplicationState()

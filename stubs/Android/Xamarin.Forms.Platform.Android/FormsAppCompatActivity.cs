@@ -13,7 +13,7 @@ using AndroidX.AppCompat.App;
 
 namespace Xamarin.Forms.Platform.Android
 {
-    public class FormsAppCompatActivity : AppCompatActivity
+    public partial class FormsAppCompatActivity : AppCompatActivity
     {
         Xamarin.Forms.Application application;
         bool startSent;
@@ -49,6 +49,8 @@ namespace Xamarin.Forms.Platform.Android
                 this.application.ModalPushed -= ApplicationModalChanged;
                 this.application.ModalPopped -= ApplicationModalChanged;
             }
+            else
+                ListenForAlerts();
             this.application = application ?? throw new ArgumentNullException(nameof(application));
             Xamarin.Forms.Application.SetCurrentApplication(application);
             application.PropertyChanged += ApplicationPropertyChanged;

@@ -215,26 +215,7 @@ namespace DataLink.UI.ViewModels
                 // new name and country.
                 var state = ((App)App.Current).GetApplicationState();
                 (state.DefaultFarmId, state.Farms) = await miHubLivestockService.GetFarmsAsync();
-                if (state.Farms != null && state.Farms.Any())
-                {
-                    var farm = state.Farms.FirstOrDefault(f => f.id == state.DefaultFarmId);
-                    // The farm's country name is matched against three fixed entries of
-                    // DataLinkCountryList, and CountryId is set to that entry's index. For any
-                    // other country CountryId is left as it was. This needs a farm whose id equals
-                    // DefaultFarmId, because FirstOrDefault gives a default element otherwise.
-                    if (farm.country == DataLink.Model.CountryModel.DataLinkCountryList[150].CountryEnglishName)
-                    {
-                        state.CountryId = 150;
-                    }
-                    else if (farm.country == DataLink.Model.CountryModel.DataLinkCountryList[11].CountryEnglishName)
-                    {
-                        state.CountryId = 11;
-                    }
-                    else if (farm.country == DataLink.Model.CountryModel.DataLinkCountryList[206].CountryEnglishName)
-                    {
-                        state.CountryId = 206;
-                    }
-                }
+                SetCountryFromDefaultFarm(state);
                 ((App)App.Current).SaveApplicationState(state);
 
                 await CheckSessionUploads(state.DefaultFarmId, state.Farms);
@@ -250,6 +231,34 @@ namespace DataLink.UI.ViewModels
             finally
             {
                 RequestInProgress = false;
+            }
+        }
+
+        /// <summary>
+        /// Sets the state's CountryId from the country of its default farm (log-in and farm setup
+        /// both call it after fetching the farms).
+        /// </summary>
+        public static void SetCountryFromDefaultFarm(ApplicationModel state)
+        {
+            if (state.Farms != null && state.Farms.Any())
+            {
+                var farm = state.Farms.FirstOrDefault(f => f.id == state.DefaultFarmId);
+                // The farm's country name is matched against three fixed entries of
+                // DataLinkCountryList, and CountryId is set to that entry's index. For any
+                // other country CountryId is left as it was. This needs a farm whose id equals
+                // DefaultFarmId, because FirstOrDefault gives a default element otherwise.
+                if (farm.country == DataLink.Model.CountryModel.DataLinkCountryList[150].CountryEnglishName)
+                {
+                    state.CountryId = 150;
+                }
+                else if (farm.country == DataLink.Model.CountryModel.DataLinkCountryList[11].CountryEnglishName)
+                {
+                    state.CountryId = 11;
+                }
+                else if (farm.country == DataLink.Model.CountryModel.DataLinkCountryList[206].CountryEnglishName)
+                {
+                    state.CountryId = 206;
+                }
             }
         }
 

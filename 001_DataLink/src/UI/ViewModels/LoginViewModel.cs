@@ -13,7 +13,7 @@ namespace DataLink.UI.ViewModels
 {
     /// <summary>
     /// Drives the log-in screen: checks the e-mail, logs in to the livestock service, keeps the user
-    /// and farms in the application state, then shows the main tabs.
+    /// and farms (and the default farm's country) in the application state, then shows the main tabs.
     /// </summary>
     public class LoginViewModel : BindableObject
     {
@@ -92,6 +92,7 @@ namespace DataLink.UI.ViewModels
                 state.Email = email;
                 state.MiHubUserId = userId;
                 (state.DefaultFarmId, state.Farms) = await service.GetFarmsAsync();
+                FarmSetupViewModel.SetCountryFromDefaultFarm(state);
                 app.SaveApplicationState(state);
 
                 BasicDependencyService.Get<IIntercom>().RegisterUser(userId, email);

@@ -139,6 +139,13 @@ namespace Android.Views
 
         IOnClickListener clickListener;
 
+        /// <summary>As a tap on the view does: calls its click listener, if it has one.</summary>
+        public virtual bool PerformClick()
+        {
+            clickListener?.OnClick(this);
+            return clickListener != null;
+        }
+
         public void SetOnClickListener(IOnClickListener l) => clickListener = l;
 
         [Register("android/view/View$OnClickListener", "", "Android.Views.View/IOnClickListenerInvoker")]

@@ -1,5 +1,5 @@
-// Stand-in for the Android.Widget views the app and the bindings use (Mono.Android): text, input type,
-// layout containers; nothing is drawn.
+// Stand-in for the Android.Widget views the app, the bindings and the alert dialog use (Mono.Android):
+// text, input type, buttons, lists, layout containers; nothing is drawn.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -52,6 +52,45 @@ namespace Android.Widget
         public virtual string Text { get; set; } = "";
 
         public virtual InputTypes InputType { get; set; } = InputTypes.ClassText;
+    }
+
+    [Register("android/widget/Button", DoNotGenerateAcw = true)]
+    public class Button : TextView
+    {
+        public Button(Context context)
+            : base(context)
+        {
+        }
+
+        protected Button(IntPtr javaReference, JniHandleOwnership transfer)
+            : base(javaReference, transfer)
+        {
+        }
+    }
+
+    /// <summary>A list whose items are its child views; pressing one calls the owner's item handler.</summary>
+    [Register("android/widget/ListView", DoNotGenerateAcw = true)]
+    public class ListView : ViewGroup
+    {
+        public ListView(Context context)
+            : base(context)
+        {
+        }
+
+        protected ListView(IntPtr javaReference, JniHandleOwnership transfer)
+            : base(javaReference, transfer)
+        {
+        }
+
+        internal Action<int> ItemClick { get; set; }
+
+        public bool PerformItemClick(View view, int position, long id)
+        {
+            if (ItemClick == null)
+                return false;
+            ItemClick(position);
+            return true;
+        }
     }
 
     [Register("android/widget/EditText", DoNotGenerateAcw = true)]
