@@ -174,6 +174,8 @@ namespace CloudApi
                 return sessionReply;
             if (TryRouteAnimalMovements(method, path, body, out var movementReply))
                 return movementReply;
+            if (TryRouteUserActivities(method, path, request, body, out var activityReply))
+                return activityReply;
             return Reply.Error(404, "No such resource.");
         }
 

@@ -38,7 +38,7 @@ namespace CloudApi
                 }
             }
 
-            server.RequestHandled += line => Console.WriteLine(line + Environment.NewLine + server.State.Describe());
+            server.RequestHandled += line => Console.WriteLine(line + Environment.NewLine + server.State.Describe() + server.DescribeActivity());
             server.Listen(port);
             Console.WriteLine($"Livestock cloud API stand-in listening on {server.BaseUrl}");
             Console.Write(server.State.Describe());

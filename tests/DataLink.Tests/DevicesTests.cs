@@ -1,13 +1,15 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using System.Reflection;
 using System.Threading.Tasks;
+using Android.App.Job;
+using Android.Content;
+using CloudApi;
+using DataLink.Cloud.MiHubLivestock;
+using DataLink.CrossCutting;
 using DataLink.Hardware.Scales.DataModel;
+using DataLink.Services;
 using DataLink.UI.Pages;
 using DataLink.UI.Pages.Devices;
 using DataLink.UI.ViewModels;
@@ -17,6 +19,7 @@ using DraviNex.Droid.HardwareDrivers.Wifi;
 using Plugin.BLE;
 using Plugin.BLE.Abstractions;
 using Scale.StandIn;
+using WifiIndicator;
 using Xamarin.Forms;
 using Xunit;
 using T = DataLink.UI.Translations.Translations;
@@ -135,6 +138,66 @@ namespace DataLink.Tests
         }
 
         [Fact]
+        public async Task ScaleConnectedAfterLogInIsRegisteredAndTheBackgroundSyncSendsItAndTheLoggedActivitiesOnce()
+        {
+            using var cloud = LivestockCloudServer.Start(0);
+            var requests = new ConcurrentQueue<string>();
+            cloud.RequestHandled += requests.Enqueue;
+            var user = cloud.State.AddUser($"user-{Guid.NewGuid():N}@farm.example", "Secret-1", farmName: "Hill");
+            // A farm number of its own: the app keeps no event equal to the one before it (name,
+            // page and farm), and other tests' cloud stand-ins number their first farm 1 too.
+            var farm = cloud.State.FindFarm(user.CurrentFarmId.Value);
+            cloud.State.Update(() => user.CurrentFarmId = user.UserFarms[0].FarmId = farm.FarmId = 4004);
+            var scale = HardwareTestSupport.NewScale();
+            scale.SerialNumber = "XR-4004";
+            ScalePeripheral.Add((Adapter)CrossBluetoothLE.Current.Adapter, scale, "XRS2i 4004");
+            var scheduler = (JobScheduler)Android.App.Application.Context.GetSystemService(Context.JobSchedulerService);
+            Task BackgroundSync() => Device.InvokeOnMainThreadAsync(async () =>
+            {
+                // A sync the app scheduled itself (after a download) ends first.
+                await Until(() => scheduler.AllPendingJobs.All(j => j.Id != 1234567), "the scheduled sync job to finish");
+                BasicDependencyService.Get<IBackgroundNetworkSync>().TriggerNetworkSync();
+                await Until(() => scheduler.AllPendingJobs.All(j => j.Id != 1234567), "the sync job to finish");
+            });
+            try
+            {
+                await OnMainThread(async () =>
+                {
+                    // The started app takes its environment from the saved state; this one points at the stand-in.
+                    Constants.SetEnvironment_Raw(new AppEnvironment { LivestockBaseUrl = cloud.BaseUrl, LivestockEnvironment = "Test" });
+                    var login = (LoginViewModel)new LoginPage(BasicDependencyService.Get<IMiHubLivestockService>()).BindingContext;
+                    login.Email = user.Email;
+                    login.Password = "Secret-1";
+                    await login.LoginAsync();
+
+                    var page = OpenDevicesTab();
+                    var viewModel = (SetupDevicesViewModel)page.BindingContext;
+                    TapModel(page, "XRS2i");
+                    await Until(() => viewModel.ConnectedDevices.Any(c => c.DeviceNumber == "4004") && !viewModel.IsRefreshing, "the scan");
+                    var row = viewModel.ConnectedDevices.Single(c => c.DeviceNumber == "4004");
+                    row.OnClickCommand.Execute(null);
+                    await Until(() => row.ButtonActionText == T.DeviceListCellViewModelSessions && !row.ShowsSpinner && !DeviceList(page).BlockDeviceClickHandling, "the download");
+                    return true;
+                });
+
+                await BackgroundSync();
+                Assert.Contains(cloud.Activities, a => (a.EventName, a.PageName, a.FarmId, a.UserId) == ("Login", "LoginPage", 4004, user.UserId));
+                var device = Assert.Single(cloud.Devices);
+                Assert.Equal(("XRS2", "XR-4004", "1.3.5.2000", user.UserId), (device.Model, device.SerialNumber, device.FirmwareVersion, device.UserId));
+
+                var sent = requests.Count;
+                await BackgroundSync();
+                var again = requests.Skip(sent).ToList();
+                Assert.Contains(again, r => r.StartsWith("GET /manifest.json"));
+                Assert.DoesNotContain(again, r => r.StartsWith("POST /api/UserActivities") || r.StartsWith("POST /odata/Devices"));
+            }
+            finally
+            {
+                Constants.SetEnvironment_Raw(Constants.Environments[EnvironmentType.Debug]);
+            }
+        }
+
+        [Fact]
         public async Task FailedConnectionIsAuditedAndTheRowCanBeTappedAgain()
         {
             // Advertises like a scale but offers none of the scale's services.
@@ -176,39 +239,30 @@ namespace DataLink.Tests
         }
 
         [Fact]
-        public async Task WifiRowShowsTheHelpPageAndLeavingItConnectsTheIndicatorOnTheNetwork()
+        public async Task WifiRowShowsTheHelpPageAndLeavingItDownloadsTheIndicatorsSessionsPageByPage()
         {
-            // The indicator's web service on this machine: its identity, no sessions, heartbeats.
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var requests = new ConcurrentQueue<string>();
-            using var stop = new CancellationTokenSource();
-            var server = Task.Run(async () =>
+            // The indicator on the network: a short session, and one longer than the 1000 records
+            // the app asks for at a time.
+            var weighed = new DateTime(2024, 5, 2, 8, 0, 0);
+            var indicator = new Indicator { Model = "ID5000", SerialNumber = "5000321" };
+            indicator.AddSession(new IndicatorSession
             {
-                while (!stop.IsCancellationRequested)
+                Name = "Bulls",
+                Records =
                 {
-                    using var client = await listener.AcceptTcpClientAsync(stop.Token);
-                    var stream = client.GetStream();
-                    var request = new StringBuilder();
-                    var buffer = new byte[4096];
-                    while (!request.ToString().Contains("\r\n\r\n"))
-                        request.Append(Encoding.ASCII.GetString(buffer, 0, await stream.ReadAsync(buffer, stop.Token)));
-                    var line = request.ToString().Split("\r\n")[0];
-                    requests.Enqueue(line.Split(' ')[1]);
-                    var body = line.Split(' ')[1] switch
-                    {
-                        "/polaris" => "<polaris><model>ID5000</model><serialNumber>5000321</serialNumber><version>2.1</version></polaris>",
-                        "/sessions" => "<sessions/>",
-                        var path when path.StartsWith("/heartbeat") => "",
-                        _ => null,
-                    };
-                    var status = body == null ? "404 Not Found" : "200 OK";
-                    body ??= "";
-                    await stream.WriteAsync(Encoding.ASCII.GetBytes($"HTTP/1.1 {status}\r\nContent-Length: {body.Length}\r\nConnection: close\r\n\r\n{body}"), stop.Token);
+                    new WeighRecord { Eid = "982000411000001", Vid = "12", Weight = 512.5m, Date = weighed },
+                    new WeighRecord { Eid = "", Vid = "Y7", Weight = 498m, Date = weighed.AddMinutes(2) }
                 }
             });
+            indicator.AddSession(new IndicatorSession
+            {
+                Name = "Weaners",
+                Records = Enumerable.Range(0, 1003).Select(i => new WeighRecord
+                    { Eid = (982000422000000 + i).ToString(), Vid = "", Weight = 180 + i % 50, Date = weighed.AddDays(1).AddSeconds(30 * i) }).ToList()
+            });
+            using var server = IndicatorServer.Start(indicator, 0);
             var baseUrl = WifiHardwareDriver.BaseUrl;
-            WifiHardwareDriver.BaseUrl = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/";
+            WifiHardwareDriver.BaseUrl = server.BaseUrl;
             try
             {
                 var (helpImage, row) = await OnMainThread(async () =>
@@ -222,23 +276,34 @@ namespace DataLink.Tests
 
                     // The platform tells the page it appeared and, on going back, that it disappeared.
                     await page.Navigation.PopAsync();
-                    await Until(() => viewModel.ConnectedDevices.Any(c => c.DeviceNameOnly == "ID5000"), "the indicator in the list");
-                    var cell = viewModel.ConnectedDevices.Single(c => c.DeviceNameOnly == "ID5000");
-                    await Until(() => cell.ButtonActionText == T.DeviceListCellViewModelSessions && !cell.ShowsSpinner, "the connection");
+                    await Until(() => viewModel.ConnectedDevices.Any(c => c.SerialNumber == "5000321"), "the indicator in the list");
+                    var cell = viewModel.ConnectedDevices.Single(c => c.SerialNumber == "5000321");
+                    await Until(() => cell.ButtonActionText == T.DeviceListCellViewModelSessions && cell.ActionText != "" && !cell.ShowsSpinner && !DeviceList(page).BlockDeviceClickHandling, "the download");
                     return (image, cell);
                 });
 
                 Assert.Equal("File: connected_to_ID5000.png", helpImage);
-                Assert.Equal("5000321", row.SerialNumber);
-                Assert.Contains("/sessions", requests);
+                Assert.Equal(string.Format(T.DeviceListCellViewModelDownloadedSessions, 2), row.ActionText);
             }
             finally
             {
                 WifiHardwareDriver.BaseUrl = baseUrl;
-                stop.Cancel();
-                listener.Stop();
-                await Task.WhenAny(server, Task.Delay(1000));
             }
+
+            var storage = GenericStorage<SessionMeta, Session>.SharedInstance;
+            var keys = (await storage.GetPrimaryKeysForAllStoredObjectsAsync()).Where(m => m.DeviceSerialNumber == "5000321").OrderBy(m => m.FileIndex).ToList();
+            Assert.Equal(new[] { ("Bulls", 2, "ID5000"), ("Weaners", 1003, "ID5000") }, keys.Select(k => (k.FileName, k.NumberOfRecords, k.DeviceModel)));
+
+            static string[] Row(Session s, int row, params string[] columns) =>
+                columns.Select(name => s.SessionData.Rows[row][s.SessionData.Headers.Single(h => h.UserReadableName == name)].ToCsvString()).ToArray();
+            var bulls = await storage.LoadObjectAsync(keys[0]);
+            Assert.Equal(new[] { "EID", "VID", "Weight", "Date", "Time" }, bulls.SessionData.Headers.Select(h => h.UserReadableName));
+            Assert.Equal(new[] { "982000411000001", "12", "512.5", "2024-05-02", "08:00:00" }, Row(bulls, 0, "EID", "VID", "Weight", "Date", "Time"));
+            Assert.Equal(new[] { "", "Y7", "498", "2024-05-02", "08:02:00" }, Row(bulls, 1, "EID", "VID", "Weight", "Date", "Time"));
+            var weaners = await storage.LoadObjectAsync(keys[1]);
+            Assert.Equal(1003, weaners.SessionData.Rows.Count);
+            // Records 1000 on come from the second page, with their animals' tags.
+            Assert.Equal(new[] { "982000422001002", "182", "2024-05-03", "16:21:00" }, Row(weaners, 1002, "EID", "Weight", "Date", "Time"));
         }
 
         [Fact]

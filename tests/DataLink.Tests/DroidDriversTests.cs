@@ -3,13 +3,13 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Bluetooth;
 using DraviNex.Abstractions.HardwareDrivers;
 using DraviNex.Droid.HardwareDrivers.BluetoothClassic;
 using DraviNex.Droid.HardwareDrivers.Wifi;
+using WifiIndicator;
 using Xunit;
 
 namespace DataLink.Tests
@@ -163,40 +163,13 @@ namespace DataLink.Tests
         }
 
         [Fact]
-        public async Task WifiDriverFindsTheIndicatorAndItsChannelRelaysGetRequests()
+        public async Task WifiDriverFindsTheIndicatorAndItsChannelRelaysGetRequestsAndKeepsAHeartbeat()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            var heartbeats = 0;
-            using var stop = new CancellationTokenSource();
-            var server = Task.Run(async () =>
-            {
-                while (!stop.IsCancellationRequested)
-                {
-                    using var client = await listener.AcceptTcpClientAsync(stop.Token);
-                    var stream = client.GetStream();
-                    var request = new StringBuilder();
-                    var buffer = new byte[4096];
-                    while (!request.ToString().Contains("\r\n\r\n"))
-                        request.Append(Encoding.ASCII.GetString(buffer, 0, await stream.ReadAsync(buffer, stop.Token)));
-                    var line = request.ToString().Split("\r\n")[0];
-                    var body = line switch
-                    {
-                        "GET /polaris HTTP/1.1" => "<polaris><model>XR5000</model><serialNumber>5000123</serialNumber><version>1.2</version></polaris>",
-                        "GET /sessions HTTP/1.1" => "<sessions/>",
-                        _ when line.StartsWith("POST /heartbeat?clientId=Data%20Link ") => "",
-                        _ => null,
-                    };
-                    if (body == "")
-                        Interlocked.Increment(ref heartbeats);
-                    var status = body == null ? "404 Not Found" : "200 OK";
-                    body ??= "";
-                    await stream.WriteAsync(Encoding.ASCII.GetBytes($"HTTP/1.1 {status}\r\nContent-Length: {body.Length}\r\nConnection: close\r\n\r\n{body}"), stop.Token);
-                }
-            });
+            var indicator = new Indicator { Model = "XR5000", SerialNumber = "5000123" };
+            indicator.AddSession(new IndicatorSession { Name = "Heifers" });
+            using var server = IndicatorServer.Start(indicator, 0);
             var baseUrl = WifiHardwareDriver.BaseUrl;
-            WifiHardwareDriver.BaseUrl = $"http://127.0.0.1:{port}/";
+            WifiHardwareDriver.BaseUrl = server.BaseUrl;
             try
             {
                 Xamarin.Forms.Forms.Init();
@@ -208,21 +181,18 @@ namespace DataLink.Tests
                 await device.ConnectAsync();
                 var channel = await device.GetChannelAsync();
                 Assert.Equal("WifiHardwareChannel", channel.Id);
-                Assert.Equal("<sessions/>", await ReceiveAsync(channel, () => channel.SendBytesAsync(Encoding.UTF8.GetBytes("GET sessions"))));
+                Assert.Contains("<ads:name>Heifers</ads:name>", await ReceiveAsync(channel, () => channel.SendBytesAsync(Encoding.UTF8.GetBytes("GET sessions"))));
                 Assert.Equal("(FD)", await ReceiveAsync(channel, () => channel.SendBytesAsync(Encoding.UTF8.GetBytes("{\"a\":1}"))));
 
-                for (var i = 0; i < 50 && heartbeats == 0; i++)
+                for (var i = 0; i < 50 && indicator.HeartbeatsOf("Data Link") == 0; i++)
                     await Task.Delay(100);
-                Assert.True(heartbeats > 0);
+                Assert.True(indicator.HeartbeatsOf("Data Link") > 0);
                 await device.DisconnectAsync();
                 Assert.False(device.IsConnected);
             }
             finally
             {
                 WifiHardwareDriver.BaseUrl = baseUrl;
-                stop.Cancel();
-                listener.Stop();
-                await Task.WhenAny(server, Task.Delay(1000));
             }
         }
     }

@@ -344,8 +344,10 @@ namespace DataLink.Tests
                 return true;
             });
 
+            // The sync's session requests (its user activities and device registration come after).
             lock (requests)
-                Assert.Equal(new[] { "POST /Csv/SessionsExist", "POST /json/session" }, requests.Select(r => string.Join(" ", r.Split(' ', '?').Take(2))).Distinct());
+                Assert.Equal(new[] { "POST /Csv/SessionsExist", "POST /json/session" }, requests.Select(r => string.Join(" ", r.Split(' ', '?').Take(2)))
+                    .Where(r => r != "GET /manifest.json" && r != "POST /api/UserActivities").Distinct());
             Assert.Equal(new[] { ("Paddock A", 2), ("Yards", 1) }, server.UploadedSessions.OrderBy(u => u.FileIndex).Select(u => (u.SessionName, u.Rows.Count)));
             var uploads = GenericStorage<SessionMeta, SessionUpload>.SharedInstance;
             foreach (var session in new[] { paddock, yards })

@@ -31,8 +31,9 @@ namespace DataLink.Services
         }
 
         /// <summary>
-        /// Uploads the stored sessions (when a session synchroniser is registered) and the
-        /// animal movements, then calls completed with what was processed; the periodic
+        /// Uploads the stored sessions (when a session synchroniser is registered), the animal
+        /// movements, the logged user activities and the device registration, then calls
+        /// completed with what was processed; the periodic
         /// background sync is kept (stopAutoSync false). completed is called even when a step
         /// fails or another run is still going.
         /// </summary>
@@ -60,6 +61,9 @@ namespace DataLink.Services
 
                 transfers = await AnimalMovementSynchroniser.SharedInstance.SynchroniseTransfersWithLivestockAsync(
                     GenericStorage<string, AnimalTransferModelUpload>.SharedInstance, livestock);
+
+                await livestock.SynchroniseUserTrackingEventsAsync();
+                await livestock.SynchroniseDeviceRegistrationAsync();
             }
             catch (Exception ex)
             {

@@ -236,6 +236,7 @@ namespace DataLink.UI.ViewModels.DeviceList
                     var scale = new BluetoothLowEnergyScale(device);
                     await scale.InitAsync();
                     ConnectedBleScale = scale;
+                    RegisterDevice(scale.ModelName, await scale.GetSerialNumberAsync(), await scale.GetFirmwareVersionAsync());
                 }
                 finally
                 {
@@ -246,12 +247,17 @@ namespace DataLink.UI.ViewModels.DeviceList
             }
 
             var state = BasicDependencyService.Get<IApplicationModelRetrieval>()?.GetApplicationState();
-            var result = await ConnectedDeviceScaleSynchronisation.SynchroniseWithTheDeviceAsync(device, new ExtraMetaInfo(),
+            var info = new ExtraMetaInfo();
+            var result = await ConnectedDeviceScaleSynchronisation.SynchroniseWithTheDeviceAsync(device, info,
                 GenericStorage<SessionMeta, Session>.SharedInstance,
                 GenericStorage<string, DeviceCommunicationAudit>.SharedInstance,
                 GenericStorage<SessionMeta, SessionUpload>.SharedInstance,
                 ScaleLibrary.ScaleTypes,
                 playsMusic: state?.PlaysMusic ?? false);
+
+            // The scale told its model, serial number and firmware with its session list.
+            if (info.SerialNumber != null)
+                RegisterDevice(info.DeviceName, info.SerialNumber, info.FirmwareVersion);
 
             // The device list takes clicks again once the download has ended.
             BlockDeviceClickHandling = false;
@@ -259,6 +265,13 @@ namespace DataLink.UI.ViewModels.DeviceList
             if (result?.NewSessions?.Any() == true || result?.UpdatedSessions?.Any() == true)
                 BasicDependencyService.Get<IBackgroundNetworkSync>()?.TriggerNetworkSync();
         }
+
+        /// <summary>
+        /// Registers the connected scale with the livestock cloud for the signed-in account (kept
+        /// until a sync sends it).
+        /// </summary>
+        static void RegisterDevice(string model, string serial, string firmware) =>
+            BasicDependencyService.Get<IUserTrackingService>()?.RegisterLivestockDevice(model, serial, firmware);
 
         /// <summary>
         /// Stops a running download and disconnects the connected device.

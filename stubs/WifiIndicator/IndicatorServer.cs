@@ -1,0 +1,172 @@
+// Stand-in for the XR5000/ID5000 indicator's web service: the HTTP requests that the weighing
+// app's Wi-Fi driver and channel (008) and XrOrId5000Device send, served on 127.0.0.1 from an
+// Indicator.
+using System;
+using System.Globalization;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using System.Xml.Linq;
+
+namespace WifiIndicator
+{
+    /// <summary>
+    /// The server. Start it on a port (0 picks a free one), point the app's Wi-Fi driver at
+    /// <see cref="BaseUrl"/>, then Stop (or Dispose) it.
+    /// </summary>
+    public class IndicatorServer : IDisposable
+    {
+        public const int DefaultPort = 5090;
+
+        readonly HttpListener listener = new HttpListener();
+        Task loop;
+
+        public IndicatorServer(Indicator indicator)
+        {
+            Indicator = indicator;
+        }
+
+        public Indicator Indicator { get; }
+        public int Port { get; private set; }
+
+        /// <summary>
+        /// The base URL the app's driver takes (it ends with "/").
+        /// </summary>
+        public string BaseUrl => $"http://127.0.0.1:{Port}/";
+
+        /// <summary>
+        /// Raised after each request with one line saying what was asked and answered.
+        /// </summary>
+        public event Action<string> RequestHandled;
+
+        public static IndicatorServer Start(Indicator indicator, int port)
+        {
+            var server = new IndicatorServer(indicator);
+            server.Listen(port);
+            return server;
+        }
+
+        public void Listen(int port)
+        {
+            for (int attempt = 0; ; attempt++)
+            {
+                Port = port != 0 ? port : FreePort();
+                listener.Prefixes.Clear();
+                listener.Prefixes.Add(BaseUrl);
+                try
+                {
+                    listener.Start();
+                    break;
+                }
+                catch (HttpListenerException) when (port == 0 && attempt < 5)
+                {
+                }
+            }
+            loop = Task.Run(AcceptLoop);
+        }
+
+        static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        public void Stop()
+        {
+            if (!listener.IsListening) return;
+            listener.Stop();
+            listener.Close();
+            try { loop?.Wait(2000); } catch (AggregateException) { }
+        }
+
+        public void Dispose() => Stop();
+
+        async Task AcceptLoop()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = await listener.GetContextAsync();
+                }
+                catch (Exception) when (!listener.IsListening)
+                {
+                    return;
+                }
+                catch (HttpListenerException)
+                {
+                    return;
+                }
+                _ = Task.Run(() => Handle(context));
+            }
+        }
+
+        void Handle(HttpListenerContext context)
+        {
+            var request = context.Request;
+            request.InputStream.CopyTo(System.IO.Stream.Null);
+            int status;
+            XDocument reply = null;
+            try
+            {
+                (status, reply) = Route(request.HttpMethod, request.Url.AbsolutePath.TrimEnd('/'), request);
+            }
+            catch (FormatException)
+            {
+                status = 400;
+            }
+
+            RequestHandled?.Invoke($"{request.HttpMethod} {request.Url.PathAndQuery} -> {status}");
+            var response = context.Response;
+            response.StatusCode = status;
+            var bytes = reply == null ? new byte[0] : Encoding.UTF8.GetBytes(reply.ToString(SaveOptions.DisableFormatting));
+            if (reply != null)
+                response.ContentType = "application/xml; charset=utf-8";
+            response.ContentLength64 = bytes.Length;
+            response.OutputStream.Write(bytes, 0, bytes.Length);
+            response.Close();
+        }
+
+        /// <summary>
+        /// The status and reply document (none for a heartbeat); 404 for anything unknown.
+        /// </summary>
+        (int, XDocument) Route(string method, string path, HttpListenerRequest request)
+        {
+            Match m;
+            XDocument reply = null;
+            if (method == "POST" && path == "/heartbeat")
+            {
+                Indicator.Heartbeat(request.QueryString["clientId"]);
+                return (200, null);
+            }
+            if (method != "GET")
+                return (404, null);
+            if (path == "/polaris")
+                reply = Indicator.Polaris();
+            else if (path == "/sessions")
+                reply = Indicator.SessionList();
+            else if (path == "/traits")
+                reply = Indicator.Traits();
+            else if ((m = Regex.Match(path, @"^/fieldorder/(\d+)$")).Success)
+                reply = Indicator.FieldOrder(int.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture));
+            else if ((m = Regex.Match(path, @"^/sessions/(\d+)$")).Success)
+            {
+                int from = Number(request.QueryString["fromRecords"], 0);
+                int to = Number(request.QueryString["toRecords"], int.MaxValue - 1);
+                if (to < from)
+                    throw new FormatException();
+                reply = Indicator.SessionRecords(int.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture), from, to);
+            }
+            return (reply == null ? 404 : 200, reply);
+        }
+
+        static int Number(string text, int otherwise) =>
+            text == null ? otherwise : int.Parse(text, NumberStyles.None, CultureInfo.InvariantCulture);
+    }
+}
