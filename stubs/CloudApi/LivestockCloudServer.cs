@@ -1,6 +1,7 @@
 // Stand-in for the livestock cloud API: the HTTP endpoints that the weighing app's
-// MiHubLivestockService calls for sign-up, log-in, token refresh, forgot password and farm setup,
-// served on 127.0.0.1 from the in-memory CloudState.
+// MiHubLivestockService calls (sign-up, log-in, token refresh, forgot password, farm setup, session
+// uploads, animal movements, user activities and device registration), served on 127.0.0.1 from the
+// in-memory CloudState.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
