@@ -92,7 +92,7 @@ namespace CloudApi
         }
 
         static int Number(JsonObject o, string name) =>
-            o.FirstOrDefault(kv => string.Equals(kv.Key, name, StringComparison.OrdinalIgnoreCase)).Value is JsonValue v && v.TryGetValue(out int n) ? n : 0;
+            Field(o, name) is JsonValue v && v.TryGetValue(out int n) ? n : 0;
 
         static Reply Movement(int result, string message, JsonObject errors = null, JsonObject successes = null) =>
             Reply.Ok(new JsonObject

@@ -8,14 +8,13 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using System.Web;
+using StandIn.Http;
 
 namespace CloudApi
 {
@@ -27,12 +26,11 @@ namespace CloudApi
     {
         public const int DefaultPort = 5080;
 
-        readonly HttpListener listener = new HttpListener();
+        readonly LoopbackListener listener = new LoopbackListener();
         readonly byte[] signingKey = RandomNumberGenerator.GetBytes(32);
-        Task loop;
 
         public CloudState State { get; } = new CloudState();
-        public int Port { get; private set; }
+        public int Port => listener.Port;
         public string BaseUrl => $"http://127.0.0.1:{Port}";
 
         /// <summary>
@@ -52,64 +50,11 @@ namespace CloudApi
             return server;
         }
 
-        public void Listen(int port)
-        {
-            for (int attempt = 0; ; attempt++)
-            {
-                Port = port != 0 ? port : FreePort();
-                listener.Prefixes.Clear();
-                listener.Prefixes.Add(BaseUrl + "/");
-                try
-                {
-                    listener.Start();
-                    break;
-                }
-                catch (HttpListenerException) when (port == 0 && attempt < 5)
-                {
-                }
-            }
-            loop = Task.Run(AcceptLoop);
-        }
+        public void Listen(int port) => listener.Start(port, Handle);
 
-        static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
-        public void Stop()
-        {
-            if (!listener.IsListening) return;
-            listener.Stop();
-            listener.Close();
-            try { loop?.Wait(2000); } catch (AggregateException) { }
-        }
+        public void Stop() => listener.Stop();
 
         public void Dispose() => Stop();
-
-        async Task AcceptLoop()
-        {
-            while (listener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = await listener.GetContextAsync();
-                }
-                catch (Exception) when (!listener.IsListening)
-                {
-                    return;
-                }
-                catch (HttpListenerException)
-                {
-                    return;
-                }
-                _ = Task.Run(() => Handle(context));
-            }
-        }
 
         class Reply
         {

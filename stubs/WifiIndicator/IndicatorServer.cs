@@ -4,11 +4,10 @@
 using System;
 using System.Globalization;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using System.Xml.Linq;
+using StandIn.Http;
 
 namespace WifiIndicator
 {
@@ -20,8 +19,7 @@ namespace WifiIndicator
     {
         public const int DefaultPort = 5090;
 
-        readonly HttpListener listener = new HttpListener();
-        Task loop;
+        readonly LoopbackListener listener = new LoopbackListener();
 
         public IndicatorServer(Indicator indicator)
         {
@@ -29,7 +27,7 @@ namespace WifiIndicator
         }
 
         public Indicator Indicator { get; }
-        public int Port { get; private set; }
+        public int Port => listener.Port;
 
         /// <summary>
         /// The base URL the app's driver takes (it ends with "/").
@@ -48,64 +46,11 @@ namespace WifiIndicator
             return server;
         }
 
-        public void Listen(int port)
-        {
-            for (int attempt = 0; ; attempt++)
-            {
-                Port = port != 0 ? port : FreePort();
-                listener.Prefixes.Clear();
-                listener.Prefixes.Add(BaseUrl);
-                try
-                {
-                    listener.Start();
-                    break;
-                }
-                catch (HttpListenerException) when (port == 0 && attempt < 5)
-                {
-                }
-            }
-            loop = Task.Run(AcceptLoop);
-        }
+        public void Listen(int port) => listener.Start(port, Handle);
 
-        static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
-        public void Stop()
-        {
-            if (!listener.IsListening) return;
-            listener.Stop();
-            listener.Close();
-            try { loop?.Wait(2000); } catch (AggregateException) { }
-        }
+        public void Stop() => listener.Stop();
 
         public void Dispose() => Stop();
-
-        async Task AcceptLoop()
-        {
-            while (listener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = await listener.GetContextAsync();
-                }
-                catch (Exception) when (!listener.IsListening)
-                {
-                    return;
-                }
-                catch (HttpListenerException)
-                {
-                    return;
-                }
-                _ = Task.Run(() => Handle(context));
-            }
-        }
 
         void Handle(HttpListenerContext context)
         {
