@@ -27,6 +27,9 @@ namespace DataLink
         public static string[] SF_CAN_NAME = { "包号", "转速", "油门", "电流", "电压", "温度", "电调温度", "电容温度", "电机温度", "电调状态" };
         public static string[] SK_CAN_NAME = { "包号", "转速", "油门", "电流", "电压", "温度", "电调温度", "电容温度", "电机温度", "电调状态" };
 
+        //蓝牙
+        public static string[] BLE_STAND_NAME = { "包号", "转速", "输入油门", "输出油门", "电压", "电流", "电调温度", "电容温度", "电机温度", "电调状态" };
+
         public static string[] HARWAR_STAND_NAME = { "包号", "转速", "油门", "电流", "电压", "电调温度", "电机温度", "X轴加速度", "Y轴加速度", "Z轴加速度", "X轴角速度", "Y轴角速度", "Z轴角速度", "电调状态" };
 
         /// <summary>
@@ -38,6 +41,8 @@ namespace DataLink
         public static string[] HW_CAN_BRUSH_MEMBER = { "No", "Rpm", "Pwm", "Input", "Volt", "Temperature", "Mos", "Cap", "MotorTemperature", "BrushRpm", "BrushPwm", "Status", "BrushStatus" };
         public static string[] SF_CAN_MEMBER = { "No", "Rpm", "Pwm", "Input", "Volt", "Temperature", "Mos", "Cap", "MotorTemperature", "Status" };
         public static string[] SK_CAN_MEMBER = { "No", "Rpm", "Pwm", "Input", "Volt", "Temperature", "Mos", "Cap", "MotorTemperature", "Status" };
+
+        public static string[] BLE_STAND_MEMBER = { "No", "Rpm", "ThInput", "ThOutput", "Volt", "Current", "EscTemperature", "BecTemperature", "MotorTemperature", "Status" };
 
         public static string[] HARWAR_STAND_MEMBER = { "No", "Rpm", "Pwm", "Input", "Volt", "EscTemperature", "MotorTemperature", "X_AS", "Y_AS", "Z_AS", "X_GS", "Y_GS", "Z_GS", "Status" };
         // 品牌C: the mode 4 layout
@@ -70,7 +75,7 @@ namespace DataLink
         /// <summary>
         /// Builds the series for channel index of a given board type. The table lookup uses index +
         /// 1 to skip the packet-number column, while the colour uses index directly. Type 1 and any
-        /// other value not listed use the HW_STAND tables. index must leave index + 1 inside the
+        /// other value not listed use the HW_STAND tables, and 7 the BLE_STAND ones. index must leave index + 1 inside the
         /// chosen table. For example, HW_STAND allows 0 to 8.
         /// </summary>
         public static FastLine GetFastLine(int type, int index, Axis axis)
@@ -109,6 +114,11 @@ namespace DataLink
                     name = HARWAR_STAND_NAME[index + 1];
                     no = "No";
                     member = HARWAR_STAND_MEMBER[index + 1];
+                    break;
+                case 7:
+                    name = BLE_STAND_NAME[index + 1];
+                    no = "No";
+                    member = BLE_STAND_MEMBER[index + 1];
                     break;
             }
             FastLine fastline = new FastLine()
@@ -157,6 +167,9 @@ namespace DataLink
                 case 4:
                     name = HARWAR_STAND_NAME[index + 1];
                     break;
+                case 7:
+                    name = BLE_STAND_NAME[index + 1];
+                    break;
             }
             CheckBox tmp = new CheckBox() { Checked = true, Text = name, Tag = index, AutoSize = true, Margin = new Padding(3, 10, 3, 3), ForeColor = Colors[index] };
 
@@ -192,6 +205,9 @@ namespace DataLink
                     break;
                 case 4:
                     name = HARWAR_STAND_NAME[index + 1];
+                    break;
+                case 7:
+                    name = BLE_STAND_NAME[index + 1];
                     break;
             }
             // The first channel starts selected.

@@ -168,9 +168,15 @@ namespace DataLink
         {
             SecondParent.ShowReal(3);
             SecondParent.DeleteAllItem();
-            // Mode 7, set by the loader, falls to the default name list.
+            // Mode 7, set by the loader and the live stream, has BleData's own name list.
             switch (CurrentMode)
             {
+                case 7:
+                    for (int i = 0; i < ChartUtils.BLE_STAND_NAME.Length; i++)
+                    {
+                        SecondParent.AddItem(ChartUtils.BLE_STAND_NAME[i]);
+                    }
+                    break;
                 case 2:
                 case 3:
                 case 5:
@@ -356,7 +362,7 @@ namespace DataLink
         /// </summary>
         private DataTable SaveTable()
         {
-            string[] names = { "包号", "转速", "输入油门", "输出油门", "电压", "电流", "电调温度", "电容温度", "电机温度", "电调状态" };
+            string[] names = ChartUtils.BLE_STAND_NAME;
             DataTable t = new DataTable();
             for (int i = 0; i < DataList.Count; i++)
             {
@@ -610,8 +616,8 @@ namespace DataLink
                     // setup.
                     if (file.Length > 32)
                     {
-                        // Loaded data is always shown as channel 1 in mode 7, and ShowReal falls
-                        // to its default name list for that mode.
+                        // Loaded data is always shown as channel 1 in mode 7, which ShowReal and
+                        // ChartUtils give BleData's own name list.
                         CurrentChannel = 1;
                         CurrentMode = 7;
                         queue.IsLoad = true;

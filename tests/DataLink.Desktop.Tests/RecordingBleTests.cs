@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using MotorController;
 using Steema.TeeChart;
 using Xunit;
@@ -42,6 +43,21 @@ namespace DataLink.Desktop.Tests
             Directory.Delete(dir, true);
         }
 
+        /// <summary>The left panel's read-out: each row's name and value.</summary>
+        private Dictionary<string, string> ReadOut()
+        {
+            return app.Ui(() =>
+            {
+                TableLayoutPanel table = SerialLinkFixture.Field<TableLayoutPanel>(SerialLinkFixture.Field<FrmSerial>(app.Main, "frmSerial").myRealD, "Table");
+                Dictionary<string, string> rows = new Dictionary<string, string>();
+                for (int i = 0; i + 1 < table.Controls.Count; i += 2)
+                {
+                    rows[table.Controls[i].Text] = table.Controls[i + 1].Text;
+                }
+                return rows;
+            });
+        }
+
         private static object[] Values(BleData d)
         {
             return new object[] { d.No, d.Rpm, d.ThInput, d.ThOutput, d.Volt, d.Current, d.EscTemperature, d.BecTemperature, d.MotorTemperature, d.Status };
@@ -62,6 +78,13 @@ namespace DataLink.Desktop.Tests
                     auto = app.AutoSave(page);
                     // the autosave took the rows so far; enough new ones for a file the loader takes (1100 bytes)
                     SerialLinkFixture.WaitUntil(() => Channel1().Length >= 40, 20, "BLE samples after the autosave");
+                    // each read-out stands under its own name: the sample the panel shows (by 包号) gives its current and ESC temperature
+                    SerialLinkFixture.WaitUntil(() =>
+                    {
+                        Dictionary<string, string> rows = ReadOut();
+                        BleData shown = rows.TryGetValue("包号", out string no) ? Channel1().FirstOrDefault(d => d.No.ToString() == no) : null;
+                        return shown != null && rows["电流"] == shown.Current.ToString() && rows["电调温度"] == shown.EscTemperature.ToString();
+                    }, 10, "current and ESC temperature under their names");
                 }
                 finally
                 {
@@ -78,6 +101,11 @@ namespace DataLink.Desktop.Tests
             Assert.Contains("导保存完毕", app.Save(csv));
             Assert.Null(app.Load(page, csv));
             Assert.Equal(live.Select(Values), Channel1().Select(Values));
+            // all nine series draw after the load, not only speed, voltage and status
+            TChart chart = SerialLinkFixture.Field<TChart>(page, "chart");
+            Assert.Equal("输入油门", app.Ui(() => chart[1].Title));
+            Assert.Equal(live.Select(d => d.ThInput), app.Ui(() => chart[1].YValues.Value.Take(chart[1].Count).ToArray()));
+            Assert.Equal(live.Select(d => d.EscTemperature), app.Ui(() => chart[5].YValues.Value.Take(chart[5].Count).ToArray()));
             Directory.Delete(dir, true);
         }
 
