@@ -88,9 +88,7 @@ namespace DataLink.Desktop.Tests
                 }
                 finally
                 {
-                    app.ClickOnOff(page);
-                    SerialLinkFixture.WaitUntil(() => !app.Ui(() => app.Main.IsOpen), 10, "port closed");
-                    app.CloseMessages();
+                    app.StopSession(page);
                 }
                 Assert.StartsWith("1-包号,1-转速,1-输入油门,1-输出油门,1-电压,1-电流", File.ReadLines(auto).First().TrimStart('\uFEFF'));
                 File.Delete(auto);

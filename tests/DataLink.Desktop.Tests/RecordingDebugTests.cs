@@ -123,9 +123,7 @@ namespace DataLink.Desktop.Tests
                 }
                 finally
                 {
-                    app.ClickOnOff(page);
-                    SerialLinkFixture.WaitUntil(() => !app.Ui(() => app.Main.IsOpen), 10, "port closed");
-                    app.CloseMessages();
+                    app.StopSession(page);
                 }
             }
             Directory.Delete(dir, true);
@@ -149,9 +147,7 @@ namespace DataLink.Desktop.Tests
                 }
                 finally
                 {
-                    app.ClickOnOff(page);
-                    SerialLinkFixture.WaitUntil(() => !app.Ui(() => app.Main.IsOpen), 10, "port closed");
-                    app.CloseMessages();
+                    app.StopSession(page);
                 }
             }
             string copy = Path.Combine(RecordingSteps.NewFolder(), "auto.csv");

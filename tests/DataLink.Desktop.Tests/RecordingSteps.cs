@@ -221,6 +221,16 @@ namespace DataLink.Desktop.Tests
         }
 
         /// <summary>
+        /// Ends the live session StartSession began: 关闭串口, then closes the messages it leaves.
+        /// </summary>
+        public static void StopSession(this SerialLinkFixture app, Form page)
+        {
+            app.ClickOnOff(page);
+            SerialLinkFixture.WaitUntil(() => !app.Ui(() => app.Main.IsOpen), 10, "port closed");
+            app.CloseMessages();
+        }
+
+        /// <summary>
         /// Runs the autosave timer of the live page every second instead of every 30 minutes and
         /// returns the first file it writes.
         /// </summary>

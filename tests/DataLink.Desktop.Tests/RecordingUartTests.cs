@@ -112,9 +112,7 @@ namespace DataLink.Desktop.Tests
                 }
                 finally
                 {
-                    app.ClickOnOff(page);
-                    SerialLinkFixture.WaitUntil(() => !app.Ui(() => app.Main.IsOpen), 10, "port closed");
-                    app.CloseMessages();
+                    app.StopSession(page);
                 }
 
                 // With MONO_IOMAP=all the backslash path is the AutoSave folder.
