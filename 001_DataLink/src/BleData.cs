@@ -31,7 +31,7 @@ namespace DataLink
             set
             {
                 _no = value;
-                OnPropertyChanged(No);
+                OnPropertyChanged(nameof(No));
             }
         }
 
@@ -41,7 +41,7 @@ namespace DataLink
             set
             {
                 _thPositive = value;
-                OnPropertyChanged(ThPositive);
+                OnPropertyChanged(nameof(ThPositive));
             }
         }
 
@@ -51,7 +51,7 @@ namespace DataLink
             set
             {
                 _thInput = value;
-                OnPropertyChanged(ThInput);
+                OnPropertyChanged(nameof(ThInput));
             }
         }
 
@@ -61,7 +61,7 @@ namespace DataLink
             set
             {
                 _thOutput = value;
-                OnPropertyChanged(ThOutput);
+                OnPropertyChanged(nameof(ThOutput));
             }
         }
 
@@ -71,7 +71,7 @@ namespace DataLink
             set
             {
                 _status = value;
-                OnPropertyChanged(Status);
+                OnPropertyChanged(nameof(Status));
             }
         }
 
@@ -81,7 +81,7 @@ namespace DataLink
             set
             {
                 _rpm = value;
-                OnPropertyChanged(Rpm);
+                OnPropertyChanged(nameof(Rpm));
             }
         }
 
@@ -91,7 +91,7 @@ namespace DataLink
             set
             {
                 _volt = value;
-                OnPropertyChanged(Volt);
+                OnPropertyChanged(nameof(Volt));
             }
         }
 
@@ -101,7 +101,7 @@ namespace DataLink
             set
             {
                 _current = value;
-                OnPropertyChanged(Current);
+                OnPropertyChanged(nameof(Current));
             }
         }
         
@@ -111,7 +111,7 @@ namespace DataLink
             set
             {
                 _escTemperature = value;
-                OnPropertyChanged(EscTemperature);
+                OnPropertyChanged(nameof(EscTemperature));
             }
         }
 
@@ -121,7 +121,7 @@ namespace DataLink
             set
             {
                 _becTemperature = value;
-                OnPropertyChanged(BecTemperature);
+                OnPropertyChanged(nameof(BecTemperature));
             }
         }
 
@@ -131,7 +131,7 @@ namespace DataLink
             set
             {
                 _motorTemperature = value;
-                OnPropertyChanged(MotorTemperature);
+                OnPropertyChanged(nameof(MotorTemperature));
             }
         }
 
@@ -141,7 +141,7 @@ namespace DataLink
             set
             {
                 _becCurrent = value;
-                OnPropertyChanged(BecCurrent);
+                OnPropertyChanged(nameof(BecCurrent));
             }
         }
 
@@ -151,7 +151,7 @@ namespace DataLink
             set
             {
                 _becVolt = value;
-                OnPropertyChanged(BecVolt);
+                OnPropertyChanged(nameof(BecVolt));
             }
         }
 
@@ -165,7 +165,7 @@ namespace DataLink
             set
             {
                 _isZeroItme = value;
-                OnPropertyChanged(IsZeroTime);
+                OnPropertyChanged(nameof(IsZeroTime));
             }
         }
 
@@ -235,7 +235,7 @@ namespace DataLink
         private void OnPropertyChanged(object Property)
         {
             // 通知
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Property"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(Property as string));
         }
     }
 }
