@@ -78,6 +78,7 @@ namespace DataLink.Cloud.MiHubLivestock.Implementations
 
         public async Task<IEnumerable<AnimalTransferModelUpload>> SynchroniseTransfersWithLivestockAsync(IGenericStorage<string, AnimalTransferModelUpload> uploadStorage, IMiHubLivestockService connection)
         {
+            var syncStarted = false;
             try
             {
                 var model = BasicDependencyService.Get<IApplicationModelRetrieval>();
@@ -100,6 +101,7 @@ namespace DataLink.Cloud.MiHubLivestock.Implementations
 
                 SyncInProgress.Value = true;
                 _cancellationSource = new TaskCompletionSource<bool>();
+                syncStarted = true;
 
                 var metas = await uploadStorage.GetPrimaryKeysForAllStoredObjectsAsync();
 
@@ -201,12 +203,20 @@ namespace DataLink.Cloud.MiHubLivestock.Implementations
                     _cancelled = false;
                     _cancellationSource.SetResult(true);
                 }
+                syncStarted = false;
 
                 _animalMovementNotificationService.Value.NotifyMovementResults(results);
                 return results;
             }
             catch (Exception ex)
             {
+                if (syncStarted)
+                {
+                    UploadsInProgress.Value = new List<AnimalTransferModelUpload>();
+                    SyncInProgress.Value = false;
+                    _cancelled = false;
+                    _cancellationSource.TrySetResult(true);
+                }
                 var mihubService = BasicDependencyService.Get<IMiHubLivestockService>();
                 await mihubService.LogExceptionToAuditStorageAsync(ex, null);
                 return new List<AnimalTransferModelUpload>();
