@@ -335,9 +335,9 @@ namespace DataLink
         public static decimal ChangeDataToD(string strData)
         {
             decimal result;
-            // Only an uppercase "E" selects exponent parsing; a lowercase "e" goes to the plain
+            // An "E" or "e" selects exponent parsing; other strings go to the plain
             // conversion below. Both use the current culture.
-            if (strData.Contains("E"))
+            if (strData.Contains("E") || strData.Contains("e"))
             {
                 result = System.Convert.ToDecimal(decimal.Parse(strData.ToString(), System.Globalization.NumberStyles.Float));
             }
