@@ -631,7 +631,7 @@ public class xianshi1 : Form
                     if (count[i] != count.Max() && Controller_group[i] != "")
                     {
                         Display_info("第" + (i + 1) + "通道设备类型和其他不同");
-                        flag = true;
+                        flag = false;
                     }
                     else if (Controller_group[i] != "")
                     {
@@ -662,7 +662,7 @@ public class xianshi1 : Form
                     if (count[i] != count.Max() && TbHardware_group[i] != "")
                     {
                         Display_info("第" + (i + 1) + "通道设备类型和其他不同");
-                        flag = true;
+                        flag = false;
                     }
                     else if (TbHardware_group[i] != "")
                     {
