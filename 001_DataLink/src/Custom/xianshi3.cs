@@ -171,11 +171,13 @@ namespace DataLink.Custom
                     if (Controller_group[x] != max_con)
                     {
                         Display_info("通道" + (x + 1) + "设备类型不匹配");
+                        is_error[x] = true;
                         continue;
                     }
                     if (TbHardware_group[x] != max_har)
                     {
                         Display_info("通道" + (x + 1) + "硬件类型不匹配");
+                        is_error[x] = true;
                         continue;
                     }
 
@@ -214,6 +216,7 @@ namespace DataLink.Custom
                         if (delay >= 200)
                         {
                             Display_info("设置通道" + (x + 1) + "失败");
+                            is_error[x] = true;
                             delay = 0;
                             break;
                         }
@@ -223,8 +226,8 @@ namespace DataLink.Custom
             //显示失败通道
 
             String Update_fail = "升级失败：";
-            // Only channels whose flash attempt failed are listed. Skipped channels and channels
-            // whose select timed out are not.
+            // Channels whose flash attempt failed are listed, as are skipped channels and channels
+            // whose select timed out.
             for (int x = 0; x < 8; x++)
             {
                 if (is_error[x])
@@ -708,7 +711,7 @@ namespace DataLink.Custom
                 BtnScan.Text = "扫描";
                 // Update is re-enabled only if an earlier update already split an image into more
                 // than 5 packets.
-                if (FirmwareList.Count > 5)
+                if (FirmwareList.Count > 5 && CbFirmware.SelectedIndex >= 0)
                 {
                     BtnUpdate.Enabled = true;
                 }

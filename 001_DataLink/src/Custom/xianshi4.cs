@@ -110,10 +110,12 @@ namespace DataLink.Custom
                         if (Controller_group[i] != max_con)
                         {
                             Display_info("通道" + (i + 1).ToString() + "设备类型不匹配");
+                            channel_stat[i] = true;
                         }
                         else if (TbHardware_group[i] != max_har)
                         {
                             Display_info("通道" + (i + 1).ToString() + "硬件类型不匹配");
+                            channel_stat[i] = true;
                         }
                         else
                         {
@@ -139,9 +141,8 @@ namespace DataLink.Custom
                                     else
                                     {
                                         Display_info("通道" + (i + 1).ToString() + "从" + soft_group[i] + "升级到" + firmware_version + "升级失败");
-                                        // Only channels whose update ran and failed are marked.
                                         // Type or hardware mismatches and failed channel switches
-                                        // appear only through Display_info.
+                                        // are marked as well.
                                         channel_stat[i] = true;/*升级失败，标记此通道*/
                                     }
                                     parent.SetIsBusy(false);
@@ -155,6 +156,7 @@ namespace DataLink.Custom
                                     if (error_times >= 200)
                                     {
                                         Display_info("设置通道" + (i + 1).ToString() + "失败");
+                                        channel_stat[i] = true;
                                         error_times = 0;
                                         break;
                                     }
