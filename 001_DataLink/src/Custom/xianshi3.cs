@@ -602,6 +602,15 @@ namespace DataLink.Custom
                         offset_from_data += 60;
                         parent.Hid.Send(SendBuffer, true);
                     }
+                    if (remainder_time > 58)
+                    {
+                        Buffer.BlockCopy(tempBufferButes, offset_from_data, SendBuffer, 0, remainder_time);
+                        SendBuffer[61] = (byte)remainder_time;
+                        SendBuffer[60] = (byte)(++remainder_packet);
+                        offset_from_data += remainder_time;
+                        remainder_time = 0;
+                        parent.Hid.Send(SendBuffer, true);
+                    }
                     // If the payload length minus 51 is an exact multiple of 60, this last frame
                     // carries only the CRC.
                     Array.Clear(SendBuffer, 0, SendBuffer.Length);

@@ -461,6 +461,16 @@ namespace DataLink.Custom
                         parent.Hid.Send(finaldata, true);
                         Thread.Sleep(1);
                     }
+                    if (data_surplus > 58)
+                    {
+                        Buffer.BlockCopy(Firmware_content, offset_from_data, finaldata, 0, data_surplus);
+                        finaldata[61] = (byte)data_surplus;
+                        finaldata[60] = (byte)(++data_packet);
+                        offset_from_data += data_surplus;
+                        data_surplus = 0;
+                        parent.Hid.Send(finaldata, true);
+                        Thread.Sleep(1);
+                    }
                     Array.Clear(finaldata, 0, finaldata.Length);
                     // When data_surplus is 0, the final frame holds only the two CRC bytes.
                     Buffer.BlockCopy(Firmware_content, offset_from_data, finaldata, 0, data_surplus);
@@ -560,8 +570,8 @@ namespace DataLink.Custom
                 isScan = true;
                 BtnScan.Text = ("扫描");
                 // When scanning stops, update is re-enabled only if more than 5 packets are
-                // already loaded from an earlier load.
-                if (FirmwareList.Count > 5)
+                // already loaded from an earlier load and a firmware version is selected.
+                if (FirmwareList.Count > 5 && CbFirmware.SelectedIndex >= 0)
                 {
                     BtnUpdate.Enabled = true;
                 }
