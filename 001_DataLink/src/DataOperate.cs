@@ -23,12 +23,18 @@ namespace DataLink
         {
             string sqlstr = "select * from  "+TableName+"  "+ WhereStr;
             SqlConnection myconn=new SqlConnection(connstr);
-            myconn.Open();
-            SqlDataAdapter myda=new SqlDataAdapter(sqlstr,myconn);
-            DataSet myds=new DataSet();
-            myda.Fill(myds);
-            myconn.Close();
-            return myds;
+            try
+            {
+                myconn.Open();
+                SqlDataAdapter myda=new SqlDataAdapter(sqlstr,myconn);
+                DataSet myds=new DataSet();
+                myda.Fill(myds);
+                return myds;
+            }
+            finally
+            {
+                myconn.Close();
+            }
         }
 		/// <summary>
         /// 对数据的修改
@@ -42,15 +48,21 @@ namespace DataLink
         {
             string sqlstrupdate = "update " + TableName + "  set  " + updatesql + " where " + WhereStr;
             SqlConnection myconn1 = new SqlConnection(connstr);
-            myconn1.Open();
-            SqlCommand mycmd = new SqlCommand(sqlstrupdate, myconn1);
-            mycmd.ExecuteNonQuery();
-            string sqlstr1 = "select * from " + TableName + "  order by " + orderbystr + " desc";
-            SqlDataAdapter myda1 = new SqlDataAdapter(sqlstr1, myconn1);
-            DataSet myds1 = new DataSet();
-            myda1.Fill(myds1);
-            myconn1.Close();
-            return myds1;
+            try
+            {
+                myconn1.Open();
+                SqlCommand mycmd = new SqlCommand(sqlstrupdate, myconn1);
+                mycmd.ExecuteNonQuery();
+                string sqlstr1 = "select * from " + TableName + "  order by " + orderbystr + " desc";
+                SqlDataAdapter myda1 = new SqlDataAdapter(sqlstr1, myconn1);
+                DataSet myds1 = new DataSet();
+                myda1.Fill(myds1);
+                return myds1;
+            }
+            finally
+            {
+                myconn1.Close();
+            }
         }
 		/// <summary>
         /// 数据的添加（没有查询语句）
@@ -62,38 +74,56 @@ namespace DataLink
         {
             string sqlstradd = "insert into "+TableName+" ("+Addstr+")values("+Valuestr+")";
             SqlConnection myconn=new SqlConnection(connstr);
-            myconn.Open();
-            SqlCommand mycmdadd=new SqlCommand(sqlstradd,myconn);
-            mycmdadd.ExecuteNonQuery();
-            myconn.Close();
+            try
+            {
+                myconn.Open();
+                SqlCommand mycmdadd=new SqlCommand(sqlstradd,myconn);
+                mycmdadd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myconn.Close();
+            }
         }
 	    public DataSet GetAddDateSet(string TableName,string Addstr,string Valuestr,string orderbyStr) 
 	    {
 	        string sqlstradd= "insert into "+TableName+"  ("+Addstr+")values("+Valuestr+")";
 	        SqlConnection myconn=new SqlConnection(connstr);
-	        myconn.Open();
-	        SqlCommand mycmdadd=new SqlCommand(sqlstradd,myconn);
-	        mycmdadd.ExecuteNonQuery();
-	        string sqlstr1= "select * from "+TableName+" order by "+orderbyStr+" desc";
-	        SqlDataAdapter myda1=new SqlDataAdapter(sqlstr1,myconn);
-	        DataSet myds1=new DataSet();
-	        myda1.Fill(myds1);
-	        myconn.Close();
-	        return myds1;
+	        try
+	        {
+	            myconn.Open();
+	            SqlCommand mycmdadd=new SqlCommand(sqlstradd,myconn);
+	            mycmdadd.ExecuteNonQuery();
+	            string sqlstr1= "select * from "+TableName+" order by "+orderbyStr+" desc";
+	            SqlDataAdapter myda1=new SqlDataAdapter(sqlstr1,myconn);
+	            DataSet myds1=new DataSet();
+	            myda1.Fill(myds1);
+	            return myds1;
+	        }
+	        finally
+	        {
+	            myconn.Close();
+	        }
 	    }
 		public DataSet GetDeleteDateSet(string TableName,string Wherestr,string orderbyStr) 
 	    {
 	        string sqlstradd= "delete from "+TableName+" where  "+Wherestr;
 	        SqlConnection myconn=new SqlConnection(connstr);
-	        myconn.Open();
-	        SqlCommand mycmdadd=new SqlCommand(sqlstradd,myconn);
-	        mycmdadd.ExecuteNonQuery();
-	        string sqlstr1= "select * from "+TableName+" order by "+orderbyStr+" desc";
-	        SqlDataAdapter myda1=new SqlDataAdapter(sqlstr1,myconn);
-	        DataSet myds1=new DataSet();
-	        myda1.Fill(myds1);
-	        myconn.Close();
-	        return myds1;
+	        try
+	        {
+	            myconn.Open();
+	            SqlCommand mycmdadd=new SqlCommand(sqlstradd,myconn);
+	            mycmdadd.ExecuteNonQuery();
+	            string sqlstr1= "select * from "+TableName+" order by "+orderbyStr+" desc";
+	            SqlDataAdapter myda1=new SqlDataAdapter(sqlstr1,myconn);
+	            DataSet myds1=new DataSet();
+	            myda1.Fill(myds1);
+	            return myds1;
+	        }
+	        finally
+	        {
+	            myconn.Close();
+	        }
 	    }	
 		/// <summary>
         /// 一笔数据的查询
@@ -104,12 +134,18 @@ namespace DataLink
         {
             string sqlstr1 = SQLstr;
             SqlConnection myconn1 = new SqlConnection(connstr);
-            myconn1.Open();
-            SqlDataAdapter myda1 = new SqlDataAdapter(sqlstr1, myconn1);
-            DataSet myds1 = new DataSet();
-            myda1.Fill(myds1);
-            myconn1.Close();
-            return myds1;
+            try
+            {
+                myconn1.Open();
+                SqlDataAdapter myda1 = new SqlDataAdapter(sqlstr1, myconn1);
+                DataSet myds1 = new DataSet();
+                myda1.Fill(myds1);
+                return myds1;
+            }
+            finally
+            {
+                myconn1.Close();
+            }
         }
         /// <summary>
         /// 一笔数据的添加
@@ -121,15 +157,21 @@ namespace DataLink
         {
             string sqlstr1 = ADDstr;
             SqlConnection myconn1 = new SqlConnection(connstr);
-            myconn1.Open();
-            SqlCommand cmd = new SqlCommand(sqlstr1, myconn1);
-            cmd.ExecuteNonQuery();
-            string sqlstr2 = SQLstr;
-            SqlDataAdapter myda1 = new SqlDataAdapter(sqlstr2, myconn1);
-            DataSet myds1 = new DataSet();
-            myda1.Fill(myds1);
-            myconn1.Close();
-            return myds1;
+            try
+            {
+                myconn1.Open();
+                SqlCommand cmd = new SqlCommand(sqlstr1, myconn1);
+                cmd.ExecuteNonQuery();
+                string sqlstr2 = SQLstr;
+                SqlDataAdapter myda1 = new SqlDataAdapter(sqlstr2, myconn1);
+                DataSet myds1 = new DataSet();
+                myda1.Fill(myds1);
+                return myds1;
+            }
+            finally
+            {
+                myconn1.Close();
+            }
         }
 	}
 }
