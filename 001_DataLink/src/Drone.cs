@@ -56,7 +56,7 @@ namespace DataLink
             set
             {
                 _no = value;
-                OnPropertyChanged(No);
+                OnPropertyChanged(nameof(No));
             }
         }
 
@@ -66,7 +66,7 @@ namespace DataLink
             set
             {
                 _bale = value;
-                OnPropertyChanged(Bale);
+                OnPropertyChanged(nameof(Bale));
             }
         }
 
@@ -76,7 +76,7 @@ namespace DataLink
             set
             {
                 _rpm = value;
-                OnPropertyChanged(Rpm);
+                OnPropertyChanged(nameof(Rpm));
             }
         }
 
@@ -86,7 +86,7 @@ namespace DataLink
             set
             {
                 _ppm = value;
-                OnPropertyChanged(Ppm);
+                OnPropertyChanged(nameof(Ppm));
             }
         }
 
@@ -96,7 +96,7 @@ namespace DataLink
             set
             {
                 _pwm = value;
-                OnPropertyChanged(Pwm);
+                OnPropertyChanged(nameof(Pwm));
             }
         }
 
@@ -106,7 +106,7 @@ namespace DataLink
             set
             {
                 _volt = value;
-                OnPropertyChanged(Volt);
+                OnPropertyChanged(nameof(Volt));
             }
         }
 
@@ -116,7 +116,7 @@ namespace DataLink
             set
             {
                 _input = value;
-                OnPropertyChanged(Input);
+                OnPropertyChanged(nameof(Input));
             }
         }
 
@@ -126,7 +126,7 @@ namespace DataLink
             set
             {
                 _output = value;
-                OnPropertyChanged(Output);
+                OnPropertyChanged(nameof(Output));
             }
         }
 
@@ -136,7 +136,7 @@ namespace DataLink
             set
             {
                 _temperature = value;
-                OnPropertyChanged(Temperature);
+                OnPropertyChanged(nameof(Temperature));
             }
         }
 
@@ -146,7 +146,7 @@ namespace DataLink
             set
             {
                 _mos = value;
-                OnPropertyChanged(Mos);
+                OnPropertyChanged(nameof(Mos));
             }
         }
 
@@ -156,7 +156,7 @@ namespace DataLink
             set 
             {
                 _esc_temperature = value;
-                OnPropertyChanged(EscTemperature);
+                OnPropertyChanged(nameof(EscTemperature));
             }
         }
 
@@ -166,7 +166,7 @@ namespace DataLink
             set
             {
                 _motor_temperature = value;
-                OnPropertyChanged(MotorTemperature);
+                OnPropertyChanged(nameof(MotorTemperature));
             }
         }
 
@@ -176,7 +176,7 @@ namespace DataLink
             set
             {
                 _x_as = value;
-                OnPropertyChanged(X_AS);
+                OnPropertyChanged(nameof(X_AS));
             }
         }
 
@@ -186,7 +186,7 @@ namespace DataLink
             set
             {
                 _y_as = value;
-                OnPropertyChanged(Y_AS);
+                OnPropertyChanged(nameof(Y_AS));
             }
         }
 
@@ -196,7 +196,7 @@ namespace DataLink
             set
             {
                 _z_as = value;
-                OnPropertyChanged(Z_AS);
+                OnPropertyChanged(nameof(Z_AS));
             }
         }
 
@@ -206,7 +206,7 @@ namespace DataLink
             set
             {
                 _x_gs = value;
-                OnPropertyChanged(X_GS);
+                OnPropertyChanged(nameof(X_GS));
             }
         }
 
@@ -216,7 +216,7 @@ namespace DataLink
             set
             {
                 _y_gs = value;
-                OnPropertyChanged(Y_GS);
+                OnPropertyChanged(nameof(Y_GS));
             }
         }
 
@@ -226,7 +226,7 @@ namespace DataLink
             set
             {
                 _z_gs = value;
-                OnPropertyChanged(Z_GS);
+                OnPropertyChanged(nameof(Z_GS));
             }
         }
 
@@ -236,7 +236,7 @@ namespace DataLink
             set
             {
                 _cap = value;
-                OnPropertyChanged(Cap);
+                OnPropertyChanged(nameof(Cap));
             }
         }
 
@@ -246,7 +246,7 @@ namespace DataLink
             set 
             {
                 _status = value;
-                OnPropertyChanged(Status);
+                OnPropertyChanged(nameof(Status));
             }
         }
 
@@ -256,7 +256,7 @@ namespace DataLink
             set
             {
                 _brush_pwm = value;
-                OnPropertyChanged(BrushPwm);
+                OnPropertyChanged(nameof(BrushPwm));
             }
         }
 
@@ -266,7 +266,7 @@ namespace DataLink
             set
             {
                 _brush_rpm = value;
-                OnPropertyChanged(BrushRpm);
+                OnPropertyChanged(nameof(BrushRpm));
             }
         }
 
@@ -276,7 +276,7 @@ namespace DataLink
             set
             {
                 _brush_status = value;
-                OnPropertyChanged(BrushStatus);
+                OnPropertyChanged(nameof(BrushStatus));
             }
         }
 
@@ -436,7 +436,7 @@ namespace DataLink
         private void OnPropertyChanged(object Property)
         {
             // 通知
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Property"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(Property as string));
         }
     }
 }
