@@ -247,7 +247,7 @@ namespace DataLink
                     long filesize = 0;
                     for (int i = 0; i < dlg.FileNames.Length; i++)
                     {
-                        FileStream file = new FileStream(dlg.FileNames[i], FileMode.Open);
+                        FileStream file = new FileStream(dlg.FileNames[i], FileMode.Open, FileAccess.Read);
                         filesize += file.Length;
                         file.Close();
                     }
@@ -260,7 +260,7 @@ namespace DataLink
 
                     if (dlg.FileNames.Length == 1)
                     {
-                        FileStream file = new FileStream(dlg.FileNames[0], FileMode.Open);
+                        FileStream file = new FileStream(dlg.FileNames[0], FileMode.Open, FileAccess.Read);
                         // A single file under 1100 bytes is rejected. With several files this
                         // check is skipped.
                         if (file.Length < 1100)
@@ -309,7 +309,7 @@ namespace DataLink
                 {
                     for (int i = 0; i < fileNames.Length; i++)
                     {
-                        FileStream file = new FileStream(fileNames[i], FileMode.Open);
+                        FileStream file = new FileStream(fileNames[i], FileMode.Open, FileAccess.Read);
                         if (file.Length / 1024 > 2000)
                         {
                             MsgBox.Show(MainParent, "载入文件中有过大文件，请更换后重试", "温馨提示");
@@ -611,7 +611,7 @@ namespace DataLink
                 int start = 0;
                 for (int k = 0; k < fileNames.Length; k++)
                 {
-                    FileStream file = new FileStream(fileNames[k], FileMode.Open);
+                    FileStream file = new FileStream(fileNames[k], FileMode.Open, FileAccess.Read);
                     // Files of 32 bytes or less are passed over without touching the channel
                     // setup.
                     if (file.Length > 32)
@@ -818,6 +818,11 @@ namespace DataLink
         /// </summary>
         private void SetChannelData()
         {
+            if (InvokeRequired)
+            {
+                Invoke(new Action(SetChannelData));
+                return;
+            }
             if (SecondParent.IsOpen)
             {
                 // While set, ParseBleBuf drops incoming frames until the rebind ends.
@@ -1584,7 +1589,7 @@ namespace DataLink
             else
             {
                 // Sets maxima only when the current channel has samples: Custom[0] from the
-                // largest Rpm, Custom[2] from the largest ThInput, Custom[3] from the largest
+                // largest Rpm, Custom[1] from the largest ThInput, Custom[3] from the largest
                 // Volt. InitChart must have built at least four custom axes first.
                 if (DataList.Count > 0 && DataList[IdList.IndexOf(CurrentChannel)].Count > 0)
                 {
@@ -1593,7 +1598,7 @@ namespace DataLink
                     double three = DataList[IdList.IndexOf(CurrentChannel)].Select(x => x.Volt).Max();
 
                     ChartUtils.SetAxisMax(0, chart.Axes.Custom[0], one);
-                    ChartUtils.SetAxisMax(1, chart.Axes.Custom[2], two);
+                    ChartUtils.SetAxisMax(1, chart.Axes.Custom[1], two);
                     ChartUtils.SetAxisMax(3, chart.Axes.Custom[3], three);
                 }
             }
