@@ -473,10 +473,9 @@ namespace DataLink
                                 this.CurrentMode = 4;
                                 break;
                             } 
-                            // A motor-temperature column selects mode 2 only while the mode is not
-                            // already 1, 4 or 6. That mode may carry over from an earlier load or
-                            // session.
-                            if (dataTable.Columns[i].ColumnName.Contains("电机温度") && this.CurrentMode != 6&& this.CurrentMode != 4 && this.CurrentMode != 1)
+                            // A motor-temperature column selects mode 2. A later PPM/throttle,
+                            // brushed-status or X-acceleration column still overrides it.
+                            if (dataTable.Columns[i].ColumnName.Contains("电机温度"))
                             {
                                 this.CurrentMode = 2;
                             }
@@ -796,6 +795,8 @@ namespace DataLink
                             throw new EndOfStreamException
                                     (String.Format("文件读取到{0}失败！", read));
                         }
+                        if (read == 0)
+                            break;
                         ParseCanBuf(header);
                         ToCount -= read;
                         tCount += read; 
@@ -886,6 +887,11 @@ namespace DataLink
         /// </summary>
         private void SetChannelData()
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action(SetChannelData));
+                return;
+            }
             if (this.SecondParent.IsOpen)
             {
                 // Keeps ParseCanBuf from adding samples while the series are cleared and rebound.
