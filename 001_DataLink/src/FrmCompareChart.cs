@@ -155,7 +155,7 @@ namespace DataLink
                     //如果大于10M，弹框提示
                     for (int i = 0; i < openFileDialog.FileNames.Length; i++)
                     {
-                        FileStream fileStream = new FileStream(openFileDialog.FileNames[i], FileMode.Open);
+                        FileStream fileStream = new FileStream(openFileDialog.FileNames[i], FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                         num += fileStream.Length;
                         fileStream.Close();
                     }
@@ -169,7 +169,7 @@ namespace DataLink
                     //加载选择文件类型判断
                     if (openFileDialog.FileNames.Length == 1)
                     {
-                        FileStream fileStream = new FileStream(openFileDialog.FileNames[0], FileMode.Open);
+                        FileStream fileStream = new FileStream(openFileDialog.FileNames[0], FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                         // A single file under 1100 bytes is refused. With several files this check
                         // is skipped.
                         if (fileStream.Length < 1100)
@@ -480,8 +480,7 @@ namespace DataLink
                     for (int i = 0; i < dtItem.Columns.Count; i++)
                     {
                         // The first header containing PPM/输入油门, 有刷状态 or X轴加速度 decides the mode and
-                        // stops the scan. 电机温度 selects HW_CAN unless BRUSH or HARWAR_STAND is
-                        // already set, and the scan continues.
+                        // stops the scan. 电机温度 selects HW_CAN, and the scan continues.
                         if (dtItem.Columns[i].ColumnName.ToUpper().Contains("PPM")
                             || dtItem.Columns[i].ColumnName.Contains("输入油门"))
                         {
@@ -500,10 +499,7 @@ namespace DataLink
                         }
                         else if(dtItem.Columns[i].ColumnName.Contains("电机温度"))
                         {
-                            if (CurrentMode != (int)FrameLength.HW_CAN_BRUSH && CurrentMode != (int)FrameLength.HARWAR_STAND)
-                            {
-                                CurrentMode = (int)FrameLength.HW_CAN;
-                            }
+                            CurrentMode = (int)FrameLength.HW_CAN;
                         }
                     }
                     // If no header matched, CurrentMode keeps the value it had before this load.
@@ -820,7 +816,7 @@ namespace DataLink
                 int isload = 0;
                 for (int i = 0; i < fileNames.Length; i++)
                 {
-                    FileStream fileStream = new FileStream(fileNames[i], FileMode.Open);
+                    FileStream fileStream = new FileStream(fileNames[i], FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     if (fileStream.Length > 160)
                     {
                         CurrentLineType = 0;
@@ -957,7 +953,7 @@ namespace DataLink
             {
                 for (int i = 0; i < fileNames.Length; i++)
                 {
-                    FileStream fileStream = new FileStream(fileNames[i], FileMode.Open);
+                    FileStream fileStream = new FileStream(fileNames[i], FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     if (fileStream.Length > 16)
                     {
                         CurrentLineType = 0;
@@ -991,6 +987,8 @@ namespace DataLink
                                 return;
                             }
                             int realReadSize = fileStream.Read(tempBuf, startIndex, size);
+                            if (realReadSize == 0)
+                                break;
                             if (realReadSize < 0)
                             {
                                 throw new EndOfStreamException($"文件读取到{realReadSize}失败！");
@@ -2017,7 +2015,7 @@ namespace DataLink
             // The cursor x is rounded to the nearest integer with halves to even, so 12.5 gives 12
             // and 13.5 gives 14.
             int index = Convert.ToInt32(e.XValue);
-            if (DataList.Count > 0)
+            if (DataList.Count > 0 && index >= 0)
             {
                 string[] values = new string[DataList.Count + 1];
                 // CurrentLineType numbering differs per mode: 1 is Ppm in HW_STAND but Pwm in the
@@ -2025,9 +2023,9 @@ namespace DataLink
                 switch (CurrentMode)
                 {
                     case (int)FrameLength.HW_STAND:
-                        // The sample number is read from channel 0, so channel 0 must hold index +
-                        // 1 samples. Shorter channels get an empty string.
-                        values[0] = DataList[0][index].No.ToString();
+                        // The sample number is read from channel 0; it is empty when channel 0 is
+                        // shorter. Shorter channels get an empty string.
+                        values[0] = DataList[0].Count > index ? DataList[0][index].No.ToString() : "";
                         switch (CurrentLineType)
                         {
                             case 1:
@@ -2155,7 +2153,7 @@ namespace DataLink
                     case (int)FrameLength.HW_CAN:
                     case (int)FrameLength.HW_CAN_IN_OUT:
                     case (int)FrameLength.HW_M10V1:
-                        values[0] = DataList[0][index].No.ToString();
+                        values[0] = DataList[0].Count > index ? DataList[0][index].No.ToString() : "";
                         switch (CurrentLineType)
                         {
                             case 1:
@@ -2279,7 +2277,7 @@ namespace DataLink
                         }
                         break;
                     case (int)FrameLength.HW_CAN_BRUSH:
-                        values[0] = DataList[0][index].No.ToString();
+                        values[0] = DataList[0].Count > index ? DataList[0][index].No.ToString() : "";
                         switch (CurrentLineType)
                         {
                             case 1:
@@ -2429,7 +2427,7 @@ namespace DataLink
                         }
                         break;
                     case (int)FrameLength.HARWAR_STAND:
-                        values[0] = DataList[0][index].No.ToString();
+                        values[0] = DataList[0].Count > index ? DataList[0][index].No.ToString() : "";
                         switch (CurrentLineType)
                         {
                             case 1:
@@ -2618,7 +2616,7 @@ namespace DataLink
         {
             if (e.KeyCode == Keys.Left)
             {
-                if (chart[0] != null && chart[0].Count > 0)
+                if (chart.Series.Count > 0 && chart[0] != null && chart[0].Count > 0)
                 {
                     // Near the start, the window snaps to samples 0–100.
                     if (chart.Axes.Bottom.Minimum - 100 < 0)
@@ -2635,7 +2633,7 @@ namespace DataLink
             }
             else if (e.KeyCode == Keys.Right)
             {
-                if (chart[0] != null && chart[0].Count > 0)
+                if (chart.Series.Count > 0 && chart[0] != null && chart[0].Count > 0)
                 {
                     // Near the end, the window snaps to the last 100 samples. With 1000 samples
                     // and a maximum of 950 it shows 900–1000. With fewer than 100 samples the

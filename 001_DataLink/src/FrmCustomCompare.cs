@@ -534,7 +534,7 @@ namespace DataLink
             {
                 int index = Convert.ToInt32(e.XValue);
 
-                if (this.DataList.Count > 0)
+                if (this.DataList.Count > 0 && index >= 0)
                 {
                     // Layout matches ShowReal's items: [0] is column 0 of the first run long
                     // enough to reach index; [i + 1] is run i's value, or "" past that run's end.
