@@ -130,9 +130,9 @@ namespace DataLink
                 // suffix and is rejected below.
                 String fileSuffix = fileName.Substring(fileName.LastIndexOf(".") + 1, fileName.Length - fileName.LastIndexOf(".") - 1);
                 this.DoZoom();
-                this.IsLoad = true;
                 if (fileSuffix.ToLower().Equals("xls") || fileSuffix.ToLower().Equals("xlsx"))
                 {
+                    this.IsLoad = true;
                     ShowWaiting(0, fileName);
                 }
                 else
@@ -329,6 +329,7 @@ namespace DataLink
             {
                 this.Invoke(new Action(() =>
                 {
+                    this.IsLoad = false;
                     MsgBox.Show(MainParent, "载入失败，请检查载入文件内容是否符合载入条件", "温馨提示");
                 }));
             }
@@ -587,7 +588,7 @@ namespace DataLink
         {
             if (e.KeyCode == Keys.Left)
             {
-                if (chart[0] != null && chart[0].Count > 0)
+                if (chart.Series.Count > 0 && chart[0] != null && chart[0].Count > 0)
                 {
                     // Scrolls in steps of 100 points. Stepping past 0 snaps the view to [0, 100]
                     // instead.
@@ -605,7 +606,7 @@ namespace DataLink
             }
             else if (e.KeyCode == Keys.Right)
             {
-                if (chart[0] != null && chart[0].Count > 0)
+                if (chart.Series.Count > 0 && chart[0] != null && chart[0].Count > 0)
                 {
                     // Near the end the view snaps to the last 100 points: Count = 250, Maximum =
                     // 180 gives 280 > 250, so the view becomes [150, 250].
