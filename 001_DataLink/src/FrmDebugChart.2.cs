@@ -197,8 +197,8 @@ namespace DataLink
                         // The first group becomes the selected channel. If no full group exists,
                         // IdList is empty and this throws, which the catch below reports.
                         CurrentChannel = IdList[0];
-                        // Controls are created on the UI thread; SetChannelData then runs back on
-                        // the worker thread.
+                        // Controls are created on the UI thread; SetChannelData is then called from
+                        // the worker thread and marshals itself to the UI thread.
                         this.Invoke(new Action(() =>
                         {
                             InitChart();
@@ -292,6 +292,8 @@ namespace DataLink
                             int iRead = fsSourceFile.Read(ReadBuf, iOffset, iBufRead);
                             if (iRead < 0)
                                 throw new EndOfStreamException("文件读取到" + iRead.ToString() + "失败！");
+                            if (iRead == 0)
+                                break;
                             ParseCanBuf(ReadBuf);
                             iRemain -= iRead;
                             sizeread += iRead;
@@ -386,6 +388,8 @@ namespace DataLink
                             int iRead = fsSourceFile.Read(ReadBuf, iOffset, iBufRead);
                             if (iRead < 0)
                                 throw new EndOfStreamException("文件读取到" + iRead.ToString() + "失败！");
+                            if (iRead == 0)
+                                break;
                             ParseUartBuf(ReadBuf);
 
                             iRemain -= iRead;
@@ -483,6 +487,11 @@ namespace DataLink
         /// </summary>
         private void SetChannelData()
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action(SetChannelData));
+                return;
+            }
             if (SecondParent.IsOpen)
             {
                 // While IsBusy is set, ParseCanBuf drops frames until the rebuild finishes.
@@ -513,7 +522,7 @@ namespace DataLink
                 }
 
                 ChartEndUpdate(true);
-                // This path can run on the worker thread, so focus is set through Invoke.
+                // This path runs on the UI thread, so this Invoke runs inline.
                 this.Invoke(new Action(() =>
                 {
                     TbMove.Focus();
