@@ -1348,6 +1348,12 @@ namespace DataLink
 
         private void AutoSave_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                Log.Error(e.Error.Message);
+                MsgBox.Show(MainParent, e.Error.Message, "温馨提示");
+                return;
+            }
             Log.Debug("自动保存成功");
         }
 

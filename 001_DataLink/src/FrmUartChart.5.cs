@@ -292,6 +292,11 @@ namespace DataLink {
         /// Runs when the background save ends, on the thread that started the worker.
         /// </summary>
         private void AutoSave_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+            if (e.Error != null) {
+                Log.Error(e.Error.Message);
+                MsgBox.Show(MainParent, e.Error.Message, "温馨提示");
+                return;
+            }
             Log.Debug("自动保存成功");
         }
         private void TbMove_KeyDown(object sender, KeyEventArgs e) {
