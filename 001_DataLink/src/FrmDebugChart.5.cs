@@ -22,8 +22,12 @@ namespace DataLink
       this.BtnWriteSet.Enabled = false;
       this.IsSetting = true;
       Thread.Sleep(20);
-      if (this.dt.Rows.Count <= 0)
+      if (this.dt == null || this.dt.Rows.Count <= 0)
+      {
+        this.IsSetting = false;
+        this.BtnWriteSet.Enabled = true;
         return;
+      }
       this.HexLists = new List<CanParameter>();
       // Only rows with a non-empty HEX are used. Rows that repeat the same 序号, HEX and 使能 collapse
       // into one group, so a duplicated row is written once. Rows that differ in any of the three
