@@ -161,7 +161,7 @@ namespace DataLink
                     break;
                 case "FrmCanData":
                     textBox1.Visible = true;
-                    mySerialA.BaudIndex = 1;
+                    mySerialB.BaudIndex = 1;
                     LeftTopPanel.Controls.Add(mySerialB);
                     break;
             }
