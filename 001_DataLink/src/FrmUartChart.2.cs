@@ -95,6 +95,10 @@ namespace DataLink
                                 return;
                             }
                             int num5 = fileStream.Read(array, offset, count);
+                            if (num5 == 0)
+                            {
+                                break;
+                            }
                             if (num5 < 0)
                             {
                                 throw new EndOfStreamException("文件读取到" + num5.ToString() + "失败！");
@@ -260,6 +264,11 @@ namespace DataLink
         /// </summary>
         private void SetChannelData()
         {
+            if (InvokeRequired)
+            {
+                Invoke(new Action(SetChannelData));
+                return;
+            }
             if (SecondParent.IsOpen)
             {
                 IsBusy = true;
