@@ -181,7 +181,7 @@ namespace DataLink
                     IAxis = ChartUtils.GetAxis(-5, 5, 1, false, 0, "电流", 90);
                     TGtAxis = ChartUtils.GetAxis(-50, 200, 25, true, 0, "温度", 270);
                     // The acceleration and angular-rate axes exist only in this mode. In InitAxes,
-                    // mode 4 sets custom axis 6, which is the seventh axis added below.
+                    // mode 4 sets custom axis 5, which is the sixth axis added below.
                     Steema.TeeChart.Axis GSAxis = ChartUtils.GetAxis(-10, 10, 2, true, -70, "加速度", 270);
                     Steema.TeeChart.Axis AngleAxis = ChartUtils.GetAxis(-360, 360, 72, true, -140, "角速度", 270);
                     StateAxis = ChartUtils.GetAxis(0, 65535, 100, false, -210, "电调状态", 90);
@@ -401,18 +401,18 @@ namespace DataLink
                         double maxRpm = DataList[IdList.IndexOf(CurrentChannel)].Select(x => x.Rpm).Max();
                         double maxInput = DataList[IdList.IndexOf(CurrentChannel)].Select(x => x.Input).Max();
                         // Despite its name, maxOutput here holds the voltage maximum, which goes
-                        // to custom axis 3.
+                        // to custom axis 1.
                         double maxOutput = DataList[IdList.IndexOf(CurrentChannel)].Select(x => x.Volt).Max();
                         ChartUtils.SetAxisMax(0, chart.Axes.Custom[0], maxRpm);
                         ChartUtils.SetAxisMax(1, chart.Axes.Custom[2], maxInput);
-                        ChartUtils.SetAxisMax(3, chart.Axes.Custom[3], maxOutput);
+                        ChartUtils.SetAxisMax(3, chart.Axes.Custom[1], maxOutput);
                         double maxXaxis = DataList[IdList.IndexOf(CurrentChannel)].Select(x => x.X_GS).Max();
                         double maxYaxis = DataList[IdList.IndexOf(CurrentChannel)].Select(x => x.Y_GS).Max();
                         double maxZaxis = DataList[IdList.IndexOf(CurrentChannel)].Select(x => x.Z_GS).Max();
                         // Only the largest of the three axis maxima is used. For example, 1.2,
                         // -0.3 and 3.4 give 3.4. Minima are never considered.
                         List<double> valueList = new List<double> { maxXaxis, maxYaxis, maxZaxis };
-                        ChartUtils.SetAxisMax(4, chart.Axes.Custom[6], valueList.Max());
+                        ChartUtils.SetAxisMax(4, chart.Axes.Custom[5], valueList.Max());
                     }
                     break;
                 default:
