@@ -754,7 +754,7 @@ namespace DataLink
             string fileName = (string)e.Argument;
             try
             {
-                FileStream fs = new FileStream(fileName, FileMode.Open);
+                FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                 // The file must hold more than one frame's worth of bytes. Otherwise a notice is
                 // shown and nothing is parsed.
                 if (fs.Length > 16)

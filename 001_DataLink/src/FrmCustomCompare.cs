@@ -230,7 +230,7 @@ namespace DataLink
             this.columnList.Clear();
             this.tableList.Clear();
 
-            FileStream fs = new FileStream(filePath, FileMode.Open);
+            FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
             ds = NPOIHelper.ImportExceltoDs(fs);
             fs.Close();
 

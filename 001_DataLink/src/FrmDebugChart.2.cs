@@ -259,7 +259,7 @@ namespace DataLink
             {
                 for (int k = 0; k < Filenames.Length; k++)
                 {
-                    FileStream fsSourceFile = new FileStream(Filenames[k], FileMode.Open);
+                    FileStream fsSourceFile = new FileStream(Filenames[k], FileMode.Open, FileAccess.Read);
                     // Files of 16 bytes or fewer are skipped.
                     if (fsSourceFile.Length > 16)
                     {
@@ -330,7 +330,7 @@ namespace DataLink
                 int index = 0;
                 for (int k = 0; k < Filenames.Length; k++)
                 {
-                    FileStream fsSourceFile = new FileStream(Filenames[k], FileMode.Open);
+                    FileStream fsSourceFile = new FileStream(Filenames[k], FileMode.Open, FileAccess.Read);
                     if (fsSourceFile.Length > 160)
                     {
                         CurrentChannel = 1;

@@ -618,7 +618,7 @@ namespace DataLink
             {
                 try
                 {
-                    FileStream stream = new FileStream(ofd.FileName, FileMode.Open);
+                    FileStream stream = new FileStream(ofd.FileName, FileMode.Open, FileAccess.Read);
                     ds = NPOIHelper.ImportExceltoDs(stream);
                     stream.Close();
                     // Sheets are listed only when the first sheet has at least one row.

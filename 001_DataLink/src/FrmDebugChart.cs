@@ -323,7 +323,7 @@ namespace DataLink
                 long filesize = 0;
                 for (int i = 0; i < dialog.FileNames.Length; i++)
                 {
-                    FileStream fs1 = new FileStream(dialog.FileNames[i], FileMode.Open);
+                    FileStream fs1 = new FileStream(dialog.FileNames[i], FileMode.Open, FileAccess.Read);
                     filesize += fs1.Length;
                     fs1.Close();
                 }
@@ -336,7 +336,7 @@ namespace DataLink
                 // selection skips it.
                 if (dialog.FileNames.Length == 1)
                 {
-                    FileStream fs1 = new FileStream(dialog.FileNames[0], FileMode.Open);
+                    FileStream fs1 = new FileStream(dialog.FileNames[0], FileMode.Open, FileAccess.Read);
                     if (fs1.Length < 1100)
                     {
                         MsgBox.Show(MainParent, "加載的1KB数据无效", "温馨提示");

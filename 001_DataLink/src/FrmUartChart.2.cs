@@ -33,7 +33,7 @@ namespace DataLink
                 int sign = 0;
                 for (int num = 0; num < filepath.Length; num++)
                 {
-                    FileStream fileStream = new FileStream(filepath[num], FileMode.Open);
+                    FileStream fileStream = new FileStream(filepath[num], FileMode.Open, FileAccess.Read);
                     if (fileStream.Length > 160)
                     {
                         CurrentChannel = 1;
@@ -139,7 +139,7 @@ namespace DataLink
             BackgroundWorker worker = (BackgroundWorker)sender;
             try
             {
-                FileStream fileStream = new FileStream(filepath[0], FileMode.Open);
+                FileStream fileStream = new FileStream(filepath[0], FileMode.Open, FileAccess.Read);
                 StreamReader sr = new StreamReader(fileStream);
                 string data = sr.ReadToEnd();
                 data.Replace(" ", "");

@@ -285,7 +285,7 @@ namespace DataLink
 					long length = 0;
 					for (int i = 0; i < op.FileNames.Length; i++)
 					{
-						FileStream fs = new FileStream(op.FileNames[i], FileMode.Open);
+						FileStream fs = new FileStream(op.FileNames[i], FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 						length += fs.Length;
 						fs.Close();
 					}
@@ -299,7 +299,7 @@ namespace DataLink
 
 					if (op.FileNames.Length == 1)
 					{
-						FileStream fs = new FileStream(op.FileNames[0], FileMode.Open);
+						FileStream fs = new FileStream(op.FileNames[0], FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 						// A single file under 1100 bytes is rejected before anything is reset.
 						if (fs.Length < 1100)
 						{
@@ -894,7 +894,7 @@ namespace DataLink
 				{
 
 
-					FileStream fs = new FileStream(fileNames[i], FileMode.Open);
+					FileStream fs = new FileStream(fileNames[i], FileMode.Open, FileAccess.Read);
 					// Files of 16 bytes or fewer are closed without being parsed.
 					if (fs.Length > 16)
 					{
@@ -928,6 +928,10 @@ namespace DataLink
 							}
 
 							int num = fs.Read(buff, offset, size);
+							if (num == 0)
+							{
+								break;
+							}
 							if (num < 0)
 							{
 								throw new EndOfStreamException("文件读取到" + num.ToString() + "失败！");

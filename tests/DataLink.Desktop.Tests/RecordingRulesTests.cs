@@ -83,6 +83,10 @@ namespace DataLink.Desktop.Tests
             string csv = RecordingSamples.Write(dir, "a.csv", Csv(Can, 20));
             Assert.Equal("文件载入数量不对，请检查载入文件", app.Load(page, csv, RecordingSamples.Write(dir, "b.csv", Csv(Can, 20))));
             Assert.Equal("文件载入格式不对，请检查载入文件", app.Load(page, RecordingSamples.Write(dir, "a.dat", frames), RecordingSamples.Write(dir, "b.udat", frames)));
+            // Logs without a frame marker: each load ends, with nothing read.
+            Assert.Null(app.Load(page, RecordingSamples.Write(dir, "noise.udat", new byte[2000])));
+            Assert.Null(app.Load(page, RecordingSamples.Write(dir, "noise.cdat", new byte[2000])));
+            Assert.All(app.Ui(() => SerialLinkFixture.Field<List<ObservableCollection<Drone>>>(page, "DataList").ToList()), c => Assert.Empty(c));
             Directory.Delete(dir, true);
         }
 
