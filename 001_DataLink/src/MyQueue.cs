@@ -287,6 +287,7 @@ namespace DataLink
                                         // the CRC.
                                         return len + 11;
                                     }
+                                    mByteBuf.RemoveRange(0, 1);
                                 }
                             }
                             break;
@@ -498,6 +499,7 @@ namespace DataLink
                                         {
                                             return tmp.Length;
                                         }
+                                        mByteBuf.RemoveRange(0, 1);
                                         return 0;
                                     }
 
@@ -514,6 +516,7 @@ namespace DataLink
                                         {
                                             return tmp.Length;
                                         }
+                                        mByteBuf.RemoveRange(0, 1);
                                         return 0;
                                     }
                                 }
@@ -528,9 +531,10 @@ namespace DataLink
                                     mByteBuf.RemoveRange(0, 1);
                                 }
                             }
-                            else
+                            else if (mByteBuf.Count > 2 && mByteBuf[2] != (byte)~mByteBuf[1])
                             {
                                 Log.Debug("GetLenByBytes: " + Converter.ToHexString(mByteBuf.ToArray(), false));
+                                mByteBuf.RemoveRange(0, 1);
                             }
                             break;
                     }

@@ -59,7 +59,7 @@ namespace DataLink.Desktop.Tests
 
         /// <summary>
         /// A frame failing its check loses its first byte; a header byte met inside its remains
-        /// (here 0xF5) holds the queue until more than 1024 bytes wait, then the next frame comes.
+        /// (here 0xF5) without its frame is dropped too, so the next frame comes at once.
         /// </summary>
         [Fact]
         public void UartFrameWithBadChecksumIsDroppedAndTheNextOneFound()
@@ -70,11 +70,6 @@ namespace DataLink.Desktop.Tests
             byte[] good = Frames.Uart(Motors(), 2);
             q.EnqueueByte(bad);
             q.EnqueueByte(good);
-            Assert.Null(NextFrame(q));
-            for (int seq = 3; seq < 10; seq++)
-            {
-                q.EnqueueByte(Frames.Uart(Motors(), seq));
-            }
             Assert.Equal(good, NextFrame(q));
         }
 
