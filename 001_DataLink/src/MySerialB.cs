@@ -115,7 +115,7 @@ namespace DataLink
             }
         }
 
-        bool _CbSerialsEnabled;
+        bool _CbSerialsEnabled = true;
         [Description("修改此值，可修改串口选择是否可用"), Category("自定义属性")]
         public bool CbSerialsEnabled
         {
@@ -127,7 +127,7 @@ namespace DataLink
             }
         }
 
-        bool _CbBaudsEnabled;
+        bool _CbBaudsEnabled = true;
         [Description("修改此值，可修改波特率选择是否可用"), Category("自定义属性")]
         public bool CbBaudsEnabled
         {
