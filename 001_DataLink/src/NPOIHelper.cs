@@ -33,8 +33,11 @@ namespace DataLink
             {
                 // HSSFWorkbook reads only the legacy .xls format. An .xlsx or missing file is
                 // logged at debug level and gives an empty list.
-                FileStream fileStream = new FileStream(outputFile, FileMode.Open, FileAccess.Read);
-                HSSFWorkbook workbook = new HSSFWorkbook(fileStream);
+                HSSFWorkbook workbook;
+                using (FileStream fileStream = new FileStream(outputFile, FileMode.Open, FileAccess.Read))
+                {
+                    workbook = new HSSFWorkbook(fileStream);
+                }
                 for (int i = 0; i < workbook.NumberOfSheets; i++)
                 {
                     sheetNameAl.Add(workbook.GetSheetName(i));
@@ -76,12 +79,13 @@ namespace DataLink
                     if (IsMergedRegion(sheet, 0, 0))
                     {
                         // Gives one table per merged region anywhere in the sheet, named by its
-                        // index and spanning its columns. For example, regions A1:C1 and D1:F1
+                        // index (or sheet name, "_" and index when that name is taken) and
+                        // spanning its columns. For example, regions A1:C1 and D1:F1
                         // give table "0" (columns 0-2) and table "1" (columns 3-5).
                         for (int iNumMogedRegions = 0; iNumMogedRegions < sheet.NumMergedRegions; iNumMogedRegions++)
                         {
                             DataTable dt = new DataTable();
-                            string sheetName = iNumMogedRegions.ToString();
+                            string sheetName = rtnDs.Tables.Contains(iNumMogedRegions.ToString()) ? sheet.SheetName + "_" + iNumMogedRegions.ToString() : iNumMogedRegions.ToString();
                             dt = ImportDt(sheet, 1, true, sheetName, sheet.GetMergedRegion(iNumMogedRegions).FirstColumn, sheet.GetMergedRegion(iNumMogedRegions).LastColumn);
                             rtnDs.Tables.Add(dt);
                         }
@@ -178,9 +182,8 @@ namespace DataLink
                 }
                 //最后一行的标号
                 int rowCount = sheet.LastRowNum;
-                // LastRowNum is zero-based, so rows are read only when the sheet reaches row index
-                // 2. With headers in row 0, a single data row is not read.
-                if (rowCount > 1)
+                // LastRowNum is zero-based, so rows are read once the sheet reaches row index 1.
+                if (rowCount > 0)
                 {
                     for (int i = (HeaderRowIndex + 1); i <= rowCount; i++)
                     {
@@ -201,7 +204,7 @@ namespace DataLink
 
                             DataRow dataRow = dt.NewRow();
 
-                            for (int j = row.FirstCellNum; j <= cellCount; j++)
+                            for (int j = headerRow.FirstCellNum; j < cellCount; j++)
                             {
                                 try
                                 {
@@ -211,9 +214,9 @@ namespace DataLink
                                     if (row.GetCell(j) != null)
                                     {//同行单元格不为空
                                         if (NPOIHelper.IsMergedRegion(sheet, i, j))
-                                         dataRow[j] = NPOIHelper.GetMergedRegionValue(sheet, i, j);
+                                         dataRow[j - headerRow.FirstCellNum] = NPOIHelper.GetMergedRegionValue(sheet, i, j);
                                         else
-                                            dataRow[j] = NPOIHelper.GetCellValue(row.GetCell(j));
+                                            dataRow[j - headerRow.FirstCellNum] = NPOIHelper.GetCellValue(row.GetCell(j));
                                     }
                                 }
                                 catch (Exception ex)
