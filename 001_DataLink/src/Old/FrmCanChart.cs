@@ -314,6 +314,10 @@ namespace DataLink.Old
                         // leaves older bytes in msg; ParseBuf's header, tail and checksum tests
                         // filter them out.
                         int siz = fs.Read(msg, offset, count);
+                        if (siz == 0)
+                        {
+                            break;
+                        }
                         if (siz < 0)
                         {
                             throw new EndOfStreamException("文件读取到" + siz + "失败！");
@@ -332,7 +336,7 @@ namespace DataLink.Old
                         }
                     }
                     fs.Close();
-                    SetChannelData();
+                    Invoke(new Action(SetChannelData));
                     // Index 0 is the channel label, so the scan starts at 1.
                     for (int i = 1; i < this.ChannelPanel.Controls.Count; i++)
                     {
