@@ -1,10 +1,13 @@
 using System;
 using System.Windows.Forms;
+using log4net;
 
 namespace DataLink
 {
     public partial class ProgressBox : Form
     {
+        private static readonly ILog Log = LogManager.GetLogger("MyLogger");
+
         public string Msg
         {
             set { this.ActionMessage.Text = value; }
@@ -48,6 +51,14 @@ namespace DataLink
 
         private void OnComplate(IAsyncResult ar)
         {
+            try
+            {
+                _Callback.EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                Log.Error(ex.Message);
+            }
             // Close has to run on the UI thread, so it is marshalled there.
             this.Invoke(new Action(() =>
             {
