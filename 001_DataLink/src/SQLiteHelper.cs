@@ -60,8 +60,7 @@ namespace DataLink
         /// <returns></returns>
         public DataTable ExecuteQueryTable(string queryString)
         {
-            // On any error the previous result is returned, so a failed query can hand back data
-            // from an earlier call, or null if none succeeded.
+            // On any error the exception is logged and rethrown to the caller.
             try
             {
                 dbCommand = dbConnection.CreateCommand();
@@ -73,6 +72,7 @@ namespace DataLink
             catch (Exception ex)
             {
                 Log.Error(ex.Message);
+                throw;
             }
             return data;
         }
