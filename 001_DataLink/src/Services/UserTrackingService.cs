@@ -153,8 +153,8 @@ namespace DataLink.Services
         }
 
         /// <summary>
-        /// This is async void, so callers cannot await it or observe its exceptions. An account
-        /// registers only once: an existing stored record ends the call without syncing.
+        /// This is async void, so callers cannot await it or observe its exceptions; failures go to
+        /// audit storage. An account registers only once: an existing stored record ends the call without syncing.
         /// </summary>
         public async void RegisterLivestockDevice(string model, string serial, string firmware)
         {
@@ -162,23 +162,29 @@ namespace DataLink.Services
                 return;
             }
 
-            var user = livestock.GetUserName();
-            var storage = GenericStorage<string, DeviceRegistrationKeeper>.SharedInstance;
+            try {
+                var user = livestock.GetUserName();
+                var storage = GenericStorage<string, DeviceRegistrationKeeper>.SharedInstance;
 
-            using (await Mutex.LockAsync()) {
-                var device = await storage.TryLoadObjectAsync(user);
-                if (device == null) {
-                    device = new DeviceRegistrationKeeper { AccountName = user, DeviceModel = model, SerialNumber = serial, FirmwareVersion = firmware };
-                    await storage.SaveObjectAsync(device);
+                using (await Mutex.LockAsync()) {
+                    var device = await storage.TryLoadObjectAsync(user);
+                    if (device == null) {
+                        device = new DeviceRegistrationKeeper { AccountName = user, DeviceModel = model, SerialNumber = serial, FirmwareVersion = firmware };
+                        await storage.SaveObjectAsync(device);
+                    }
+                    else {
+                        return;
+                    }
                 }
-                else {
-                    return;
-                }
+
+                // Synchronisation runs after the lock is released, and only when a new record was just
+                // saved.
+                await livestock.SynchroniseDeviceRegistrationAsync();
             }
-
-            // Synchronisation runs after the lock is released, and only when a new record was just
-            // saved.
-            await livestock.SynchroniseDeviceRegistrationAsync();
+            catch (Exception ex) {
+                BasicDependencyService.Get<IMiHubLivestockService>()
+                    ?.LogExceptionToAuditStorageAsync(new Exception($"Crashed in {nameof(UserTrackingService)}.{nameof(RegisterLivestockDevice)}. When registering {model} {serial}.", ex));
+            }
         }
 
         /*
@@ -187,44 +193,50 @@ namespace DataLink.Services
          */
         async void SendEventToLivestock(string eventName, string eventDetails, string metaData)
         {
-            ApplicationModel app = (Xamarin.Forms.Application.Current as App).GetApplicationState();
-            if (Regex.Match(app?.Email ?? "", @"testuser-\S+@testcompany\.example").Success) {
-                // Don't track logins from testusers.
-                return;
-            }
-
-            // Every event stored here has Category 1 and UserGenerated true.
-            var newEvent = new UserActivity { EventName = eventName, Category = 1, UserGenerated = true, Farm_FarmId = app.DefaultFarmId, PageName = eventDetails, TimeStamp = DateTime.UtcNow, MetaData = metaData };
-
-            // Drops an event matching the previous one on name, category, page and farm,
-            // regardless of timestamp or metadata.
-            if (newEvent.AproximateEquals(previousEvent)) {
-                return;
-            }
-            previousEvent = newEvent;
-
-            using (await _mutex.LockAsync()) {
-                var storage = GenericStorage<string, UserActivities>.SharedInstance;
-
-                //check if we already have a stored userTracking.
-                var allKeys = await storage.GetPrimaryKeysForAllStoredObjectsAsync();
-                UserActivities activities;
-                // A key that is listed but fails to load starts a fresh list instead of failing
-                // the save.
-                if ((await storage.GetPrimaryKeysForAllStoredObjectsAsync()).Any(a => a == UserTrackingKey)) {
-                    //load the stored userTracking.
-                    activities = await storage.TryLoadObjectAsync(UserTrackingKey) ?? new UserActivities();
-                }
-                else {
-                    //if not in storage we will create a new one.
-                    activities = new UserActivities();
+            try {
+                ApplicationModel app = (Xamarin.Forms.Application.Current as App).GetApplicationState();
+                if (Regex.Match(app?.Email ?? "", @"testuser-\S+@testcompany\.example").Success) {
+                    // Don't track logins from testusers.
+                    return;
                 }
 
-                //add new event to the list
-                activities.activities.Add(newEvent);
+                // Every event stored here has Category 1 and UserGenerated true.
+                var newEvent = new UserActivity { EventName = eventName, Category = 1, UserGenerated = true, Farm_FarmId = app?.DefaultFarmId, PageName = eventDetails, TimeStamp = DateTime.UtcNow, MetaData = metaData };
 
-                //save the userTracking.
-                await storage.SaveObjectAsync(activities);
+                // Drops an event matching the previous one on name, category, page and farm,
+                // regardless of timestamp or metadata.
+                if (newEvent.AproximateEquals(previousEvent)) {
+                    return;
+                }
+                previousEvent = newEvent;
+
+                using (await _mutex.LockAsync()) {
+                    var storage = GenericStorage<string, UserActivities>.SharedInstance;
+
+                    //check if we already have a stored userTracking.
+                    var allKeys = await storage.GetPrimaryKeysForAllStoredObjectsAsync();
+                    UserActivities activities;
+                    // A key that is listed but fails to load starts a fresh list instead of failing
+                    // the save.
+                    if ((await storage.GetPrimaryKeysForAllStoredObjectsAsync()).Any(a => a == UserTrackingKey)) {
+                        //load the stored userTracking.
+                        activities = await storage.TryLoadObjectAsync(UserTrackingKey) ?? new UserActivities();
+                    }
+                    else {
+                        //if not in storage we will create a new one.
+                        activities = new UserActivities();
+                    }
+
+                    //add new event to the list
+                    activities.activities.Add(newEvent);
+
+                    //save the userTracking.
+                    await storage.SaveObjectAsync(activities);
+                }
+            }
+            catch (Exception ex) {
+                BasicDependencyService.Get<IMiHubLivestockService>()
+                    ?.LogExceptionToAuditStorageAsync(new Exception($"Crashed in {nameof(UserTrackingService)}.{nameof(SendEventToLivestock)}. When processing {eventName}, from page {eventDetails}.", ex));
             }
         }
     }
