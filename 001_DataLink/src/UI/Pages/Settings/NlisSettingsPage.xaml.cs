@@ -80,12 +80,12 @@ namespace DataLink.UI.Pages.Settings
         {
             if (Navigation.NavigationStack.Any() && Navigation.NavigationStack[0].GetType() == typeof(Pages.AnimalMovementIntegrations.CreateNlisMovementPage))
             {
-                // With an invalid PIC, credentials or email, the modal is closed and false is
+                // With an invalid PIC, credentials or email, the modal is closed and true is
                 // returned, so the base back handling does not run.
                 if (!_viewModel.UsersPICNumberValid || !_viewModel.IsCredentialsValid || !_viewModel.EmailValid)
                 {
                     Navigation.PopModalAsync();
-                    return false;
+                    return true;
                 }
             }
 
