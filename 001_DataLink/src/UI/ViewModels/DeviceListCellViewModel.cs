@@ -56,7 +56,7 @@ namespace DataLink.UI.ViewModels
 
             ICloudSynchroniser cloud = upperModel.CloudSynchroniser;
 			cloud.SyncInProgress.PropertyChanged += SyncInProgressCloud_PropertyChanged;
-			cloud.UploadsPerDeviceMacAddress.PropertyChanged += (sender, e) => Refresh();
+			cloud.UploadsPerDeviceMacAddress.PropertyChanged += UploadsInProgress_PropertyChanged;
 			GenericStorage<SessionMeta, SessionUpload>.SharedInstance.CollectionChanged += SharedInstance_CollectionChanged;
             _upperModel.PropertyChanged += (_, e) => Refresh();
 			// This reads SessionsRequiredForSyncing again on every change, because the handler
