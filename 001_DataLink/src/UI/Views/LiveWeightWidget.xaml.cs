@@ -152,16 +152,25 @@ namespace DataLink.UI.Views
 
         private bool canvasDone = true;
         SkiaPalette palette = new SkiaPalette();
+        private volatile int canvasLoopId = 0;
+
+        protected override void OnParentSet()
+        {
+            base.OnParentSet();
+            if (Parent != null) RunCanvasLoop();
+            else canvasLoopId++;
+        }
 
         private void RunCanvasLoop()
         {
+            var loopId = ++canvasLoopId;
             Task.Run(async () =>
             {
                 try
                 {
                     // The loop stops for good once the view is hidden, and any exception also ends
                     // it without notice.
-                    while (AnimationLayer != null && this != null && IsVisible)
+                    while (AnimationLayer != null && this != null && IsVisible && loopId == canvasLoopId)
                     {
                         await Task.Delay(16)
                         .ContinueWith(a =>
