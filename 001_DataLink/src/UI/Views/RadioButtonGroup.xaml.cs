@@ -142,10 +142,8 @@ namespace DataLink.UI.Views
             RadioButtonTappedCommand = new Command(RadioLabelTapped);
 
             RadioItemSource = new ObservableCollection<RadioButtonGroupModel>();
+            // Setting the collection raises the property-changed callback, which subscribes it.
             ItemSource = new ObservableCollection<string>();
-            // The default collection is subscribed here because a default value does not raise the
-            // property-changed callback that subscribes later ones.
-            ItemSource.CollectionChanged += ItemSourceOnCollectionChanged;
             RadioGroupPadding = new Thickness(0);
 
             // InitializeComponent must run after the defaults are set, so the bindings find a
@@ -197,7 +195,7 @@ namespace DataLink.UI.Views
             // ["A","C"] as ["A","B","C"] goes in at 1.
             var newItems = items?.Except(RadioItemSource.Select(item => item.Text));
             var indexedItems = newItems.Select(item => new { Value = item, Index = ItemSource.IndexOf(item) });
-            indexedItems.ForEach(item => RadioItemSource.Insert(item.Index, CreateRadioButtonGroupModel(item.Value)));
+            indexedItems.ForEach(item => RadioItemSource.Insert(Math.Min(item.Index, RadioItemSource.Count), CreateRadioButtonGroupModel(item.Value)));
         }
 
         private void RemoveItems(IEnumerable<string> items)
@@ -247,9 +245,9 @@ namespace DataLink.UI.Views
             var sizeRequest = base.OnMeasure(widthConstraint, heightConstraint);
 
             // Measuring runs the single-item auto-selection again, because layout can happen after
-            // the bindings have filled the list. Once that item is ticked, later runs still
-            // re-send the command, since InitializeControl clears the tick first.
-            InitializeControl();
+            // the bindings have filled the list. Once that item is ticked, later runs skip it.
+            if (RadioItemSource?.FirstOrDefault()?.IsChecked != true)
+                InitializeControl();
 
             return sizeRequest;
         }
