@@ -63,7 +63,7 @@ namespace DataLink.Droid.Classes
                 var resultIntent = new Intent(MainActivity.Instance, typeof(MainActivity));
                 // Tapping the notification clears the existing task and starts MainActivity fresh.
                 resultIntent.SetFlags(ActivityFlags.ClearTask | ActivityFlags.NewTask);
-                PendingIntent resultPendingIntent = PendingIntent.GetActivity(MainActivity.Instance, 0, resultIntent, 0);
+                PendingIntent resultPendingIntent = PendingIntent.GetActivity(MainActivity.Instance, 0, resultIntent, global::Android.OS.Build.VERSION.SdkInt >= global::Android.OS.BuildVersionCodes.M ? PendingIntentFlags.Immutable : (PendingIntentFlags)0);
                 
 
                 // Below Oreo the compat builder sets priority, since channel importance does not

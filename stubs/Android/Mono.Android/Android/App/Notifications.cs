@@ -96,10 +96,16 @@ namespace Android.App
         }
     }
 
+    [Flags]
+    public enum PendingIntentFlags
+    {
+        Immutable = 0x04000000,
+    }
+
     [Register("android/app/PendingIntent", DoNotGenerateAcw = true)]
     public sealed class PendingIntent : Java.Lang.Object
     {
-        PendingIntent(Intent intent, int requestCode, int flags)
+        PendingIntent(Intent intent, int requestCode, PendingIntentFlags flags)
         {
             Intent = intent;
             RequestCode = requestCode;
@@ -110,9 +116,9 @@ namespace Android.App
 
         public int RequestCode { get; }
 
-        public int Flags { get; }
+        public PendingIntentFlags Flags { get; }
 
-        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, int flags) =>
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) =>
             new PendingIntent(intent, requestCode, flags);
     }
 
