@@ -231,6 +231,7 @@ namespace DataLink.Droid
       if (Constants.Environment.AppCenterAndroidKey.Length > 0)
       {
         await Crashes.SetEnabledAsync(true);
+        await Analytics.SetEnabledAsync(true);
         Analytics.TrackEvent("OnResume");
       }
 
