@@ -322,8 +322,7 @@ namespace DataLink.Hardware.ScaleSync
                                 audit.Session.SessionAuditKey = audit.UniqueIdentifier;
                                 await auditStorage.SaveObjectAsync(audit, true);
 
-                                var keyToDelete = UniqueKeyFromMeta(metaFromQueue);
-                                var metaToDelete = metasByKey.ContainsKey(keyToDelete) ? metasByKey[keyToDelete] : null;
+                                var metaToDelete = uniquenessDictionary.ContainsKey(metaFromQueue) ? uniquenessDictionary[metaFromQueue].StoredMeta : null;
                                 // The older stored copy of an updated session and its upload
                                 // record are removed before the new copy is saved. A missing
                                 // upload record is allowed.
