@@ -130,6 +130,38 @@ namespace DataLink.Tests
             Assert.Contains("SCCLEAR", scale.ReceivedCommands);
         }
 
+        [Fact]
+        public async Task UnderADecimalCommaTheScaleGetsTheCapacityAndTestWeightWithAPoint()
+        {
+            var scale = LiveWeightTestSupport.NewIndicator("S3-9393", 0.4m);
+
+            await LiveWeightTestSupport.OnMainThread(async () =>
+            {
+                var culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    var vm = new SpanCalibrationViewModel(await LiveWeightTestSupport.ConnectAsync(scale, "S3 9393"));
+                    await vm.Loading;
+                    Assert.True(await vm.PrepareForSpanCal());
+                    vm.MaximumCapacity = "600,5";
+                    vm.TestValue = "250,5";
+                    Assert.True(await vm.SaveResolutionAndMaximumCapacity());
+                    Assert.True(await vm.SetZeroWeight());
+                    Assert.True(await vm.SetTestValue());
+                    await vm.ResetCalibration();
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = culture;
+                }
+                return true;
+            });
+
+            Assert.Contains("SCC2600.5", scale.ReceivedCommands);
+            Assert.Contains("SSTW250.5", scale.ReceivedCommands);
+        }
+
         static void Tap(Page page, string title) =>
             LiveWeightTestSupport.Tap(LiveWeightTestSupport.Descendants<BlueButton>(page).Single(b => b.Title == title));
 

@@ -894,7 +894,7 @@ namespace DataLink.Hardware.Scales
             cachedFineModeValid = null;
             cachedResolutionKey = null;
             using (await _mutex.LockAsync())
-                await GetAcknowledgementResponseAsync($"SCC2{weight}", retry: true, scaleNotReadyRetries: 2);
+                await GetAcknowledgementResponseAsync($"SCC2{weight.ToString(CultureInfo.InvariantCulture)}", retry: true, scaleNotReadyRetries: 2);
         }
 
         public async Task<double> SpanCalibrationGetCapacityAsync()
@@ -912,7 +912,7 @@ namespace DataLink.Hardware.Scales
             cachedFineModeValid = null;
             cachedResolutionKey = null;
             using (await _mutex.LockAsync())
-                await GetAcknowledgementResponseAsync($"SSTW{weight}", retry: true, scaleNotReadyRetries: 2);
+                await GetAcknowledgementResponseAsync($"SSTW{weight.ToString(CultureInfo.InvariantCulture)}", retry: true, scaleNotReadyRetries: 2);
         }
 
         public async Task<double> SpanCalibrationGetTestWeightAsync()

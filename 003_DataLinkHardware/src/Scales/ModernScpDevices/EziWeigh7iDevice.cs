@@ -538,7 +538,7 @@ namespace DataLink.Hardware.Scales.ModernScpDevices
                 {
                     // Each record is sent as "FU" followed by Vid, Weight and Eid, joined with
                     // commas. Each one must be acknowledged before the next is sent.
-                    await scpChannel.GetAcknowledgementResponseAsync($"FU{wr.Vid},{wr.Weight},{wr.Eid}", responseRequired: true, timeoutInS: 3.0); // uploads will return the number of the row that the upload appeared in this session (i.e. number of rows plus variable name/value, ..., number of rows plus variable is on the device FE)
+                    await scpChannel.GetAcknowledgementResponseAsync($"FU{wr.Vid},{wr.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture)},{wr.Eid}", responseRequired: true, timeoutInS: 3.0); // uploads will return the number of the row that the upload appeared in this session (i.e. number of rows plus variable name/value, ..., number of rows plus variable is on the device FE)
                 }
                 int nRecords = Int32.Parse(await scpChannel.GetStringResponseAsync("FE", responseRequired: true, timeoutInS: 3.0)); // should be "477", "34" etc. These records will then be corresponding to {FN}s(ie. 1-477)
                 // The file must hold exactly the uploaded records. Uploading into a file that
