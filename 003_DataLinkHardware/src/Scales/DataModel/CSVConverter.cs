@@ -155,7 +155,7 @@ namespace DataLink.Hardware.Scales.DataModel
                 var dateString = headersAndData[1].Length >= 5 && headersAndData[1].Substring(0, 5) == "Date:" ? headersAndData[1].Substring(5, headersAndData[1].Length - 5).Replace(",", "").Trim() : "";
 
                 // Zip pairs coded and readable headers only up to the shorter of the two lines.
-                var headers = headersAndData[2].Split(',').Zip(headersAndData[3].Split(','), (h, hn) => ParseHeader(h, hn)).ToList();
+                var headers = headersAndData[2].Split(',').Zip(headersAndData[3].Split(','), (h, hn) => ParseHeader(h, hn.Trim() == "EID" && h.Split('(')[0].Trim().EndsWith("RFID") ? "RFID" : hn)).ToList();
 
                 // Each row is zipped against the headers, so a short row has no entry for its
                 // trailing headers and extra cells are dropped. Duplicate headers make
