@@ -469,9 +469,10 @@ namespace DataLink.Hardware.Scales.DataModel
             var folderName = "GenericStorage-" + type;
             // Example: for type "A.B.Rec" the pattern is "\.Rec$", so a folder named for the same
             // class under an older namespace is renamed to this one. Only the first match is
-            // moved, and Directory.Move throws if the target already exists.
+            // moved, and only while this type has no folder yet.
             Regex reg = new Regex("\\." + type.Split('.').Last() + "$");
-            IFolder oldFolder = (await dataLinkFolder.GetFoldersAsync()).Where(f => reg.IsMatch(f.Name)).Where(f => f.Name != folderName).FirstOrDefault();
+            var folders = await dataLinkFolder.GetFoldersAsync();
+            IFolder oldFolder = folders.Any(f => f.Name == folderName) ? null : folders.Where(f => reg.IsMatch(f.Name)).Where(f => f.Name != folderName).FirstOrDefault();
             if (oldFolder != null)
             {
                 var oldPath = oldFolder.Path;
