@@ -27,9 +27,9 @@ namespace DataLink.Hardware.Scales.DataModel
         }
         public bool Equals(Table other)
         {
-            // Row counts are not compared; only pairs up to the shorter list are checked, and &
+            // Row counts are compared first; rows are then checked pair by pair, and &
             // evaluates every pair.
-            return Headers.SequenceEqual(other.Headers) && Rows.Zip(other.Rows, (l, r) => l.DictionaryEqual(r)).Aggregate(true, (l, r) => l & r);
+            return Headers.SequenceEqual(other.Headers) && Rows.Count == other.Rows.Count && Rows.Zip(other.Rows, (l, r) => l.DictionaryEqual(r)).Aggregate(true, (l, r) => l & r);
         }
 
         public override string ToString()
