@@ -169,6 +169,8 @@ namespace DataLink.Hardware.Scp
 						tokenSource.Dispose();
 						tokenSource = new CancellationTokenSource();
 					}
+					// A byte queued since the check above would not cancel the new source.
+					if (receiveBuffer.Count > 0) continue;
 				}
 				// ContinueWith swallows the cancellation, so both a new byte and the timeout just
 				// loop back to the checks.
