@@ -439,9 +439,11 @@ namespace IO.Intercom.Android.Sdk.Metrics {
 		internal partial class IActionInvoker : global::Java.Lang.Object, global::IO.Intercom.Android.Sdk.Metrics.MetricTracker.IAction, global::Java.Lang.Annotation.IAnnotation {
 			IntPtr class_ref;
 
+			static readonly JniPeerMembers _members = new XAPeerMembers ("io/intercom/android/sdk/metrics/MetricTracker$Action", typeof (IActionInvoker));
+
 			/// <summary>
-			/// Looked up through the shared _members table, so the class used by Validate is the
-			/// tracker's own peer type.
+			/// Looked up through the invoker's own _members table, so the class used by Validate is
+			/// the Action type.
 			/// </summary>
 			static IntPtr java_class_ref {
 				get {
