@@ -347,6 +347,8 @@ namespace IO.Intercom.Android.Sdk.Api {
 				SetHandle (o.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("(Lio/intercom/android/sdk/Provider;Landroid/content/SharedPreferences;)V", this, __args);
 			} finally {
+				global::System.GC.KeepAlive (appConfigProvider);
+				global::System.GC.KeepAlive (sharedPreferences);
 			}
 		}
 
@@ -585,6 +587,7 @@ namespace IO.Intercom.Android.Sdk.Api {
 				SetHandle (o.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("(Lio/intercom/android/sdk/api/ShutdownState;)V", this, __args);
 			} finally {
+				global::System.GC.KeepAlive (shutdownState);
 			}
 		}
 

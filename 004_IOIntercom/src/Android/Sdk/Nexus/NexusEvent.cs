@@ -78,6 +78,7 @@ namespace IO.Intercom.Android.Sdk.Nexus
 				// __args must still hold the JSON handle here.
 				_members.InstanceMethods.FinishCreateInstance (__id, this, __args);
 			} finally {
+				global::System.GC.KeepAlive (jsonObject);
 			}
 		}
 

@@ -51,6 +51,7 @@ namespace IO.Intercom.Android.Sdk.Push
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance (__id, this, __args);
 			} finally {
+				global::System.GC.KeepAlive (androidNotificationManager);
 			}
 		}
 
