@@ -200,7 +200,7 @@ namespace DraviNex.Droid.HardwareDrivers.BluetoothClassic
             var toEndInMainThread = new LinkedList<TaskCompletionSource<bool>>();
             var failedToWrite = new LinkedList<Tuple<Exception, TaskCompletionSource<bool>>>();
             // Writing stops as soon as the state leaves Connected. Entries still queued then stay
-            // in commands and their tasks stay pending.
+            // in commands until Disconnect fails their tasks.
             lock(bluetoothPrimaryLock)
             {
                 while (commands.Any() && DeviceState == DeviceState.Connected)
@@ -260,6 +260,16 @@ namespace DraviNex.Droid.HardwareDrivers.BluetoothClassic
             inputStream = null;
             outputStream = null;
             DeviceState = DeviceState.Disconnected;
+            List<TaskCompletionSource<bool>> pending;
+            lock (bluetoothPrimaryLock)
+            {
+                pending = commands.Select(c => c.Item2).ToList();
+                commands.Clear();
+            }
+            foreach (var p in pending)
+            {
+                p.TrySetException(new NoDeviceConnectedException("The device was disconnected"));
+            }
             SendPropertyChangedEvent(() => IsConnected);
         }
         /// <summary>
@@ -313,6 +323,7 @@ namespace DraviNex.Droid.HardwareDrivers.BluetoothClassic
 
             if (socket == null)
             {
+                DeviceState = DeviceState.Disconnected;
                 throw new ConnectionFailedException("Could not create the socket. CreateInsecureRfcommSocketToServiceRecord() failed to produce one. Please make sure that you have set up the proper value in the 'ConnectionParameter' field of the driver and that this particular device supports this particular protocol.");
             }
 
@@ -340,7 +351,7 @@ namespace DraviNex.Droid.HardwareDrivers.BluetoothClassic
                     catch (Exception e2)
                     {
                         DebugMessage("Fallback socket opening failed: " + e2);
-                        socket.Close();
+                        socket?.Close();
                         socket = null;
                         DeviceState = DeviceState.Disconnected;
                         throw new ConnectionFailedException("socket.connect() failed. Please make sure that you have set up the proper value in the 'ConnectionParameter' field of the driver and that this particular device supports this particular protocol.", e2);
@@ -450,6 +461,12 @@ namespace DraviNex.Droid.HardwareDrivers.BluetoothClassic
                 catch (Java.IO.IOException e)
                 {
                     DebugMessage("ProcessInputStream() disconnecting due to Java.IO.IOException: " + e);
+                    Disconnect();
+                    return;
+                }
+                catch (System.IO.IOException e)
+                {
+                    DebugMessage("ProcessInputStream() disconnecting due to System.IO.IOException: " + e);
                     Disconnect();
                     return;
                 }
