@@ -379,12 +379,16 @@ namespace DraviNex.Droid.HardwareDrivers.BluetoothClassic
 
         public void OnRequestPermissionsResult(int requestCode, List<string> permissions, List<bool> grantResults)
         {
-            // Only the first grant result is used. An empty list leaves the pending location
-            // request uncompleted.
+            // Only the first grant result is used. An empty list completes the pending location
+            // request as refused.
             if (grantResults.Count > 0)
             {
                 var allow = grantResults[0];
                 requestLocationTaskCompletionSource.SetResult(allow);
+            }
+            else
+            {
+                requestLocationTaskCompletionSource?.SetResult(false);
             }
         }
         
@@ -431,6 +435,7 @@ namespace DraviNex.Droid.HardwareDrivers.BluetoothClassic
             // disconnects are awaited one by one over the copy.
             var devices = new List<IHardwareDevice>(Devices);
             this.Devices.Clear();
+            uniqueDevices.Clear();
             foreach (var device in devices)
             {
                 if (device.IsConnected)
