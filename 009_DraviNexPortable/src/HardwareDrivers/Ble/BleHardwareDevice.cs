@@ -175,6 +175,14 @@ namespace DraviNex.Portable.HardwareDrivers.Ble
                     }
                     catch
                     {
+                        try
+                        {
+                            await this.bleAdapter.DisconnectDeviceAsync(this.device);
+                        }
+                        catch
+                        {
+                        }
+
                         if (i == (nTries - 1))
                             throw;
                     }
