@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -201,7 +202,7 @@ namespace DataLink.Tests
         public async Task FailedConnectionIsAuditedAndTheRowCanBeTappedAgain()
         {
             // Advertises like a scale but offers none of the scale's services.
-            ((Adapter)CrossBluetoothLE.Current.Adapter).AddPeripheral(new SimulatedDevice(Guid.NewGuid(), "XRS2i 3003"));
+            ((Adapter)CrossBluetoothLE.Current.Adapter).AddPeripheral(new SimulatedDevice(Guid.NewGuid(), "XRS2i 3003") { AdvertisedServices = new List<Guid> { ScalePeripheral.WeightScaleService } });
             var audits = GenericStorage<string, DeviceCommunicationAudit>.SharedInstance;
             var auditsBefore = (await audits.GetPrimaryKeysForAllStoredObjectsAsync()).Count();
 

@@ -73,7 +73,7 @@ namespace Plugin.BLE.Abstractions
                 lock (peripherals) inRange = peripherals.ToList();
                 foreach (var device in inRange)
                 {
-                    if (serviceUuids != null && serviceUuids.Length > 0 && !device.AdvertisedServices.Any(serviceUuids.Contains))
+                    if (serviceUuids != null && serviceUuids.Length > 0 && !(device.AdvertisedServices ?? device.Services.Select(s => s.Id).ToList()).Any(serviceUuids.Contains))
                         continue;
                     if (deviceFilter != null && !deviceFilter(device))
                         continue;

@@ -171,12 +171,12 @@ namespace DraviNex.Portable.HardwareDrivers.Ble
 						if (filter != null)
 						{
 							// Scan using the device filter
-							await bleAdapter.StartScanningForDevicesAsync(null, device => filter(device?.Name ?? ""));
+							await bleAdapter.StartScanningForDevicesAsync(uuids, device => filter(device?.Name ?? ""));
 						}
 						else
 						{
 							// Scan without a device filter
-							await bleAdapter.StartScanningForDevicesAsync(null, null);
+							await bleAdapter.StartScanningForDevicesAsync(uuids, null);
 						}
 						DebugMessage(string.Format("Finished BLE scan at {0}", DateTime.Now));
 
