@@ -1,5 +1,5 @@
 // Stand-in for the motor-controller link device: the frames it sends, laid out the way the desktop
-// tool's pages read them (FrmUartChart.3/FrmDebugChart.3 ParseUartBuf, FrmUartChart.2/FrmDebugChart.2
+// tool's pages read them (FrmUartChart/FrmDebugChart ParseUartBuf and
 // ParseCanBuf, FrmBleChart.ParseBleBuf, MyQueue.GetLenByByte, FrmUartSettingsB.OnParameterChange).
 using System;
 using System.Collections.Generic;
