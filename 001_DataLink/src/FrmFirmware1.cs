@@ -23,43 +23,43 @@ namespace DataLink
         //参数
         private FrmMain parent;
         private readonly FrmSerial SecondParent;
-        private xianshi1 m_xianshi;
-        private xianshi2 m_xianshi2;
-        private xianshi3 m_xianshi3;
-        private xianshi4 m_xianshi4;
+        private EscUpgradeView m_escView;
+        private DataLinkUpgradeView m_dataLinkView;
+        private CanFastUpgradeView m_canFastView;
+        private UartFastUpgradeView m_uartFastView;
         private EscInfo escInfo;
 
 
         /// <summary>
-        /// Builds all four sub-views once, but only m_xianshi is shown first, which matches RbUE
-        /// being checked at design time. The event lists are not uniform: m_xianshi2 gets no
-        /// DeviceEvent or ChannelEvent, and m_xianshi gets no InfoEvent from other views.
+        /// Builds all four sub-views once, but only m_escView is shown first, which matches RbUE
+        /// being checked at design time. The event lists are not uniform: m_dataLinkView gets no
+        /// DeviceEvent or ChannelEvent, and m_escView gets no InfoEvent from other views.
         /// </summary>
         public FrmFirmware1(Form form, Form form2)
         {
             InitializeComponent();
             parent = (FrmMain)form;
-            this.m_xianshi = new xianshi1(this, form) { ShowInTaskbar = false, FormBorderStyle = FormBorderStyle.None, TopLevel = false, Dock = DockStyle.Fill };
-            this.m_xianshi2 = new xianshi2(this, form) { ShowInTaskbar = false, FormBorderStyle = FormBorderStyle.None, TopLevel = false, Dock = DockStyle.Fill };
-            this.m_xianshi3 = new xianshi3(this, form) { ShowInTaskbar = false, FormBorderStyle = FormBorderStyle.None, TopLevel = false, Dock = DockStyle.Fill };
-            this.m_xianshi4 = new xianshi4(this, form) { ShowInTaskbar = false, FormBorderStyle = FormBorderStyle.None, TopLevel = false, Dock = DockStyle.Fill };
+            this.m_escView = new EscUpgradeView(this, form) { ShowInTaskbar = false, FormBorderStyle = FormBorderStyle.None, TopLevel = false, Dock = DockStyle.Fill };
+            this.m_dataLinkView = new DataLinkUpgradeView(this, form) { ShowInTaskbar = false, FormBorderStyle = FormBorderStyle.None, TopLevel = false, Dock = DockStyle.Fill };
+            this.m_canFastView = new CanFastUpgradeView(this, form) { ShowInTaskbar = false, FormBorderStyle = FormBorderStyle.None, TopLevel = false, Dock = DockStyle.Fill };
+            this.m_uartFastView = new UartFastUpgradeView(this, form) { ShowInTaskbar = false, FormBorderStyle = FormBorderStyle.None, TopLevel = false, Dock = DockStyle.Fill };
             panel2.Controls.Clear();
-            panel2.Controls.Add(m_xianshi);
-            m_xianshi.Show();
-            DeviceEvent += new EventHandler(m_xianshi.OnDeviceChange);
-            DeviceEvent += new EventHandler(m_xianshi3.OnDeviceChange);
-            DeviceEvent += new EventHandler(m_xianshi4.OnDeviceChange);
-            InfoEvent += new EventHandler(m_xianshi.OnInfoChange);
-            InfoEvent += new EventHandler(m_xianshi4.OnInfoChange);
-            InfoEvent += new EventHandler(m_xianshi2.OnInfoChange);
-            InfoEvent += new EventHandler(m_xianshi3.OnInfoChange);
-            ChannelEvent += new EventHandler(m_xianshi.OnChannelChange);
-            ChannelEvent += new EventHandler(m_xianshi3.OnChannelChange);
-            ChannelEvent += new EventHandler(m_xianshi4.OnChannelChange);
-            clearescinfoEvent += new EventHandler(m_xianshi.change_mode_fun);
-            clearescinfoEvent += new EventHandler(m_xianshi2.change_mode_fun);
-            clearescinfoEvent += new EventHandler(m_xianshi3.change_mode_fun);
-            clearescinfoEvent += new EventHandler(m_xianshi4.change_mode_fun);
+            panel2.Controls.Add(m_escView);
+            m_escView.Show();
+            DeviceEvent += new EventHandler(m_escView.OnDeviceChange);
+            DeviceEvent += new EventHandler(m_canFastView.OnDeviceChange);
+            DeviceEvent += new EventHandler(m_uartFastView.OnDeviceChange);
+            InfoEvent += new EventHandler(m_escView.OnInfoChange);
+            InfoEvent += new EventHandler(m_uartFastView.OnInfoChange);
+            InfoEvent += new EventHandler(m_dataLinkView.OnInfoChange);
+            InfoEvent += new EventHandler(m_canFastView.OnInfoChange);
+            ChannelEvent += new EventHandler(m_escView.OnChannelChange);
+            ChannelEvent += new EventHandler(m_canFastView.OnChannelChange);
+            ChannelEvent += new EventHandler(m_uartFastView.OnChannelChange);
+            clearescinfoEvent += new EventHandler(m_escView.change_mode_fun);
+            clearescinfoEvent += new EventHandler(m_dataLinkView.change_mode_fun);
+            clearescinfoEvent += new EventHandler(m_canFastView.change_mode_fun);
+            clearescinfoEvent += new EventHandler(m_uartFastView.change_mode_fun);
             SecondParent = (FrmSerial)form2;
             // The serial page's on/off button is routed here, so opening and closing the port runs
             // through BtnOnOff_Click.
@@ -361,8 +361,8 @@ namespace DataLink
                 if (!is_datalink || is_fast_mode)
                 {
                     panel2.Controls.Clear();
-                    panel2.Controls.Add(m_xianshi2);
-                    m_xianshi2.Show();
+                    panel2.Controls.Add(m_dataLinkView);
+                    m_dataLinkView.Show();
                     is_datalink = true;
                 }
                 panel1.Visible = false;
@@ -376,13 +376,13 @@ namespace DataLink
         {
             if (RbUE.Checked && !this.IsDisposed)
             {
-                // UE, CAN and CE share m_xianshi, so switching among them keeps the current view.
+                // UE, CAN and CE share m_escView, so switching among them keeps the current view.
                 // panel1 is only re-shown when the view is swapped.
                 if (is_datalink || is_fast_mode)
                 {
                     panel2.Controls.Clear();
-                    panel2.Controls.Add(m_xianshi);
-                    m_xianshi.Show();
+                    panel2.Controls.Add(m_escView);
+                    m_escView.Show();
                     is_datalink = false;
                     panel1.Visible = true;
                 }
@@ -399,8 +399,8 @@ namespace DataLink
                 if (is_datalink || is_fast_mode)
                 {
                     panel2.Controls.Clear();
-                    panel2.Controls.Add(m_xianshi);
-                    m_xianshi.Show();
+                    panel2.Controls.Add(m_escView);
+                    m_escView.Show();
                     is_datalink = false;
                     panel1.Visible = true;
                 }
@@ -417,8 +417,8 @@ namespace DataLink
                 if (is_datalink || is_fast_mode)
                 {
                     panel2.Controls.Clear();
-                    panel2.Controls.Add(m_xianshi);
-                    m_xianshi.Show();
+                    panel2.Controls.Add(m_escView);
+                    m_escView.Show();
                     is_datalink = false;
                     panel1.Visible = true;
                 }
@@ -435,15 +435,15 @@ namespace DataLink
                 // Fast modes always reinstall their view. is_datalink is not reset here; setting
                 // is_fast_mode to true is what makes the next handler swap back.
                 panel2.Controls.Clear();
-                panel2.Controls.Add(m_xianshi3);
-                m_xianshi3.Show();
+                panel2.Controls.Add(m_canFastView);
+                m_canFastView.Show();
                 clearescinfoEvent?.Invoke(this, new clearescinfoEvent { flag = true });
                 parent.SwitchMode(11);
                 is_fast_mode = true;
                 panel1.Visible = true;
                 // Runs after SwitchMode(11), so the mode change is already in place when the
                 // view's buttons are reset.
-                m_xianshi3.Buttton_clear();
+                m_canFastView.Buttton_clear();
             }
         }
 
@@ -452,8 +452,8 @@ namespace DataLink
             if (RbUF.Checked && !this.IsDisposed)
             {
                 panel2.Controls.Clear();
-                panel2.Controls.Add(m_xianshi4);
-                m_xianshi4.Show();
+                panel2.Controls.Add(m_uartFastView);
+                m_uartFastView.Show();
                 // Unlike the CAN fast handler, this one clears is_datalink.
                 is_datalink = false;
                 clearescinfoEvent?.Invoke(this, new clearescinfoEvent { flag = true });

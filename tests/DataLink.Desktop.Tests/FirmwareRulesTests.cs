@@ -54,7 +54,7 @@ namespace DataLink.Desktop.Tests
         [Fact]
         public void FastViewsBuildTheirImagesFromTheDatabaseRow()
         {
-            xianshi3 can = SerialLinkFixture.Field<xianshi3>(Page, "m_xianshi3");
+            CanFastUpgradeView can = SerialLinkFixture.Field<CanFastUpgradeView>(Page, "m_canFastView");
             SetField(can, "max_con", "XR_FOC_ESC_V5");
             SetField(can, "max_har", "HW_V5_80A");
             Assert.True(can.Get_updata("V104"));
@@ -67,7 +67,7 @@ namespace DataLink.Desktop.Tests
             can.GetType().GetMethod("DoSplit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(can, null);
             Assert.Equal(new[] { 1024, 525 }, SerialLinkFixture.Field<List<byte[]>>(can, "FirmwareList").Select(p => p.Length).ToArray());
 
-            xianshi4 uart = SerialLinkFixture.Field<xianshi4>(Page, "m_xianshi4");
+            UartFastUpgradeView uart = SerialLinkFixture.Field<UartFastUpgradeView>(Page, "m_uartFastView");
             SetField(uart, "max_con", "AIRCRAFT_ESC_V2");
             SetField(uart, "max_har", "HW_V2_40A");
             Assert.True(uart.Get_updata("V202"));
@@ -85,7 +85,7 @@ namespace DataLink.Desktop.Tests
             });
             try
             {
-                xianshi4 view = SerialLinkFixture.Field<xianshi4>(Page, "m_xianshi4");
+                UartFastUpgradeView view = SerialLinkFixture.Field<UartFastUpgradeView>(Page, "m_uartFastView");
                 Assert.False(app.Ui(() => SerialLinkFixture.Field<Button>(view, "BtnScan").Enabled));
                 Assert.False(app.Main.SendCommand(0x11, 0x00, 0x01));
                 Assert.Null(app.Main.GetReceived(10));

@@ -8,7 +8,7 @@ using Xunit;
 namespace DataLink.Desktop.Tests
 {
     /// <summary>
-    /// The firmware page (FrmFirmware1 with xianshi1/xianshi2) through FrmMain's DataLink frames
+    /// The firmware page (FrmFirmware1 with EscUpgradeView/DataLinkUpgradeView) through FrmMain's DataLink frames
     /// against the motor-controller stand-in, with the shipped firmware database.
     /// </summary>
     [Collection("SerialLink")]
@@ -116,7 +116,7 @@ namespace DataLink.Desktop.Tests
 
                     Click(Page, "RbDataLink");
                     SerialLinkFixture.WaitUntil(() => device.LinkMode == 3, 10, "mode 3 on the link");
-                    xianshi2 view = Control<xianshi2>(Page, "m_xianshi2");
+                    DataLinkUpgradeView view = Control<DataLinkUpgradeView>(Page, "m_dataLinkView");
                     SerialLinkFixture.WaitUntil(() => Text(view, "TbController") == "DATALINK", 10, "link information");
                     Assert.Equal("DL_HW_V1", Text(view, "TbHardware"));
                     Assert.Equal("V110", Text(view, "TbFirmware"));
@@ -140,7 +140,7 @@ namespace DataLink.Desktop.Tests
                 try
                 {
                     Click(Page, "RbUE");
-                    xianshi1 view = Control<xianshi1>(Page, "m_xianshi");
+                    EscUpgradeView view = Control<EscUpgradeView>(Page, "m_escView");
                     SerialLinkFixture.WaitUntil(() => app.Ui(() => SerialLinkFixture.Field<Button>(view, "BtnScan").Enabled), 10, "scan enabled");
                     Click(view, "BtnScan");
                     SerialLinkFixture.WaitUntil(() => Text(view, "TbController4") == "AIRCRAFT_ESC_V2", 10, "scanned channels");
@@ -180,7 +180,7 @@ namespace DataLink.Desktop.Tests
                 try
                 {
                     Click(Page, "RbDataLink");
-                    xianshi2 view = Control<xianshi2>(Page, "m_xianshi2");
+                    DataLinkUpgradeView view = Control<DataLinkUpgradeView>(Page, "m_dataLinkView");
                     SerialLinkFixture.WaitUntil(() => device.LinkMode == 3 && app.Ui(() => SerialLinkFixture.Field<EscInfo>(app.Main, "LinkInfo")) != null, 10, "link information");
                     SerialLinkFixture.WaitUntil(() => Text(view, "TbController") == "DATALINK", 10, "link information shown");
                     Click(view, "BtnUpdate");

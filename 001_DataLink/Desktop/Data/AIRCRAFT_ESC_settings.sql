@@ -1,7 +1,7 @@
 -- Source of AIRCRAFT_ESC_settings.db3, the firmware database the firmware page reads.
 -- Rebuild: rm -f AIRCRAFT_ESC_settings.db3 && sqlite3 AIRCRAFT_ESC_settings.db3 < AIRCRAFT_ESC_settings.sql
 --
--- xianshi3/xianshi4 run
+-- CanFastUpgradeView/UartFastUpgradeView run
 --   SELECT * FROM software a left join controller b on a.controller_key=b.key
 --                            left join splash c on b.splash_key=c.key
 --   WHERE c.title = <controller> AND b.name = <hardware> AND a.version = <version>

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace DataLink.Custom
 {
-    partial class xianshi4
+    partial class UartFastUpgradeView
     {
         /// <summary>
         /// 必需的设计器变量。

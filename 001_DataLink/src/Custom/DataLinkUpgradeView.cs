@@ -10,7 +10,7 @@ using MetroFramework;
 
 namespace DataLink.Custom
 {
-    public class xianshi2 : Form
+    public class DataLinkUpgradeView : Form
     {
         private FrmMain parent;
         private static readonly ILog Log = LogManager.GetLogger("MyLogger");
@@ -28,7 +28,7 @@ namespace DataLink.Custom
         private Button BtnUpdate;
         private IContainer components = null;
 
-        public xianshi2(Form form, Form form2)
+        public DataLinkUpgradeView(Form form, Form form2)
         {
             InitializeComponent();
             // form2 must be a FrmMain, or this cast throws InvalidCastException.

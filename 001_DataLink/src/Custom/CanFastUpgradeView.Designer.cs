@@ -1,6 +1,6 @@
 namespace DataLink.Custom
 {
-    partial class xianshi3
+    partial class CanFastUpgradeView
     {
         private System.ComponentModel.IContainer components = null;
 

@@ -13,7 +13,7 @@ namespace DataLink.Custom
 /// UpdateEvent, and checkbox changes go to the FrmMain form through ChannelEvent. Index i in every
 /// array here is channel i+1.
 /// </summary>
-public class xianshi1 : Form
+public class EscUpgradeView : Form
 {
     private delegate void Dele_InitData();
 
@@ -166,7 +166,7 @@ public class xianshi1 : Form
     /// otherwise. Scan stays disabled until a device change reports a connection or InitData
     /// finishes.
     /// </summary>
-    public xianshi1(Form form, Form form2)
+    public EscUpgradeView(Form form, Form form2)
     {
         InitializeComponent();
         frmFirmware1 = (FrmFirmware1)form;

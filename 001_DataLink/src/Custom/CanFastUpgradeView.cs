@@ -11,7 +11,7 @@ using System.Threading;
 
 namespace DataLink.Custom
 {
-    public partial class xianshi3 : Form
+    public partial class CanFastUpgradeView : Form
     {
         private FrmFirmware1 frmFirmware1;
         private FrmMain parent;
@@ -75,7 +75,7 @@ namespace DataLink.Custom
         /// Setting MyTarget.SelectedIndex here fires MyTarget_SelectedIndexChanged, so TargetType
         /// starts at 1, not 0.
         /// </summary>
-        public xianshi3(Form form, Form form2)
+        public CanFastUpgradeView(Form form, Form form2)
         {
             InitializeComponent();
 

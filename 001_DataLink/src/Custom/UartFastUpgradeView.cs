@@ -10,7 +10,7 @@ using System.Data.SQLite;
 
 namespace DataLink.Custom
 {
-    public partial class xianshi4 : Form
+    public partial class UartFastUpgradeView : Form
     {
         /// <summary>
         /// Native loader for a firmware entry. Its int result is interpreted in Get_updata, where 6
@@ -63,7 +63,7 @@ namespace DataLink.Custom
         /// form must be an FrmFirmware1 and form2 must be an FrmMain, or the casts throw. Channel
         /// changes go to the parent; progress messages and mode locking go to frmFirmware1.
         /// </summary>
-        public xianshi4(Form form, Form form2)
+        public UartFastUpgradeView(Form form, Form form2)
         {
             InitializeComponent();
             frmFirmware1 = (FrmFirmware1)form;
