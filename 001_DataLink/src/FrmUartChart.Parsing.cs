@@ -52,9 +52,9 @@ namespace DataLink
                         // These arrays are allocated once per frame and reused for all eight
                         // channels. Bytes that a version never copies into stay zero.
                         byte[] temp_ID = new byte[4];
-                        byte[] temp_Rpm = new byte[2];
                         byte[] temp_Throttle = new byte[2];
                         byte[] temp_Pwm = new byte[2];
+                        byte[] temp_Rpm = new byte[2];
                         byte[] temp_Volt = new byte[2];
                         byte[] temp_Input = new byte[2];
                         byte[] temp_Output = new byte[2];
@@ -94,9 +94,9 @@ namespace DataLink
                                         Buffer.BlockCopy(buf, ChannelData[i], buff, 0, 2);
                                         Array.Reverse(buff);
                                         Buffer.BlockCopy(buff, 0, temp_ID, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 2, temp_Rpm, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 4, temp_Throttle, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 6, temp_Pwm, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 2, temp_Throttle, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 4, temp_Pwm, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 6, temp_Rpm, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 8, temp_Volt, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 10, temp_Input, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 12, temp_Output, 0, 2);
@@ -108,17 +108,17 @@ namespace DataLink
                                         // Status is an unsigned big-endian 16-bit value: 0x00 0x05
                                         // gives 5.
                                         double temp_s = (temp_Status[0] << 8) | temp_Status[1];
-                                        // The bytes at +6 (held in temp_Pwm) carry a signed
+                                        // The bytes at +6 (held in temp_Rpm) carry a signed
                                         // big-endian speed. A raw value of 500 gives 5000 /
                                         // (MotorPloes * GearRatio), which is about 714.3 when the
                                         // product is 7. Math.Abs makes -500 give the same result.
-                                        short rpm = (short)((temp_Pwm[0] << 8) | (temp_Pwm[1]));
+                                        short rpm = (short)((temp_Rpm[0] << 8) | (temp_Rpm[1]));
                                         Rpm = Math.Abs(GetDouble(Math.Round((double)rpm * 10) / (MotorPloes * GearRatio)));
                                         // Throttle comes from the bytes at +2 and Pwm from those
                                         // at +4. Both are a share of 1024, so a converted 512
                                         // gives 50.
-                                        Throttle = GetDouble(Converter.BytesTofloat(temp_Rpm) / 1024 * 100);
-                                        Pwm = GetDouble(Converter.BytesTofloat(temp_Throttle) / 1024 * 100);
+                                        Throttle = GetDouble(Converter.BytesTofloat(temp_Throttle) / 1024 * 100);
+                                        Pwm = GetDouble(Converter.BytesTofloat(temp_Pwm) / 1024 * 100);
                                         // Voltage is in tenths: 120 gives 12.0.
                                         Volt = GetDouble(Converter.BytesTofloat(temp_Volt) / 10);
                                         // Currents are signed big-endian 16-bit values in 1/64
@@ -212,9 +212,9 @@ namespace DataLink
                                         Buffer.BlockCopy(buf, ChannelData[i], buff, 0, 2);
                                         Array.Reverse(buff);
                                         Buffer.BlockCopy(buff, 0, temp_ID, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 2, temp_Rpm, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 4, temp_Throttle, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 6, temp_Pwm, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 2, temp_Throttle, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 4, temp_Pwm, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 6, temp_Rpm, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 8, temp_Volt, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 10, temp_Input, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 12, temp_Output, 0, 2);
@@ -224,11 +224,11 @@ namespace DataLink
                                         // Speed here is the integer at +6 times 256, divided by
                                         // MotorPloes * GearRatio, with no Math.Abs. A raw 20 with
                                         // a product of 7 gives 5120 / 7, about 731.4.
-                                        Rpm = GetDouble(Converter.BytesToInt(temp_Pwm) * 256) / (MotorPloes * GearRatio);
+                                        Rpm = GetDouble(Converter.BytesToInt(temp_Rpm) * 256) / (MotorPloes * GearRatio);
                                         // Throttle and Pwm are in tenths in this version: 455
                                         // gives 45.5.
-                                        Throttle = GetDouble(Converter.BytesTofloat(temp_Rpm) / 10);
-                                        Pwm = GetDouble(Converter.BytesTofloat(temp_Throttle) / 10);
+                                        Throttle = GetDouble(Converter.BytesTofloat(temp_Throttle) / 10);
+                                        Pwm = GetDouble(Converter.BytesTofloat(temp_Pwm) / 10);
                                         // Voltage scales by 11/650: a converted 650 gives 11.
                                         Volt = GetDouble(Converter.BytesTofloat(temp_Volt) * 11 / 650);
                                         // Input scales by 33/202 with no offset: a converted 202
@@ -300,18 +300,18 @@ namespace DataLink
                                         Buffer.BlockCopy(buf, ChannelData[i], buff, 0, 2);
                                         Array.Reverse(buff);
                                         Buffer.BlockCopy(buff, 0, temp_ID, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 2, temp_Rpm, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 4, temp_Throttle, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 6, temp_Pwm, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 2, temp_Throttle, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 4, temp_Pwm, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 6, temp_Rpm, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 8, temp_Volt, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 10, temp_Input, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 12, temp_Output, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 14, temp_MOS, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 16, temp_Cap, 0, 2);
                                         double temp_s = (temp_Status[0] << 8) | temp_Status[1];
-                                        Rpm = GetDouble(Converter.BytesToInt(temp_Pwm) * 256) / (MotorPloes * GearRatio);
-                                        Throttle = GetDouble(Converter.BytesTofloat(temp_Rpm) / 10);
-                                        Pwm = GetDouble(Converter.BytesTofloat(temp_Throttle) / 10);
+                                        Rpm = GetDouble(Converter.BytesToInt(temp_Rpm) * 256) / (MotorPloes * GearRatio);
+                                        Throttle = GetDouble(Converter.BytesTofloat(temp_Throttle) / 10);
+                                        Pwm = GetDouble(Converter.BytesTofloat(temp_Pwm) / 10);
                                         Volt = GetDouble(Converter.BytesTofloat(temp_Volt) * 11 / 650);
                                         // Input here uses 33/143 with an offset of -85. A
                                         // converted 0 gives -85, and about 368 gives 0. Negative
@@ -387,9 +387,9 @@ namespace DataLink
                                         Buffer.BlockCopy(buf, ChannelData[i], buff, 0, 2);
                                         Array.Reverse(buff);
                                         Buffer.BlockCopy(buff, 0, temp_ID, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 2, temp_Rpm, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 4, temp_Throttle, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 6, temp_Pwm, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 2, temp_Throttle, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 4, temp_Pwm, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 6, temp_Rpm, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 8, temp_Volt, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 10, temp_Input, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 12, temp_Output, 0, 2);
@@ -399,11 +399,11 @@ namespace DataLink
                                         double temp_s = (temp_Status[0] << 8) | temp_Status[1];
                                         // Speed is the integer at +6 times 10, divided by
                                         // MotorPloes * GearRatio, with no Math.Abs.
-                                        Rpm = GetDouble(Converter.BytesToInt(temp_Pwm) * 10) / (MotorPloes * GearRatio);
+                                        Rpm = GetDouble(Converter.BytesToInt(temp_Rpm) * 10) / (MotorPloes * GearRatio);
                                         // Throttle and Pwm are shares of 32768 in this version:
                                         // 16384 gives 50.
-                                        Throttle = GetDouble(Converter.BytesTofloat(temp_Rpm) / 32768 * 100);
-                                        Pwm = GetDouble(Converter.BytesTofloat(temp_Throttle) / 32768 * 100);
+                                        Throttle = GetDouble(Converter.BytesTofloat(temp_Throttle) / 32768 * 100);
+                                        Pwm = GetDouble(Converter.BytesTofloat(temp_Pwm) / 32768 * 100);
                                         Volt = GetDouble(Converter.BytesTofloat(temp_Volt) / 10);
                                         short b_input = (short)((temp_Input[0] << 8) | (temp_Input[1]));
                                         Input = GetDouble(Math.Round(b_input / 64.0 * 10) / 10);
@@ -458,18 +458,18 @@ namespace DataLink
                                         Buffer.BlockCopy(buf, ChannelData[i], buff, 0, 2);
                                         Array.Reverse(buff);
                                         Buffer.BlockCopy(buff, 0, temp_ID, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 2, temp_Rpm, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 4, temp_Throttle, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 6, temp_Pwm, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 2, temp_Throttle, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 4, temp_Pwm, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 6, temp_Rpm, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 8, temp_Volt, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 10, temp_Input, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 12, temp_Output, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 14, temp_MOS, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 16, temp_Cap, 0, 2);
                                         double temp_s = (temp_Status[0] << 8) | temp_Status[1];
-                                        Rpm = GetDouble(Converter.BytesToInt(temp_Pwm) * 256) / (MotorPloes * GearRatio);
-                                        Throttle = GetDouble(Converter.BytesTofloat(temp_Rpm) / 10);
-                                        Pwm = GetDouble(Converter.BytesTofloat(temp_Throttle) / 10);
+                                        Rpm = GetDouble(Converter.BytesToInt(temp_Rpm) * 256) / (MotorPloes * GearRatio);
+                                        Throttle = GetDouble(Converter.BytesTofloat(temp_Throttle) / 10);
+                                        Pwm = GetDouble(Converter.BytesTofloat(temp_Pwm) / 10);
                                         Volt = GetDouble(Converter.BytesTofloat(temp_Volt) * 11 / 650);
                                         // Input uses 33/204 with an offset of -60. A converted 0
                                         // gives -60, and about 371 gives 0. Negative results are
@@ -542,9 +542,9 @@ namespace DataLink
                                         Buffer.BlockCopy(buf, ChannelData[i], buff, 0, 2);
                                         Array.Reverse(buff);
                                         Buffer.BlockCopy(buff, 0, temp_ID, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 2, temp_Rpm, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 4, temp_Throttle, 0, 2);
-                                        Buffer.BlockCopy(buf, ChannelData[i] + 6, temp_Pwm, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 2, temp_Throttle, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 4, temp_Pwm, 0, 2);
+                                        Buffer.BlockCopy(buf, ChannelData[i] + 6, temp_Rpm, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 8, temp_Volt, 0, 2);
                                         Buffer.BlockCopy(buf, ChannelData[i] + 10, temp_Input, 0, 2);
                                         // In this version the bytes at +12 are read as status. MOS
@@ -556,12 +556,12 @@ namespace DataLink
 
                                         // Speed is signed big-endian at +6, scaled as in versions
                                         // 0 and 1 and stored as a magnitude.
-                                        short b_throttle = (short)((temp_Pwm[0] << 8) | (temp_Pwm[1]));
-                                        Rpm = Math.Abs(GetDouble(Math.Round((double)b_throttle*10) / (MotorPloes * GearRatio)));
+                                        short b_rpm = (short)((temp_Rpm[0] << 8) | (temp_Rpm[1]));
+                                        Rpm = Math.Abs(GetDouble(Math.Round((double)b_rpm*10) / (MotorPloes * GearRatio)));
                                         // Throttle, Pwm and voltage are all in tenths in this
                                         // version.
-                                        Throttle = GetDouble(Converter.BytesTofloat(temp_Rpm) / 10);
-                                        Pwm = GetDouble(Converter.BytesTofloat(temp_Throttle) / 10);
+                                        Throttle = GetDouble(Converter.BytesTofloat(temp_Throttle) / 10);
+                                        Pwm = GetDouble(Converter.BytesTofloat(temp_Pwm) / 10);
                                         Volt = GetDouble(Converter.BytesTofloat(temp_Volt) / 10);
                                         short b_input = (short)((temp_Input[0] << 8) | (temp_Input[1]));
                                         Input = GetDouble(Math.Round(b_input / 64.0 * 10) / 10);
