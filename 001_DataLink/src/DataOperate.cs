@@ -85,7 +85,7 @@ namespace DataLink
                 myconn.Close();
             }
         }
-	    public DataSet GetAddDateSet(string TableName,string Addstr,string Valuestr,string orderbyStr) 
+	    public DataSet GetAddDataSet(string TableName,string Addstr,string Valuestr,string orderbyStr) 
 	    {
 	        string sqlstradd= "insert into "+TableName+"  ("+Addstr+")values("+Valuestr+")";
 	        SqlConnection myconn=new SqlConnection(connstr);
@@ -105,7 +105,7 @@ namespace DataLink
 	            myconn.Close();
 	        }
 	    }
-		public DataSet GetDeleteDateSet(string TableName,string Wherestr,string orderbyStr) 
+		public DataSet GetDeleteDataSet(string TableName,string Wherestr,string orderbyStr) 
 	    {
 	        string sqlstradd= "delete from "+TableName+" where  "+Wherestr;
 	        SqlConnection myconn=new SqlConnection(connstr);

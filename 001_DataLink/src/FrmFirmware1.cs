@@ -269,7 +269,7 @@ namespace DataLink
                     if (!(e is UpdateMsgChangeEvent umce)) return;
                     // These two messages are commands, not log lines. PerformClick checks the
                     // button and runs its Click handler, which swaps the view and mode. It has no
-                    // effect while Lock_mune_fun has the buttons disabled.
+                    // effect while Lock_menu_fun has the buttons disabled.
                     if (umce.Msg == "chongding")
                     {
                         RbUE.PerformClick();
@@ -301,13 +301,13 @@ namespace DataLink
         #endregion
 
         #region 下锁
-        private delegate void Lock_mune(object sender, EventArgs e);
-        public void Lock_mune_fun(object sender, EventArgs e)
+        private delegate void Lock_menu(object sender, EventArgs e);
+        public void Lock_menu_fun(object sender, EventArgs e)
         {
             if (!this.Visible || this.IsDisposed) return;
             if (this.InvokeRequired)//InvokeRequired需要比较invoke所在线程ID和其调用线程的ID，如果相同返回false，否则为true（即在UI线程以外的线程中使用UI控件的情况下，需要InvokeRequired。）
             {
-                this.Invoke(new Lock_mune(Lock_mune_fun), new object[] { sender, e });
+                this.Invoke(new Lock_menu(Lock_menu_fun), new object[] { sender, e });
             }
             else
             {
@@ -443,7 +443,7 @@ namespace DataLink
                 panel1.Visible = true;
                 // Runs after SwitchMode(11), so the mode change is already in place when the
                 // view's buttons are reset.
-                m_canFastView.Buttton_clear();
+                m_canFastView.Button_clear();
             }
         }
 

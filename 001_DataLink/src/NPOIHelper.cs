@@ -82,11 +82,11 @@ namespace DataLink
                         // index (or sheet name, "_" and index when that name is taken) and
                         // spanning its columns. For example, regions A1:C1 and D1:F1
                         // give table "0" (columns 0-2) and table "1" (columns 3-5).
-                        for (int iNumMogedRegions = 0; iNumMogedRegions < sheet.NumMergedRegions; iNumMogedRegions++)
+                        for (int iNumMergedRegions = 0; iNumMergedRegions < sheet.NumMergedRegions; iNumMergedRegions++)
                         {
                             DataTable dt = new DataTable();
-                            string sheetName = rtnDs.Tables.Contains(iNumMogedRegions.ToString()) ? sheet.SheetName + "_" + iNumMogedRegions.ToString() : iNumMogedRegions.ToString();
-                            dt = ImportDt(sheet, 1, true, sheetName, sheet.GetMergedRegion(iNumMogedRegions).FirstColumn, sheet.GetMergedRegion(iNumMogedRegions).LastColumn);
+                            string sheetName = rtnDs.Tables.Contains(iNumMergedRegions.ToString()) ? sheet.SheetName + "_" + iNumMergedRegions.ToString() : iNumMergedRegions.ToString();
+                            dt = ImportDt(sheet, 1, true, sheetName, sheet.GetMergedRegion(iNumMergedRegions).FirstColumn, sheet.GetMergedRegion(iNumMergedRegions).LastColumn);
                             rtnDs.Tables.Add(dt);
                         }
 

@@ -44,12 +44,12 @@ namespace DataLink
         /// <param name="e">e</param>
         private void ProgressBox_Loaded(object sender, EventArgs e)
         {
-            // The callback runs on a thread-pool thread, and OnComplate is called on that same
+            // The callback runs on a thread-pool thread, and OnComplete is called on that same
             // thread when it finishes.
-            _Callback.BeginInvoke(OnComplate, null);
+            _Callback.BeginInvoke(OnComplete, null);
         }
 
-        private void OnComplate(IAsyncResult ar)
+        private void OnComplete(IAsyncResult ar)
         {
             try
             {

@@ -57,7 +57,7 @@ namespace DataLink.Desktop.Tests
             CanFastUpgradeView can = SerialLinkFixture.Field<CanFastUpgradeView>(Page, "m_canFastView");
             SetField(can, "max_con", "XR_FOC_ESC_V5");
             SetField(can, "max_har", "HW_V5_80A");
-            Assert.True(can.Get_updata("V104"));
+            Assert.True(can.Get_update_data("V104"));
             byte[] image = SerialLinkFixture.Field<byte[]>(can, "FirmwareBuf");
             // a link image (32 bytes, not zeros) goes before the app (1500 bytes and the version)
             Assert.Equal(32 + 1500 + 17, image.Length);
@@ -70,7 +70,7 @@ namespace DataLink.Desktop.Tests
             UartFastUpgradeView uart = SerialLinkFixture.Field<UartFastUpgradeView>(Page, "m_uartFastView");
             SetField(uart, "max_con", "AIRCRAFT_ESC_V2");
             SetField(uart, "max_har", "HW_V2_40A");
-            Assert.True(uart.Get_updata("V202"));
+            Assert.True(uart.Get_update_data("V202"));
             // no link image: the app without its 17-byte version trailer
             Assert.Equal(700, SerialLinkFixture.Field<byte[]>(uart, "FirmwareBuf").Length);
         }

@@ -85,7 +85,7 @@ namespace DataLink.Custom
             this.fast_btn_bau_Event += new EventHandler(parent.fast_bau_set);
             this.ChannelEvent += new EventHandler(parent.OnChannelChange);
             this.UpdateEvent += new EventHandler(frmFirmware1.OnUpdateChange);
-            this.LockEvent += new EventHandler(frmFirmware1.Lock_mune_fun);
+            this.LockEvent += new EventHandler(frmFirmware1.Lock_menu_fun);
 
             CbProtocol.SelectedIndex = 0;
             // Index 1 is "500Khz" in the designer list.
@@ -98,7 +98,7 @@ namespace DataLink.Custom
         }
 
         /// <summary>
-        /// Rebuilds FirmwareList from FirmwareBuf. It must run after Get_updata and before
+        /// Rebuilds FirmwareList from FirmwareBuf. It must run after Get_update_data and before
         /// GoFormat, which reports the packet count.
         /// </summary>
         private void DoSplit()
@@ -152,8 +152,8 @@ namespace DataLink.Custom
 
             // Needs a selected entry in CbFirmware. InitData only enables the update button after
             // filling the list and selecting its first item.
-            string vesion = (string)CbFirmware.Items[CbFirmware.SelectedIndex];//版本号
-            if (Get_updata(vesion) == false)
+            string version = (string)CbFirmware.Items[CbFirmware.SelectedIndex];//版本号
+            if (Get_update_data(version) == false)
             {
                 Display_info("固件载入错误");
                 BtnScan.Enabled = true;
@@ -183,10 +183,10 @@ namespace DataLink.Custom
 
                     while (true)
                     {
-                        // real_channels[0][x+8] is the ID shown in row x. whilc_channel turns it
+                        // real_channels[0][x+8] is the ID shown in row x. which_channel turns it
                         // back into a position, and the device expects that position plus 1. The
                         // select is retried every 2 ms, up to 200 attempts.
-                        if (parent.SendCommand(Constant.ACTION_SET_CHANNEL, Constant.ACTION_FINISH, (byte)(1 + whilc_channel(real_channels[0][(x+8)]))))
+                        if (parent.SendCommand(Constant.ACTION_SET_CHANNEL, Constant.ACTION_FINISH, (byte)(1 + which_channel(real_channels[0][(x+8)]))))
                         {
                             // CurrentPacket and ErrorCount are shared fields, so they are reset
                             // for each channel.
@@ -196,15 +196,15 @@ namespace DataLink.Custom
                             // 开始刷写固件前等待电调初始化完成
                             System.Threading.Thread.Sleep(200);
 
-                            Display_info("通道" + (x+1) + "从" + soft_group[x] + "升级到" + vesion);                         
+                            Display_info("通道" + (x+1) + "从" + soft_group[x] + "升级到" + version);                         
                         
                             if(update_process(x))
                             {
-                                Display_info("通道" + (x + 1) + "从" + soft_group[x] + "升级到" + vesion + "升级成功");
+                                Display_info("通道" + (x + 1) + "从" + soft_group[x] + "升级到" + version + "升级成功");
                             }
                             else
                             {
-                                Display_info("通道" + (x + 1) + "从" + soft_group[x] + "升级到" + vesion + "升级失败");
+                                Display_info("通道" + (x + 1) + "从" + soft_group[x] + "升级到" + version + "升级失败");
                                 is_error[x] = true;
                             }
                             parent.SetIsBusy(false);
@@ -536,10 +536,10 @@ namespace DataLink.Custom
         {
             if (CurrentPacket < FirmwareList.Count)
             {
-                byte[] tempBufferButes = FirmwareList[CurrentPacket];
+                byte[] tempBufferBytes = FirmwareList[CurrentPacket];
                 // The CRC covers the 9-byte header plus the payload. The buffer is 2 bytes longer
                 // than that, and those 2 bytes are left out by the Length - 2 in the CRC call.
-                byte[] CrcBuffer = new byte[tempBufferButes.Length + 11];                          //CRC校验缓冲区
+                byte[] CrcBuffer = new byte[tempBufferBytes.Length + 11];                          //CRC校验缓冲区
                 byte[] SendBuffer = new byte[62];
                 SendBuffer[0] = 0xF5;
                 // Example: TargetType 1 gives (8 << 2) | 1 = 0x21, and the next byte is its
@@ -550,23 +550,23 @@ namespace DataLink.Custom
                 SendBuffer[3] = (byte)ResultTypes.SendPacket;
                 SendBuffer[4] = 0x00;
                 // Payload length, low byte first.
-                SendBuffer[5] = (byte)(tempBufferButes.Length & 0xFF);
-                SendBuffer[6] = (byte)((tempBufferButes.Length >> 8) & 0xFF);
+                SendBuffer[5] = (byte)(tempBufferBytes.Length & 0xFF);
+                SendBuffer[6] = (byte)((tempBufferBytes.Length >> 8) & 0xFF);
                 // Packet number, low byte first. It only advances when the unit acknowledges, so a
                 // retry resends the same number.
                 SendBuffer[7] = (byte)(CurrentPacket & 0xFF);
                 SendBuffer[8] = (byte)((CurrentPacket >> 8) & 0xFF);
                 Buffer.BlockCopy(SendBuffer, 0, CrcBuffer, 0, 9);//将SendBufferButes中的数据赋值到CrcBuffer的第0位开始，赋值9位
-                Buffer.BlockCopy(tempBufferButes, 0, CrcBuffer, 9, tempBufferButes.Length);//一包数据(包括ESC协议头)从第9位开始赋值
+                Buffer.BlockCopy(tempBufferBytes, 0, CrcBuffer, 9, tempBufferBytes.Length);//一包数据(包括ESC协议头)从第9位开始赋值
                 byte[] crcByte = CRC.Calculate16(CrcBuffer, 0, CrcBuffer.Length - 2);//CRC校验
                 // A payload of up to 51 bytes fits after the 9-byte header in one frame, so the
                 // CRC goes out alone in a second frame.
-                if (tempBufferButes.Length <= (60 - 9))
+                if (tempBufferBytes.Length <= (60 - 9))
                 {
-                    Buffer.BlockCopy(tempBufferButes, 0, SendBuffer, 9, tempBufferButes.Length);//一包数据从测试命令的第10位开始赋值
-                    SendBuffer[61] = (byte)(9 + tempBufferButes.Length);//有效字节长
+                    Buffer.BlockCopy(tempBufferBytes, 0, SendBuffer, 9, tempBufferBytes.Length);//一包数据从测试命令的第10位开始赋值
+                    SendBuffer[61] = (byte)(9 + tempBufferBytes.Length);//有效字节长
                     SendBuffer[60] = 0x00;
-                    offset_from_data += tempBufferButes.Length;
+                    offset_from_data += tempBufferBytes.Length;
                     parent.Hid.Send(SendBuffer, false);
                     Array.Clear(SendBuffer, 0, SendBuffer.Length);
                     // The CRC-only frame has 2 valid bytes. Its marker 0x81 is 1 with the
@@ -581,7 +581,7 @@ namespace DataLink.Custom
                 {
                     // The first frame always carries the header plus the first 51 payload bytes,
                     // which makes 60 valid bytes.
-                    Buffer.BlockCopy(tempBufferButes, 0, SendBuffer, 9, 60 - 9);//一包数据的前51字节赋值到测试命令的第10位开始
+                    Buffer.BlockCopy(tempBufferBytes, 0, SendBuffer, 9, 60 - 9);//一包数据的前51字节赋值到测试命令的第10位开始
                     SendBuffer[61] = (byte)(60);//有效字节长
                     SendBuffer[60] = 0x00;
                     offset_from_data += (60 - 9);
@@ -590,13 +590,13 @@ namespace DataLink.Custom
                     // 60 = 16 full frames and 13 bytes left over. The last frame holds 13 data
                     // bytes plus 2 CRC bytes (15 valid), with marker 16 | 0x80 = 0x90. That is 18
                     // frames in all.
-                    int remainder_packet = (tempBufferButes.Length - (60 - 9)) / (60);
-                    int remainder_time = (tempBufferButes.Length - (60 - 9)) % (60);
+                    int remainder_packet = (tempBufferBytes.Length - (60 - 9)) / (60);
+                    int remainder_time = (tempBufferBytes.Length - (60 - 9)) % (60);
                     for (int i = 1; i <= remainder_packet; i++)
                     {
                         // offset_from_data is the read position in the payload. It starts at 51
                         // after the first frame.
-                        Buffer.BlockCopy(tempBufferButes, offset_from_data, SendBuffer, 0, 60);
+                        Buffer.BlockCopy(tempBufferBytes, offset_from_data, SendBuffer, 0, 60);
                         SendBuffer[61] = 60;//有效字节长
                         SendBuffer[60] = (byte)i;
                         offset_from_data += 60;
@@ -604,7 +604,7 @@ namespace DataLink.Custom
                     }
                     if (remainder_time > 58)
                     {
-                        Buffer.BlockCopy(tempBufferButes, offset_from_data, SendBuffer, 0, remainder_time);
+                        Buffer.BlockCopy(tempBufferBytes, offset_from_data, SendBuffer, 0, remainder_time);
                         SendBuffer[61] = (byte)remainder_time;
                         SendBuffer[60] = (byte)(++remainder_packet);
                         offset_from_data += remainder_time;
@@ -614,7 +614,7 @@ namespace DataLink.Custom
                     // If the payload length minus 51 is an exact multiple of 60, this last frame
                     // carries only the CRC.
                     Array.Clear(SendBuffer, 0, SendBuffer.Length);
-                    Buffer.BlockCopy(tempBufferButes, offset_from_data, SendBuffer, 0, remainder_time);
+                    Buffer.BlockCopy(tempBufferBytes, offset_from_data, SendBuffer, 0, remainder_time);
                     SendBuffer[remainder_time] = crcByte[0];
                     SendBuffer[remainder_time + 1] = crcByte[1];
                     SendBuffer[61] = (byte)(remainder_time + 2);//有效字节长
@@ -712,7 +712,7 @@ namespace DataLink.Custom
                 isScan = false;
                 BtnScan.Text = "停止";
                 BtnUpdate.Enabled = false;
-                clear_mune();
+                clear_menu();
             }
             else
             {
@@ -817,7 +817,7 @@ namespace DataLink.Custom
         /// Returns the position (0..7) where num appears among the first 8 entries of
         /// real_channels[0]. If num is not found, it falls back to position 1.
         /// </summary>
-        private byte whilc_channel(int num)
+        private byte which_channel(int num)
         {
             byte i = 0;
             for (i = 0; i < 8; i++)
@@ -899,7 +899,7 @@ namespace DataLink.Custom
                         {
                             case (int)INFO.GET://获取设备
                                 this.escInfo = ie.Info;
-                                clear_mune();
+                                clear_menu();
                                 this.InitData();
                                 break;
                             default:
@@ -926,10 +926,10 @@ namespace DataLink.Custom
                 {
                     if (this.escInfo != null)
                     {
-                        TbController1.Text = this.escInfo.Controller[whilc_channel(real_channels[0][8])];
-                        TbHardware1.Text = this.escInfo.Hardware[whilc_channel(real_channels[0][8])];
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[whilc_channel(real_channels[0][8])]))
-                            TbSoftware1.Text = this.escInfo.Firmware[whilc_channel(real_channels[0][8])];
+                        TbController1.Text = this.escInfo.Controller[which_channel(real_channels[0][8])];
+                        TbHardware1.Text = this.escInfo.Hardware[which_channel(real_channels[0][8])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[which_channel(real_channels[0][8])]))
+                            TbSoftware1.Text = this.escInfo.Firmware[which_channel(real_channels[0][8])];
                         else
                         {
                             // OnInfoChange clears the boxes just before this runs. The placeholder
@@ -940,8 +940,8 @@ namespace DataLink.Custom
                             else if (TbSoftware1.Text != "")
                                 TbSoftware1.Text = "IMAGE-BREAK";
                         }
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[whilc_channel(real_channels[0][8])]))
-                            UIDBox1.Text = this.escInfo.Boot[whilc_channel(real_channels[0][8])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[which_channel(real_channels[0][8])]))
+                            UIDBox1.Text = this.escInfo.Boot[which_channel(real_channels[0][8])];
                         else
                         {
                             if (UIDBox1.Text == "" && CbCh1.Checked)
@@ -949,11 +949,11 @@ namespace DataLink.Custom
                             else if (UIDBox1.Text != "")
                                 UIDBox1.Text = "Unknown";
                         }
-                        RUIDBox1.Text= this.escInfo.UUID[whilc_channel(real_channels[0][8])];
-                        TbController2.Text = this.escInfo.Controller[whilc_channel(real_channels[0][9])];
-                        TbHardware2.Text = this.escInfo.Hardware[whilc_channel(real_channels[0][9])];
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[whilc_channel(real_channels[0][9])]))
-                            TbSoftware2.Text = this.escInfo.Firmware[whilc_channel(real_channels[0][9])];
+                        RUIDBox1.Text= this.escInfo.UUID[which_channel(real_channels[0][8])];
+                        TbController2.Text = this.escInfo.Controller[which_channel(real_channels[0][9])];
+                        TbHardware2.Text = this.escInfo.Hardware[which_channel(real_channels[0][9])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[which_channel(real_channels[0][9])]))
+                            TbSoftware2.Text = this.escInfo.Firmware[which_channel(real_channels[0][9])];
                         else
                         {
                             if (TbSoftware2.Text == "" && CbCh2.Checked)
@@ -961,8 +961,8 @@ namespace DataLink.Custom
                             else if (TbSoftware2.Text != "")
                                 TbSoftware2.Text = "IMAGE-BREAK";
                         }
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[whilc_channel(real_channels[0][9])]))
-                            UIDBox2.Text = this.escInfo.Boot[whilc_channel(real_channels[0][9])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[which_channel(real_channels[0][9])]))
+                            UIDBox2.Text = this.escInfo.Boot[which_channel(real_channels[0][9])];
                         else
                         {
                             if (UIDBox2.Text == "" && CbCh2.Checked)
@@ -970,11 +970,11 @@ namespace DataLink.Custom
                             else if (UIDBox2.Text != "")
                                 UIDBox2.Text = "Unknown";
                         }
-                        RUIDBox2.Text = this.escInfo.UUID[whilc_channel(real_channels[0][9])];
-                        TbController3.Text = this.escInfo.Controller[whilc_channel(real_channels[0][10])];
-                        TbHardware3.Text = this.escInfo.Hardware[whilc_channel(real_channels[0][10])];
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[whilc_channel(real_channels[0][10])]))
-                            TbSoftware3.Text = this.escInfo.Firmware[whilc_channel(real_channels[0][10])];
+                        RUIDBox2.Text = this.escInfo.UUID[which_channel(real_channels[0][9])];
+                        TbController3.Text = this.escInfo.Controller[which_channel(real_channels[0][10])];
+                        TbHardware3.Text = this.escInfo.Hardware[which_channel(real_channels[0][10])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[which_channel(real_channels[0][10])]))
+                            TbSoftware3.Text = this.escInfo.Firmware[which_channel(real_channels[0][10])];
                         else
                         {
                             if (TbSoftware3.Text == "" && CbCh3.Checked)
@@ -982,8 +982,8 @@ namespace DataLink.Custom
                             else if (TbSoftware3.Text != "")
                                 TbSoftware3.Text = "IMAGE-BREAK";
                         }
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[whilc_channel(real_channels[0][10])]))
-                            UIDBox3.Text = this.escInfo.Boot[whilc_channel(real_channels[0][10])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[which_channel(real_channels[0][10])]))
+                            UIDBox3.Text = this.escInfo.Boot[which_channel(real_channels[0][10])];
                         else
                         {
                             if (UIDBox3.Text == "" && CbCh3.Checked)
@@ -991,11 +991,11 @@ namespace DataLink.Custom
                             else if (UIDBox3.Text != "")
                                 UIDBox3.Text = "Unknown";
                         }
-                        RUIDBox3.Text = this.escInfo.UUID[whilc_channel(real_channels[0][10])];
-                        TbController4.Text = this.escInfo.Controller[whilc_channel(real_channels[0][11])];
-                        TbHardware4.Text = this.escInfo.Hardware[whilc_channel(real_channels[0][11])];
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[whilc_channel(real_channels[0][11])]))
-                            TbSoftware4.Text = this.escInfo.Firmware[whilc_channel(real_channels[0][11])];
+                        RUIDBox3.Text = this.escInfo.UUID[which_channel(real_channels[0][10])];
+                        TbController4.Text = this.escInfo.Controller[which_channel(real_channels[0][11])];
+                        TbHardware4.Text = this.escInfo.Hardware[which_channel(real_channels[0][11])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[which_channel(real_channels[0][11])]))
+                            TbSoftware4.Text = this.escInfo.Firmware[which_channel(real_channels[0][11])];
                         else
                         {
                             if (TbSoftware4.Text == "" && CbCh4.Checked)
@@ -1003,8 +1003,8 @@ namespace DataLink.Custom
                             else if (TbSoftware4.Text != "")
                                 TbSoftware4.Text = "IMAGE-BREAK";
                         }
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[whilc_channel(real_channels[0][11])]))
-                            UIDBox4.Text = this.escInfo.Boot[whilc_channel(real_channels[0][11])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[which_channel(real_channels[0][11])]))
+                            UIDBox4.Text = this.escInfo.Boot[which_channel(real_channels[0][11])];
                         else
                         {
                             if (UIDBox4.Text == "" && CbCh4.Checked)
@@ -1012,11 +1012,11 @@ namespace DataLink.Custom
                             else if (UIDBox4.Text != "")
                                 UIDBox4.Text = "Unknown";
                         }
-                        RUIDBox4.Text = this.escInfo.UUID[whilc_channel(real_channels[0][11])];
-                        TbController5.Text = this.escInfo.Controller[whilc_channel(real_channels[0][12])];
-                        TbHardware5.Text = this.escInfo.Hardware[whilc_channel(real_channels[0][12])];
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[whilc_channel(real_channels[0][12])]))
-                            TbSoftware5.Text = this.escInfo.Firmware[whilc_channel(real_channels[0][12])];
+                        RUIDBox4.Text = this.escInfo.UUID[which_channel(real_channels[0][11])];
+                        TbController5.Text = this.escInfo.Controller[which_channel(real_channels[0][12])];
+                        TbHardware5.Text = this.escInfo.Hardware[which_channel(real_channels[0][12])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[which_channel(real_channels[0][12])]))
+                            TbSoftware5.Text = this.escInfo.Firmware[which_channel(real_channels[0][12])];
                         else
                         {
                             if (TbSoftware5.Text == "" && CbCh5.Checked)
@@ -1024,8 +1024,8 @@ namespace DataLink.Custom
                             else if (TbSoftware5.Text != "")
                                 TbSoftware5.Text = "IMAGE-BREAK";
                         }
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[whilc_channel(real_channels[0][12])]))
-                            UIDBox5.Text = this.escInfo.Boot[whilc_channel(real_channels[0][12])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[which_channel(real_channels[0][12])]))
+                            UIDBox5.Text = this.escInfo.Boot[which_channel(real_channels[0][12])];
                         else
                         {
                             if (UIDBox5.Text == "" && CbCh5.Checked)
@@ -1033,11 +1033,11 @@ namespace DataLink.Custom
                             else if (UIDBox5.Text != "")
                                 UIDBox5.Text = "Unknown";
                         }
-                        RUIDBox5.Text = this.escInfo.UUID[whilc_channel(real_channels[0][12])];
-                        TbController6.Text = this.escInfo.Controller[whilc_channel(real_channels[0][13])];
-                        TbHardware6.Text = this.escInfo.Hardware[whilc_channel(real_channels[0][13])];
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[whilc_channel(real_channels[0][13])]))
-                            TbSoftware6.Text = this.escInfo.Firmware[whilc_channel(real_channels[0][13])];
+                        RUIDBox5.Text = this.escInfo.UUID[which_channel(real_channels[0][12])];
+                        TbController6.Text = this.escInfo.Controller[which_channel(real_channels[0][13])];
+                        TbHardware6.Text = this.escInfo.Hardware[which_channel(real_channels[0][13])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[which_channel(real_channels[0][13])]))
+                            TbSoftware6.Text = this.escInfo.Firmware[which_channel(real_channels[0][13])];
                         else
                         {
                             if (TbSoftware6.Text == "" && CbCh6.Checked)
@@ -1045,8 +1045,8 @@ namespace DataLink.Custom
                             else if (TbSoftware6.Text != "")
                                 TbSoftware6.Text = "IMAGE-BREAK";
                         }
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[whilc_channel(real_channels[0][13])]))
-                            UIDBox6.Text = this.escInfo.Boot[whilc_channel(real_channels[0][13])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[which_channel(real_channels[0][13])]))
+                            UIDBox6.Text = this.escInfo.Boot[which_channel(real_channels[0][13])];
                         else
                         {
                             if (UIDBox6.Text == "" && CbCh6.Checked)
@@ -1054,11 +1054,11 @@ namespace DataLink.Custom
                             else if (UIDBox6.Text != "")
                                 UIDBox6.Text = "Unknown";
                         }
-                        RUIDBox6.Text = this.escInfo.UUID[whilc_channel(real_channels[0][13])];
-                        TbController7.Text = this.escInfo.Controller[whilc_channel(real_channels[0][14])];
-                        TbHardware7.Text = this.escInfo.Hardware[whilc_channel(real_channels[0][14])];
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[whilc_channel(real_channels[0][14])]))
-                            TbSoftware7.Text = this.escInfo.Firmware[whilc_channel(real_channels[0][14])];
+                        RUIDBox6.Text = this.escInfo.UUID[which_channel(real_channels[0][13])];
+                        TbController7.Text = this.escInfo.Controller[which_channel(real_channels[0][14])];
+                        TbHardware7.Text = this.escInfo.Hardware[which_channel(real_channels[0][14])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[which_channel(real_channels[0][14])]))
+                            TbSoftware7.Text = this.escInfo.Firmware[which_channel(real_channels[0][14])];
                         else
                         {
                             if (TbSoftware7.Text == "" && CbCh7.Checked)
@@ -1066,8 +1066,8 @@ namespace DataLink.Custom
                             else if (TbSoftware7.Text != "")
                                 TbSoftware7.Text = "IMAGE-BREAK";
                         }
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[whilc_channel(real_channels[0][14])]))
-                            UIDBox7.Text = this.escInfo.Boot[whilc_channel(real_channels[0][14])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[which_channel(real_channels[0][14])]))
+                            UIDBox7.Text = this.escInfo.Boot[which_channel(real_channels[0][14])];
                         else
                         {
                             if (UIDBox7.Text == "" && CbCh7.Checked)
@@ -1075,11 +1075,11 @@ namespace DataLink.Custom
                             else if (UIDBox7.Text != "")
                                 UIDBox7.Text = "Unknown";
                         }
-                        RUIDBox7.Text = this.escInfo.UUID[whilc_channel(real_channels[0][14])];
-                        TbController8.Text = this.escInfo.Controller[whilc_channel(real_channels[0][15])];
-                        TbHardware8.Text = this.escInfo.Hardware[whilc_channel(real_channels[0][15])];
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[whilc_channel(real_channels[0][15])]))
-                            TbSoftware8.Text = this.escInfo.Firmware[whilc_channel(real_channels[0][15])];
+                        RUIDBox7.Text = this.escInfo.UUID[which_channel(real_channels[0][14])];
+                        TbController8.Text = this.escInfo.Controller[which_channel(real_channels[0][15])];
+                        TbHardware8.Text = this.escInfo.Hardware[which_channel(real_channels[0][15])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Firmware[which_channel(real_channels[0][15])]))
+                            TbSoftware8.Text = this.escInfo.Firmware[which_channel(real_channels[0][15])];
                         else
                         {
                             if (TbSoftware8.Text == "" && CbCh8.Checked)
@@ -1087,8 +1087,8 @@ namespace DataLink.Custom
                             else if (TbSoftware8.Text != "")
                                 TbSoftware8.Text = "IMAGE-BREAK";
                         }
-                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[whilc_channel(real_channels[0][15])]))
-                            UIDBox8.Text = this.escInfo.Boot[whilc_channel(real_channels[0][15])];
+                        if (RegexUtils.IsNumAndEnCh(this.escInfo.Boot[which_channel(real_channels[0][15])]))
+                            UIDBox8.Text = this.escInfo.Boot[which_channel(real_channels[0][15])];
                         else
                         {
                             if (UIDBox8.Text == "" && CbCh8.Checked)
@@ -1096,15 +1096,15 @@ namespace DataLink.Custom
                             else if (UIDBox8.Text != "")
                                 UIDBox8.Text = "Unknown";
                         }
-                        RUIDBox8.Text = this.escInfo.UUID[whilc_channel(real_channels[0][15])];
+                        RUIDBox8.Text = this.escInfo.UUID[which_channel(real_channels[0][15])];
 
                         // These groups hold the raw escInfo strings, so an empty string means no
                         // device on that row.
                         for (int i = 0; i < 8; ++i)
-                            Controller_group[i] = this.escInfo.Controller[whilc_channel(real_channels[0][i+8])];
+                            Controller_group[i] = this.escInfo.Controller[which_channel(real_channels[0][i+8])];
 
                         for (int i = 0; i < 8; ++i)
-                            TbHardware_group[i] = this.escInfo.Hardware[whilc_channel(real_channels[0][i+8])];
+                            TbHardware_group[i] = this.escInfo.Hardware[which_channel(real_channels[0][i+8])];
                         // The software group is read back from the text boxes. Placeholder text
                         // such as "IMAGE-BREAK" therefore takes part in the comparison and in the
                         // firmware-list query.
@@ -1233,7 +1233,7 @@ namespace DataLink.Custom
                     }
                     else
                     {
-                        clear_mune();
+                        clear_menu();
                     }
                 }
                 catch (Exception ex)
@@ -1248,7 +1248,7 @@ namespace DataLink.Custom
         /// Blanks type, hardware, firmware and boot boxes and the firmware list. The ID boxes,
         /// unique-code boxes and textBox1 keep their text.
         /// </summary>
-        public void clear_mune()
+        public void clear_menu()
         {
 
             TbController1.Text = "";
@@ -1331,7 +1331,7 @@ namespace DataLink.Custom
                 {
                     if (clear.flag)
                     {
-                        clear_mune();
+                        clear_menu();
                         InitChannel();
                     }
                 }
@@ -1371,7 +1371,7 @@ namespace DataLink.Custom
         /// FirmwareBuf. Returns false, after reporting, for no row, a native error code or any
         /// exception.
         /// </summary>
-        public bool Get_updata(string vesion)
+        public bool Get_update_data(string version)
         {
             string link_path;
             string app_path;
@@ -1381,7 +1381,7 @@ namespace DataLink.Custom
             //controller.name 设备型号 而model.name 对应设备型号+电机极数 硬件型号
             DataTable DT = dddl.GetTable("software a left join controller b on a.controller_key=b.key left join splash c on b.splash_key=c.key",
                  new string[] { "*" }, new string[] { "c.title", "b.name", "a.version" },
-                 new string[] { "=", "=", "=" }, new string[] { QuoteSql(max_con), QuoteSql(max_har), QuoteSql(vesion) });
+                 new string[] { "=", "=", "=" }, new string[] { QuoteSql(max_con), QuoteSql(max_har), QuoteSql(version) });
             byte[] link_byte = null;
             byte[] app_byte = null;
             byte[] myEncodeKey = null;
@@ -1497,7 +1497,7 @@ namespace DataLink.Custom
             }
         }//设备改变委托
 
-        public void Buttton_clear()
+        public void Button_clear()
         {
             this.BtnScan.Enabled = false;
             this.BtnUpdate.Enabled = false;

@@ -749,7 +749,7 @@ public class EscUpgradeView : Form
             }
             else
             {
-                clear_mune();
+                clear_menu();
             }
         }
         catch (Exception ex)
@@ -762,7 +762,7 @@ public class EscUpgradeView : Form
     /// Clears the four columns and the firmware choice and disables Update. Checkboxes, textBox1,
     /// the max_ fields and escInfo are left untouched.
     /// </summary>
-    public void clear_mune()
+    public void clear_menu()
     {
         TbController1.Text = "";
         TbHardware1.Text = "";
@@ -821,7 +821,7 @@ public class EscUpgradeView : Form
             // The rows are cleared before InitData runs. Because the "box already had text"
             // branches there then see empty boxes, "IMAGE-BREAK" and "Unknown" appear only for
             // ticked channels.
-            clear_mune();
+            clear_menu();
             InitData();
         }
     }
@@ -839,11 +839,11 @@ public class EscUpgradeView : Form
             BtnScan.Text = "停止";
             BtnUpdate.Enabled = false;
             InitChannel();
-            // Runs with the previous escInfo while every channel is unticked. clear_mune then
-            // empties the rows and the firmware list, so only what clear_mune does not reset
+            // Runs with the previous escInfo while every channel is unticked. clear_menu then
+            // empties the rows and the firmware list, so only what clear_menu does not reset
             // remains: escInfo.Firmware, textBox1 and the max_ fields.
             InitData();
-            clear_mune();
+            clear_menu();
         }
         else
         {
@@ -889,7 +889,7 @@ public class EscUpgradeView : Form
         clearescinfoEvent clearescinfoEvent = e as clearescinfoEvent;
         if (clearescinfoEvent != null && clearescinfoEvent.flag)
         {
-            clear_mune();
+            clear_menu();
             InitChannel();
         }
     }

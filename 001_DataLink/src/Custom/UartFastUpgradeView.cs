@@ -13,7 +13,7 @@ namespace DataLink.Custom
     public partial class UartFastUpgradeView : Form
     {
         /// <summary>
-        /// Native loader for a firmware entry. Its int result is interpreted in Get_updata, where 6
+        /// Native loader for a firmware entry. Its int result is interpreted in Get_update_data, where 6
         /// means success and 1 to 3 map to specific errors.
         /// </summary>
         [DllImport("Lib\\Common")]
@@ -71,7 +71,7 @@ namespace DataLink.Custom
             BtnUpdate.Enabled = false;
             ChannelEvent += parent.OnChannelChange;
             UpdateEvent += frmFirmware1.OnUpdateChange;
-            LockEvent += frmFirmware1.Lock_mune_fun;
+            LockEvent += frmFirmware1.Lock_menu_fun;
 
             BtnScan.Enabled = false;
         }
@@ -92,7 +92,7 @@ namespace DataLink.Custom
 
             // The image must be loaded before DoSplit, which cuts FirmwareBuf into the packets
             // that update_process sends.
-            if (Get_updata(firmware_version))
+            if (Get_update_data(firmware_version))
             {
                 DoSplit();
 
@@ -539,7 +539,7 @@ namespace DataLink.Custom
                 BtnScan.Text = ("停止");
                 BtnUpdate.Enabled = false;
                 // Clears only the controller, hardware and firmware boxes. The UID boxes keep
-                // their text until InitData or clear_mune runs.
+                // their text until InitData or clear_menu runs.
                 TbController1.Text = "";
                 TbHardware1.Text = "";
                 TbSoftware1.Text = "";
@@ -635,7 +635,7 @@ namespace DataLink.Custom
                             case 3:
                                 escInfo = ev_Info.Info;
                                 /*刷新设备信息*/
-                                clear_mune();
+                                clear_menu();
                                 InitData();
                                 break;
                             default:
@@ -1087,7 +1087,7 @@ namespace DataLink.Custom
                     }
                     else
                     {
-                        clear_mune();
+                        clear_menu();
                     }
                 }
                 catch (Exception ex)
@@ -1099,7 +1099,7 @@ namespace DataLink.Custom
         /// <summary>
         /// Empties the info boxes and the firmware list. The RUID boxes are not touched.
         /// </summary>
-        public void clear_mune()
+        public void clear_menu()
         {
             TbController1.Text = "";
             TbHardware1.Text = "";
@@ -1177,7 +1177,7 @@ namespace DataLink.Custom
                     // channels.
                     if (ev_ch_m.flag == true)
                     {
-                        clear_mune();
+                        clear_menu();
                         InitChannel();
                     }
                 }
@@ -1253,9 +1253,9 @@ namespace DataLink.Custom
         /// <summary>
         /// 获取当前固件版本
         /// </summary>
-        /// <param name="vesion"></param>
+        /// <param name="version"></param>
         /// <returns></returns>
-        public bool Get_updata(string vesion)
+        public bool Get_update_data(string version)
         {
             List<string> name = new List<string>();
             SQLiteHelper sqLiteHelper = new SQLiteHelper(Tools.GetConnStr(max_con));
@@ -1263,7 +1263,7 @@ namespace DataLink.Custom
             // Single quotes are doubled so each value stays inside its SQL string literal.
             DataTable dataTable = sqLiteHelper.GetTable("software a left join controller b on a.controller_key=b.key left join splash c on b.splash_key=c.key",
                 new string[] { "*" }, new string[] { "c.title", "b.name", "a.version" }, new string[] { "=", "=", "=" },
-                new string[] { "'" + (max_con ?? "").Replace("'", "''") + "'", "'" + (max_har ?? "").Replace("'", "''") + "'", "'" + (vesion ?? "").Replace("'", "''") + "'" });
+                new string[] { "'" + (max_con ?? "").Replace("'", "''") + "'", "'" + (max_har ?? "").Replace("'", "''") + "'", "'" + (version ?? "").Replace("'", "''") + "'" });
             byte[] Buf1 = null;
             byte[] app_byte = null;
             byte[] bt = null;
