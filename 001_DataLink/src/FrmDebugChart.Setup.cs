@@ -557,60 +557,60 @@ namespace DataLink
             // running on an empty sequence.
             if (this.DataList.Count > 0 && this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Count > 0)
             {
-              double num1 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
-              double num2 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
-              double num3 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Output)).Max();
-              double num4 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
+              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
+              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
+              double maxOutput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Output)).Max();
+              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
               // In mode 1 the scale uses the larger of the Input and Output peaks.
-              if (num2 < num3)
-                num2 = num3;
-              ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], num1);
-              ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], num2);
-              ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], num4);
+              if (maxInput < maxOutput)
+                maxInput = maxOutput;
+              ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], maxRpm);
+              ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], maxInput);
+              ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], maxVolt);
               break;
             }
             break;
           case 2:
             if (this.DataList.Count > 0 && this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Count > 0)
             {
-              double num5 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
-              double num6 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
-              double num7 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
-              ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], num5);
-              ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], num6);
-              ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], num7);
+              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
+              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
+              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
+              ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], maxRpm);
+              ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], maxInput);
+              ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], maxVolt);
               break;
             }
             break;
           case 3:
             if (this.DataList.Count > 0 && this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Count > 0)
             {
-              double num8 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
-              double num9 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
-              double num10 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
-              ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], num8);
-              ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], num9);
-              ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], num10);
+              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
+              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
+              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
+              ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], maxRpm);
+              ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], maxInput);
+              ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], maxVolt);
               break;
             }
             break;
           case 4:
             if (this.DataList.Count > 0 && this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Count > 0)
             {
-              double num11 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
-              double num12 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
-              double num13 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
-              ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], num11);
-              ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], num12);
-              ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], num13);
-              double num14 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.X_GS)).Max();
-              double num15 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Y_GS)).Max();
-              double num16 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Z_GS)).Max();
+              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
+              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
+              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
+              ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], maxRpm);
+              ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], maxInput);
+              ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], maxVolt);
+              double maxXGs = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.X_GS)).Max();
+              double maxYGs = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Y_GS)).Max();
+              double maxZGs = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Z_GS)).Max();
               List<double> doubleList = new List<double>()
               {
-                num14,
-                num15,
-                num16
+                maxXGs,
+                maxYGs,
+                maxZGs
               };
               // The three motion components share one scale set from their common peak.
               ChartUtils.SetAxisMax(4, this.chart.Axes.Custom[6], doubleList.Max());
@@ -622,29 +622,29 @@ namespace DataLink
           default:
             if (this.DataList.Count > 0 && this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Count > 0)
             {
-              double num17 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
-              double num18 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
-              double num19 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
-              ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], num17);
-              ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], num18);
-              ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], num19);
+              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
+              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
+              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
+              ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], maxRpm);
+              ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], maxInput);
+              ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], maxVolt);
               break;
             }
             break;
           case 6:
             if (this.DataList.Count > 0 && this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Count > 0)
             {
-              double num20 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
-              double num21 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.BrushRpm)).Max();
+              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
+              double maxBrushRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.BrushRpm)).Max();
               // In mode 6 the speed axis must fit both Rpm and BrushRpm, so it takes the larger
               // peak.
-              if (num21 > num20)
-                num20 = num21;
-              double num22 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
-              double num23 = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
-              ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], num20);
-              ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], num22);
-              ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], num23);
+              if (maxBrushRpm > maxRpm)
+                maxRpm = maxBrushRpm;
+              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
+              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
+              ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], maxRpm);
+              ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], maxInput);
+              ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], maxVolt);
               break;
             }
             break;

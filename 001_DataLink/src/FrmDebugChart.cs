@@ -521,7 +521,7 @@ namespace DataLink
                 }
 
                 BtnLoadSet.Enabled = true;
-                int aa = 0;
+                int attempts = 0;
                 byte[] buf_1_1 = { 0xA8, 0x15, 0x00, 0x00, 0x07, 0x4C, 0xFF, 0x8A };
                 // This handshake runs on the UI thread and blocks it. It tries up to 20 times at
                 // about 150 ms each (50 ms + 100 ms), so roughly 3 seconds before "通讯失败" is shown.
@@ -536,8 +536,8 @@ namespace DataLink
                         break;
                     }
                     System.Threading.Thread.Sleep(100);
-                    aa++;
-                    if (aa >= 20)
+                    attempts++;
+                    if (attempts >= 20)
                     {
                         System.Windows.Forms.MessageBox.Show(MainParent, "通讯失败", "温馨提示");
                         break;
@@ -545,7 +545,7 @@ namespace DataLink
                 }
                 // The counter is reset so the second command gets its own 20 attempts. That
                 // command is only sent once the first phase has set Connect_success.
-                aa = 0;
+                attempts = 0;
                 byte[] buf_1_2 = { 0xA8, 0x20, 0x01, 0x00, 0x00, 0x55, 0x3A, 0x98, 0x8A  };
                 if (Connect_success)
                 {
@@ -564,8 +564,8 @@ namespace DataLink
 
                         }
                         System.Threading.Thread.Sleep(100);
-                        aa++;
-                        if (aa >= 20)
+                        attempts++;
+                        if (attempts >= 20)
                         {
                             System.Windows.Forms.MessageBox.Show(MainParent, "通讯失败", "温馨提示");
                             break;
@@ -578,7 +578,7 @@ namespace DataLink
                 // The stop command tries up to 20 times at about 60 ms each (50 ms + 10 ms),
                 // roughly 1.2 seconds. Nothing is shown on failure, and the teardown below runs
                 // whether or not an ack arrived.
-                int  aa = 0;
+                int  attempts = 0;
                 byte[] buf_2_1 = { 0xA8, 0x20, 0x01, 0x00, 0x00, 0xAA, 0xCA, 0x86, 0x8A };
                 Rec_ack = false;
                 while (true)
@@ -592,8 +592,8 @@ namespace DataLink
 
                     }
                     System.Threading.Thread.Sleep(10);
-                    aa++;
-                    if (aa >= 20)
+                    attempts++;
+                    if (attempts >= 20)
                     {
                         break;
                     }

@@ -68,24 +68,24 @@ namespace DataLink
                             }
                         }));
                         
-                        for (int num2 = 0; num2 < fileStream.Length; num2++)
+                        for (int pos = 0; pos < fileStream.Length; pos++)
                         {
                             // Finds the first byte equal to 155. Seeking back to its position
                             // makes the first 160-byte block start on it.
                             if (fileStream.ReadByte() == 155)
                             {
-                                fileStream.Seek((long)num2, SeekOrigin.Begin);
+                                fileStream.Seek((long)pos, SeekOrigin.Begin);
                                 break;
                             }
                         }
-                        byte[] array = new byte[160];
+                        byte[] frame = new byte[160];
                         int offset = 0;
-                        int count = array.Length;
+                        int count = frame.Length;
                         // Files longer than int.MaxValue bytes make Convert.ToInt32 throw
                         // OverflowException.
-                        int num3 = GetInt(fileStream.Length);
-                        int num4 = 0;
-                        while (num3 > 0)
+                        int remaining = GetInt(fileStream.Length);
+                        int totalRead = 0;
+                        while (remaining > 0)
                         {
                             Application.DoEvents();
                             // Cancellation is checked before each block.
@@ -94,21 +94,21 @@ namespace DataLink
                                 e.Cancel = true;
                                 return;
                             }
-                            int num5 = fileStream.Read(array, offset, count);
-                            if (num5 == 0)
+                            int read = fileStream.Read(frame, offset, count);
+                            if (read == 0)
                             {
                                 break;
                             }
-                            if (num5 < 0)
+                            if (read < 0)
                             {
-                                throw new EndOfStreamException("文件读取到" + num5.ToString() + "失败！");
+                                throw new EndOfStreamException("文件读取到" + read.ToString() + "失败！");
                             }
-                            ParseUartBuf(array);
-                            num3 -= num5;
-                            num4 += num5;
+                            ParseUartBuf(frame);
+                            remaining -= read;
+                            totalRead += read;
                             // A tail shorter than 160 bytes is never parsed. A 1000-byte file
                             // starting with 155 is read as six blocks, 960 bytes, leaving 40.
-                            if (num3 < 160)
+                            if (remaining < 160)
                             {
                                 break;
                             }
