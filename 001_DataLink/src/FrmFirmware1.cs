@@ -234,19 +234,19 @@ namespace DataLink
             var mce = e as ModeChangeEvent;
             switch (mce.Mode)
             {
-                case 4:
+                case Constant.MODE_UART_ESC:
                     RbUE.Checked = true;
                     break;
-                case 5:
+                case Constant.MODE_CAN:
                     RbCAN.Checked = true;
                     break;
-                case 6:
+                case Constant.MODE_CAN_ESC:
                     RbCE.Checked = true;
                     break;
-                case 11:
+                case Constant.MODE_CAN_FAST_UPGRADE:
                     RbCF.Checked = true;
                     break;
-                case 10:
+                case Constant.MODE_UART_FAST_UPGRADE:
                     RbUF.Checked = true;
                     break;
                 default:
@@ -367,7 +367,7 @@ namespace DataLink
                 }
                 panel1.Visible = false;
                 clearescinfoEvent?.Invoke(this, new clearescinfoEvent { flag = true });
-                parent.SwitchMode(3);
+                parent.SwitchMode(Constant.MODE_DATALINK);
                 is_fast_mode = false;
             }
         }
@@ -387,7 +387,7 @@ namespace DataLink
                     panel1.Visible = true;
                 }
                 clearescinfoEvent?.Invoke(this, new clearescinfoEvent { flag = true });
-                parent.SwitchMode(4);
+                parent.SwitchMode(Constant.MODE_UART_ESC);
                 is_fast_mode = false;
             }
         }
@@ -405,7 +405,7 @@ namespace DataLink
                     panel1.Visible = true;
                 }
                 clearescinfoEvent?.Invoke(this, new clearescinfoEvent { flag = true });
-                parent.SwitchMode(5);
+                parent.SwitchMode(Constant.MODE_CAN);
                 is_fast_mode = false;
             }
         }
@@ -423,7 +423,7 @@ namespace DataLink
                     panel1.Visible = true;
                 }
                 clearescinfoEvent?.Invoke(this, new clearescinfoEvent { flag = true });
-                parent.SwitchMode(6);
+                parent.SwitchMode(Constant.MODE_CAN_ESC);
                 is_fast_mode = false;
             }
         }
@@ -438,7 +438,7 @@ namespace DataLink
                 panel2.Controls.Add(m_canFastView);
                 m_canFastView.Show();
                 clearescinfoEvent?.Invoke(this, new clearescinfoEvent { flag = true });
-                parent.SwitchMode(11);
+                parent.SwitchMode(Constant.MODE_CAN_FAST_UPGRADE);
                 is_fast_mode = true;
                 panel1.Visible = true;
                 // Runs after SwitchMode(11), so the mode change is already in place when the
@@ -457,7 +457,7 @@ namespace DataLink
                 // Unlike the CAN fast handler, this one clears is_datalink.
                 is_datalink = false;
                 clearescinfoEvent?.Invoke(this, new clearescinfoEvent { flag = true });
-                parent.SwitchMode(10);
+                parent.SwitchMode(Constant.MODE_UART_FAST_UPGRADE);
                 is_fast_mode = true;
                 panel1.Visible = true;
             }

@@ -448,7 +448,7 @@ namespace DataLink
                     {
                         Port = SecondParent.PortB,
                         Baud = port,
-                        Mode = 1
+                        Mode = Constant.MODE_SERIAL
                     });
                 }
                 else

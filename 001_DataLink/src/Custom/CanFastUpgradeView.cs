@@ -772,7 +772,7 @@ namespace DataLink.Custom
         {
             if (this.Visible && !this.IsDisposed)
             {
-                byte[] FourInOne = new byte[] { 0xA8, 0x00, 0xFF, 0x8A };
+                byte[] FourInOne = new byte[] { Constant.DL_BEGIN, 0x00, 0xFF, Constant.DL_END };
                 //退出四合一
                 parent.Hid.Send(FourInOne, false);
                 byte[] send_buf = new byte[10];
@@ -1346,7 +1346,7 @@ namespace DataLink.Custom
         }
         public void Lock_other_mode(bool norder)
         {
-            this.LockEvent?.Invoke(this, new modelockevent() { now_mode = 11, order = norder });
+            this.LockEvent?.Invoke(this, new modelockevent() { now_mode = Constant.MODE_CAN_FAST_UPGRADE, order = norder });
         }
 
         /// <summary>
@@ -1536,7 +1536,7 @@ namespace DataLink.Custom
                 ID_Set_button = true;
                 ID_S.Text = "暂停";
 
-                byte[] FourInOne = new byte[] { 0xA8, 0x00, 0xFF, 0x8A };
+                byte[] FourInOne = new byte[] { Constant.DL_BEGIN, 0x00, 0xFF, Constant.DL_END };
                 //退出四合一
                 parent.Hid.Send(FourInOne, false);
 

@@ -1198,7 +1198,7 @@ namespace DataLink.Custom
         /// </summary>
         public void Lock_other_mode(bool norder)
         {
-            LockEvent?.Invoke(this, new modelockevent() { now_mode = 10, order = norder });
+            LockEvent?.Invoke(this, new modelockevent() { now_mode = Constant.MODE_UART_FAST_UPGRADE, order = norder });
         }
 
         private void GoClearFlash()
