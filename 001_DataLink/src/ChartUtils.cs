@@ -56,7 +56,7 @@ namespace DataLink
         /// </summary>
         public static Axis GetAxis(double min, double max, double inc, bool other_side, double pos, string caption, int angle)
         {
-            Axis tmp = new Axis()
+            return new Axis()
             {
                 Automatic = true,
                 AutomaticMaximum = true,
@@ -69,8 +69,6 @@ namespace DataLink
                 RelativePosition = pos,
                 Title = new AxisTitle() { Angle = angle, Caption = caption, Lines = new string[] { caption } },
             };
-
-            return tmp;
         }
         /// <summary>
         /// Builds the series for channel index of a given board type. The table lookup uses index +
@@ -171,17 +169,13 @@ namespace DataLink
                     name = BLE_STAND_NAME[index + 1];
                     break;
             }
-            CheckBox tmp = new CheckBox() { Checked = true, Text = name, Tag = index, AutoSize = true, Margin = new Padding(3, 10, 3, 3), ForeColor = Colors[index] };
-
-            return tmp;
+            return new CheckBox() { Checked = true, Text = name, Tag = index, AutoSize = true, Margin = new Padding(3, 10, 3, 3), ForeColor = Colors[index] };
         }
 
         public static CheckBox GetCheckBox(string name, int index)
         {
 
-            CheckBox tmp = new CheckBox() { Checked = true, Text = name, Tag = index, AutoSize = true, Margin = new Padding(3, 10, 3, 3), ForeColor = Colors[index] };
-
-            return tmp;
+            return new CheckBox() { Checked = true, Text = name, Tag = index, AutoSize = true, Margin = new Padding(3, 10, 3, 3), ForeColor = Colors[index] };
         }
         public static RadioButton GetRadioButton(int type, int index)
         {
@@ -211,8 +205,7 @@ namespace DataLink
                     break;
             }
             // The first channel starts selected.
-            RadioButton tmp = new RadioButton() { Checked = index == 0, Text = name, Tag = index, Margin = new Padding(3, 5, 3, 3) };
-            return tmp;
+            return new RadioButton() { Checked = index == 0, Text = name, Tag = index, Margin = new Padding(3, 5, 3, 3) };
         }
 
         /// <summary>
@@ -220,8 +213,7 @@ namespace DataLink
         /// </summary>
         public static RadioButton GetRadioButton(int index, string name)
         {
-            RadioButton tmp = new RadioButton() { Checked = index == 1, Text = name, Tag = index, Margin = new Padding(3, 5, 3, 3) };
-            return tmp;
+            return new RadioButton() { Checked = index == 1, Text = name, Tag = index, Margin = new Padding(3, 5, 3, 3) };
         }
 
         /// <summary>

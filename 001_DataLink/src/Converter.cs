@@ -64,19 +64,19 @@ namespace DataLink
 
             if (bytes.Length == 4)
             {
-                value |= (int)((bytes[0] & 0xFF) << 24);
+                value |= (bytes[0] & 0xFF) << 24;
 
-                value |= (int)((bytes[1] & 0xFF) << 16);
+                value |= (bytes[1] & 0xFF) << 16;
 
-                value |= (int)((bytes[2] & 0xFF) << 8);
+                value |= (bytes[2] & 0xFF) << 8;
 
-                value |= (int)(bytes[3] & 0xFF);
+                value |= bytes[3] & 0xFF;
             }
             else if (bytes.Length == 2)
             {
-                value |= (int)((bytes[0] & 0xFF) << 8);
+                value |= (bytes[0] & 0xFF) << 8;
 
-                value |= (int)(bytes[1] & 0xFF);
+                value |= bytes[1] & 0xFF;
             }
             else
                 return 0;
@@ -339,11 +339,11 @@ namespace DataLink
             // conversion below. Both use the current culture.
             if (strData.Contains("E") || strData.Contains("e"))
             {
-                result = System.Convert.ToDecimal(decimal.Parse(strData.ToString(), System.Globalization.NumberStyles.Float));
+                result = System.Convert.ToDecimal(decimal.Parse(strData, System.Globalization.NumberStyles.Float));
             }
             else
             {
-                result = System.Convert.ToDecimal(strData.ToString());
+                result = System.Convert.ToDecimal(strData);
             }
             return result;
         }

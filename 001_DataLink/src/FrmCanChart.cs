@@ -1168,7 +1168,7 @@ namespace DataLink
                                             {
                                                 // Raw speed is scaled by 10 before the divide. Raw
                                                 // 1200 with 10 poles and ratio 1 gives 1200.
-                                                double rpm = (double)(Math.Abs((buf[7] << 8 | buf[6])) * 10.0) / (MotorPloes * GearRatio);
+                                                double rpm = (Math.Abs((buf[7] << 8 | buf[6])) * 10.0) / (MotorPloes * GearRatio);
                                                 double pwm = (double)(buf[9] << 8 | buf[8]);
                                                 byte[] tByte = {
                                                     buf[11],

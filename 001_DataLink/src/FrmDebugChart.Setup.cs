@@ -59,7 +59,7 @@ namespace DataLink
         }
         else
         {
-          FrmDebugChart.Log.Debug((object) ("长度超出范围 Counts:" + toHexByte.Length.ToString() + "    bits:" + Converter.ToHexString(toHexByte, false)));
+          FrmDebugChart.Log.Debug("长度超出范围 Counts:" + toHexByte.Length.ToString() + "    bits:" + Converter.ToHexString(toHexByte, false));
         }
       }
       // The send-and-wait loop runs on a new thread so the form keeps painting during the waits.
@@ -147,7 +147,7 @@ namespace DataLink
           tips = "全部写入成功";
           // The button and IsSetting belong to the UI thread, so they are reset through Invoke
           // after all frames are done.
-          this.Invoke((Delegate) new Action(() =>
+          this.Invoke(new Action(() =>
           {
             this.IsSetting = false;
             this.BtnWriteSet.Enabled = true;
@@ -161,7 +161,7 @@ namespace DataLink
             tips = "全部写入失败";
           else
             tips += "条写入不成功";
-          this.Invoke((Delegate) new Action(() =>
+          this.Invoke(new Action(() =>
           {
             this.IsSetting = false;
             this.BtnWriteSet.Enabled = true;
@@ -196,12 +196,12 @@ namespace DataLink
     {
       if (!this.IsConnected)
         return;
-      this.BaudChangeEvent((object) this, (EventArgs) new ParameterChangeEvent()
+      this.BaudChangeEvent(this, new ParameterChangeEvent()
       {
         // The combo index itself is sent as the baud code, so the item order must match the
         // device's code order.
         Baud = Convert.ToByte(this.CbBaud.SelectedIndex),
-        Type = (byte) 1,
+        Type = 1,
         NeedBusy = true
       });
     }
@@ -215,7 +215,7 @@ namespace DataLink
       // Chart changes must run on the UI thread, so calls from other threads are re-posted through
       // Invoke. The other Init methods follow the same pattern.
       if (this.InvokeRequired)
-        this.Invoke((Delegate) new FrmDebugChart.Dele_InitChart(this.InitChart));
+        this.Invoke(new FrmDebugChart.Dele_InitChart(this.InitChart));
       else
       {
         this.ChartBeginUpdate();
@@ -237,7 +237,7 @@ namespace DataLink
             Axis axis4 = ChartUtils.GetAxis(0.0, 200.0, 20.0, true, -70.0, "电压", 270);
             Axis axis5 = ChartUtils.GetAxis(-50.0, 200.0, 25.0, true, -140.0, "温度", 270);
             // The status axis spans the full 16-bit range, 0..65535.
-            Axis axis6 = ChartUtils.GetAxis(0.0, (double) ushort.MaxValue, 100.0, false, -145.0, "电调状态", 90);
+            Axis axis6 = ChartUtils.GetAxis(0.0, ushort.MaxValue, 100.0, false, -145.0, "电调状态", 90);
             this.chart.Axes.Custom.Add(axis1);
             this.chart.Axes.Custom.Add(axis2);
             this.chart.Axes.Custom.Add(axis3);
@@ -278,7 +278,7 @@ namespace DataLink
             Axis axis9 = ChartUtils.GetAxis(-5.0, 5.0, 1.0, true, 0.0, "电流", 270);
             Axis axis10 = ChartUtils.GetAxis(0.0, 200.0, 20.0, true, -70.0, "电压", 270);
             Axis axis11 = ChartUtils.GetAxis(-50.0, 200.0, 25.0, true, -140.0, "温度", 270);
-            Axis axis12 = ChartUtils.GetAxis(0.0, (double) ushort.MaxValue, 100.0, false, -145.0, "电调状态", 90);
+            Axis axis12 = ChartUtils.GetAxis(0.0, ushort.MaxValue, 100.0, false, -145.0, "电调状态", 90);
             this.chart.Axes.Custom.Add(axis7);
             this.chart.Axes.Custom.Add(axis8);
             this.chart.Axes.Custom.Add(axis9);
@@ -315,7 +315,7 @@ namespace DataLink
             Axis axis15 = ChartUtils.GetAxis(-5.0, 5.0, 1.0, true, 0.0, "电流", 270);
             Axis axis16 = ChartUtils.GetAxis(0.0, 200.0, 20.0, true, -70.0, "电压", 270);
             Axis axis17 = ChartUtils.GetAxis(-50.0, 200.0, 25.0, true, -140.0, "温度", 270);
-            Axis axis18 = ChartUtils.GetAxis(0.0, (double) ushort.MaxValue, 100.0, false, -145.0, "电调状态", 90);
+            Axis axis18 = ChartUtils.GetAxis(0.0, ushort.MaxValue, 100.0, false, -145.0, "电调状态", 90);
             this.chart.Axes.Custom.Add(axis13);
             this.chart.Axes.Custom.Add(axis14);
             this.chart.Axes.Custom.Add(axis15);
@@ -359,7 +359,7 @@ namespace DataLink
             Axis axis23 = ChartUtils.GetAxis(-50.0, 200.0, 25.0, true, -70.0, "温度", 270);
             Axis axis24 = ChartUtils.GetAxis(-10.0, 10.0, 2.0, true, -140.0, "加速度", 270);
             Axis axis25 = ChartUtils.GetAxis(-1000.0, 1000.0, 72.0, true, -210.0, "角速度", 270);
-            Axis axis26 = ChartUtils.GetAxis(0.0, (double) ushort.MaxValue, 100.0, false, -210.0, "电调状态", 90);
+            Axis axis26 = ChartUtils.GetAxis(0.0, ushort.MaxValue, 100.0, false, -210.0, "电调状态", 90);
             this.chart.Axes.Custom.Add(axis19);
             this.chart.Axes.Custom.Add(axis20);
             this.chart.Axes.Custom.Add(axis21);
@@ -407,7 +407,7 @@ namespace DataLink
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new FrmDebugChart.Dele_InitTh(this.InitTh));
+        this.Invoke(new FrmDebugChart.Dele_InitTh(this.InitTh));
       }
       else
       {
@@ -443,7 +443,7 @@ namespace DataLink
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new FrmDebugChart.Dele_InitMember(this.InitMember));
+        this.Invoke(new FrmDebugChart.Dele_InitMember(this.InitMember));
       }
       else
       {
@@ -485,7 +485,7 @@ namespace DataLink
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new FrmDebugChart.Dele_InitData(this.InitData));
+        this.Invoke(new FrmDebugChart.Dele_InitData(this.InitData));
       }
       else
       {
@@ -504,7 +504,7 @@ namespace DataLink
     private void InitDynamicData()
     {
       if (this.InvokeRequired)
-        this.Invoke((Delegate) new FrmDebugChart.Dele_InitDynamicData(this.InitDynamicData));
+        this.Invoke(new FrmDebugChart.Dele_InitDynamicData(this.InitDynamicData));
       else
         this.DynamicData.Clear();
     }
@@ -513,7 +513,7 @@ namespace DataLink
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new FrmDebugChart.Dele_InitChannelControls(this.InitChannelControls));
+        this.Invoke(new FrmDebugChart.Dele_InitChannelControls(this.InitChannelControls));
       }
       else
       {
@@ -527,7 +527,7 @@ namespace DataLink
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new FrmDebugChart.Dele_InitSeries(this.InitSeries));
+        this.Invoke(new FrmDebugChart.Dele_InitSeries(this.InitSeries));
       }
       else
       {
@@ -545,7 +545,7 @@ namespace DataLink
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new FrmDebugChart.Dele_InitAxes(this.InitAxes), (object) isReal);
+        this.Invoke(new FrmDebugChart.Dele_InitAxes(this.InitAxes), isReal);
       }
       else
       {
@@ -557,10 +557,10 @@ namespace DataLink
             // running on an empty sequence.
             if (this.DataList.Count > 0 && this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Count > 0)
             {
-              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
-              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
-              double maxOutput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Output)).Max();
-              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
+              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Rpm).Max();
+              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Input).Max();
+              double maxOutput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Output).Max();
+              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Volt).Max();
               // In mode 1 the scale uses the larger of the Input and Output peaks.
               if (maxInput < maxOutput)
                 maxInput = maxOutput;
@@ -573,9 +573,9 @@ namespace DataLink
           case 2:
             if (this.DataList.Count > 0 && this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Count > 0)
             {
-              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
-              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
-              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
+              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Rpm).Max();
+              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Input).Max();
+              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Volt).Max();
               ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], maxRpm);
               ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], maxInput);
               ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], maxVolt);
@@ -585,9 +585,9 @@ namespace DataLink
           case 3:
             if (this.DataList.Count > 0 && this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Count > 0)
             {
-              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
-              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
-              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
+              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Rpm).Max();
+              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Input).Max();
+              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Volt).Max();
               ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], maxRpm);
               ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], maxInput);
               ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], maxVolt);
@@ -597,15 +597,15 @@ namespace DataLink
           case 4:
             if (this.DataList.Count > 0 && this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Count > 0)
             {
-              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
-              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
-              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
+              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Rpm).Max();
+              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Input).Max();
+              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Volt).Max();
               ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], maxRpm);
               ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], maxInput);
               ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], maxVolt);
-              double maxXGs = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.X_GS)).Max();
-              double maxYGs = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Y_GS)).Max();
-              double maxZGs = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Z_GS)).Max();
+              double maxXGs = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.X_GS).Max();
+              double maxYGs = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Y_GS).Max();
+              double maxZGs = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Z_GS).Max();
               List<double> doubleList = new List<double>()
               {
                 maxXGs,
@@ -622,9 +622,9 @@ namespace DataLink
           default:
             if (this.DataList.Count > 0 && this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Count > 0)
             {
-              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
-              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
-              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
+              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Rpm).Max();
+              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Input).Max();
+              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Volt).Max();
               ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], maxRpm);
               ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], maxInput);
               ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], maxVolt);
@@ -634,14 +634,14 @@ namespace DataLink
           case 6:
             if (this.DataList.Count > 0 && this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Count > 0)
             {
-              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Rpm)).Max();
-              double maxBrushRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.BrushRpm)).Max();
+              double maxRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Rpm).Max();
+              double maxBrushRpm = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.BrushRpm).Max();
               // In mode 6 the speed axis must fit both Rpm and BrushRpm, so it takes the larger
               // peak.
               if (maxBrushRpm > maxRpm)
                 maxRpm = maxBrushRpm;
-              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Input)).Max();
-              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select<Drone, double>((Func<Drone, double>) (x => x.Volt)).Max();
+              double maxInput = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Input).Max();
+              double maxVolt = this.DataList[this.IdList.IndexOf(this.CurrentChannel)].Select(x => x.Volt).Max();
               ChartUtils.SetAxisMax(0, this.chart.Axes.Custom[0], maxRpm);
               ChartUtils.SetAxisMax(1, this.chart.Axes.Custom[2], maxInput);
               ChartUtils.SetAxisMax(3, this.chart.Axes.Custom[3], maxVolt);
@@ -654,7 +654,7 @@ namespace DataLink
 
     private void FrmDebugChart_Resize(object sender, EventArgs e)
     {
-      FrmDebugChart.Log.Debug((object) ("Width: " + this.Width.ToString() + "    Height: " + this.Height.ToString()));
+      FrmDebugChart.Log.Debug("Width: " + this.Width.ToString() + "    Height: " + this.Height.ToString());
       switch (this.CurrentMode)
       {
         case 1:
