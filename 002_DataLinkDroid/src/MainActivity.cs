@@ -70,7 +70,7 @@ namespace DataLink.Droid
     /// </summary>
     public MainActivity()
     {
-      App.LinkerPleaseIncludeCalenders();
+      App.LinkerPleaseIncludeCalendars();
       Classes.Dependencies.Initialise();
       MainApplication.RegisterUnhandledExceptionHandlers();
     }

@@ -96,7 +96,7 @@ namespace DataLink
         /// <summary>
         /// Names the calendars that cultures such as th-TH need, so a linker keeps them.
         /// </summary>
-        public static void LinkerPleaseIncludeCalenders()
+        public static void LinkerPleaseIncludeCalendars()
         {
             new ThaiBuddhistCalendar();
             new HijriCalendar();

@@ -88,7 +88,7 @@ namespace DataLink.Model
         /// The drop shadow is offset 2,2 with a blur of 4 and uses black at an alpha of 70 out of
         /// 255. The shape is drawn on top of its shadow.
         /// </summary>
-        public SKPaint OutterCircleColorGray => new SKPaint()
+        public SKPaint OuterCircleColorGray => new SKPaint()
         {
             Color = new SKColor(208, 208, 208),
             StrokeWidth = 13 * scale,
@@ -109,7 +109,7 @@ namespace DataLink.Model
         /// This matches the gray ring in width and shadow, so the two rings can be swapped without
         /// changing the layout.
         /// </summary>
-        public SKPaint OutterCircleColorGreen => new SKPaint()
+        public SKPaint OuterCircleColorGreen => new SKPaint()
         {
             Color = new SKColor(0, 200, 0),
             StrokeWidth = 13 * scale,

@@ -18,7 +18,7 @@ namespace DataLink.Services
         private IEnumerable<(int, string)> _rowErrors;
         private int _rowErrorsCount;
 
-        public bool UploadSuccessfull => _upload?.SuccessfullyUploadedToLivestock ?? false;
+        public bool UploadSuccessful => _upload?.SuccessfullyUploadedToLivestock ?? false;
 
         public SessionUploadProgressProcessor(SessionMeta meta, SessionSynchronisationStatus status, SessionUpload upload, SessionFarmAllocation farmAllocation, bool loginCredentialsValid, List<(string, int, string)> farms)
         {

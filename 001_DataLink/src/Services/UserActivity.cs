@@ -16,7 +16,7 @@ namespace DataLink.Services
         /// Matches on EventName, Category, PageName and Farm_FarmId, ignoring TimeStamp,
         /// UserGenerated and MetaData. Otherwise it falls back to reference equality.
         /// </summary>
-        public bool AproximateEquals(object obj)
+        public bool ApproximateEquals(object obj)
         {
             // The exact type check means a subclass instance never matches.
             if (obj == null || obj.GetType() != typeof(UserActivity))

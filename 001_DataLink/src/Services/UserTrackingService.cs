@@ -205,7 +205,7 @@ namespace DataLink.Services
 
                 // Drops an event matching the previous one on name, category, page and farm,
                 // regardless of timestamp or metadata.
-                if (newEvent.AproximateEquals(previousEvent)) {
+                if (newEvent.ApproximateEquals(previousEvent)) {
                     return;
                 }
                 previousEvent = newEvent;

@@ -241,13 +241,13 @@ namespace DataLink.Hardware.ScaleSync
                         var metasByKey = existingMetas.ToDictionary(m => UniqueKeyFromMeta(m), m => m);
                         var uniquenessDictionary = iMetaData.Select(onDeviceMeta =>
                         {
-                            string kee = UniqueKeyFromMeta(onDeviceMeta);
-                            SessionMeta storedMeta = metasByKey.ContainsKey(kee) ? metasByKey[kee] : null;
+                            string key = UniqueKeyFromMeta(onDeviceMeta);
+                            SessionMeta storedMeta = metasByKey.ContainsKey(key) ? metasByKey[key] : null;
                             if (storedMeta != null)
                                 return new UniquenessPair
                                 {
                                     DeviceMeta = onDeviceMeta,
-                                    StoredMeta = metasByKey[kee],
+                                    StoredMeta = metasByKey[key],
                                     Uniqueness = sessionRetriever.ComputeUniquenessForSessions(storedMeta, onDeviceMeta)
                                 };
                             return null;

@@ -152,7 +152,7 @@ namespace DraviNex.Droid.HardwareDrivers.Wifi
         /// Two attempts in total: a failure waits 3 s and the second failure propagates to the
         /// caller.
         /// </summary>
-        private async Task<byte[]> GetUrlAsyncwithRetry(OkHttpClient client, string partialUrl)
+        private async Task<byte[]> GetUrlAsyncWithRetry(OkHttpClient client, string partialUrl)
         {
             try
             {
@@ -240,7 +240,7 @@ namespace DraviNex.Droid.HardwareDrivers.Wifi
                 // Everything after the first space is the relative path, so "GET status" requests
                 // baseUrl + "status".
                 string partial = msg.Substring(msg.IndexOf(" ") + 1);
-                response = await GetUrlAsyncwithRetry(MainHttpClient, partial);
+                response = await GetUrlAsyncWithRetry(MainHttpClient, partial);
             }
             else if (!msg.StartsWith("POST ") && msg.StartsWith("{"))
             {

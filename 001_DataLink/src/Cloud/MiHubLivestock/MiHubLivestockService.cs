@@ -861,7 +861,7 @@ namespace DataLink.Cloud.MiHubLivestock
         /// Sends the metas for one device serial and farm. Non-2xx statuses throw. The serial is
         /// URL-escaped, and the trailing '&amp;' is harmless to the query.
         /// </summary>
-        private async Task<IEnumerable<(SessionMeta, SessionExistsResponse)>> CheckUnquinessWithLivestock(string serial,
+        private async Task<IEnumerable<(SessionMeta, SessionExistsResponse)>> CheckUniquenessWithLivestock(string serial,
             int farmId, List<SessionMeta> metas) {
             string url = $"{BaseUrl}/Csv/SessionsExist?deviceSerial={Uri.EscapeDataString(serial)}&" +
                          $"farmId={farmId}&";
@@ -929,7 +929,7 @@ namespace DataLink.Cloud.MiHubLivestock
                     // Batches for one device are sent one after another. Different devices run in
                     // parallel through Task.WhenAll.
                     foreach (var list in toSend) {
-                        responses.AddRange(await CheckUnquinessWithLivestock(grouping.Key.Serial, farmId, list));
+                        responses.AddRange(await CheckUniquenessWithLivestock(grouping.Key.Serial, farmId, list));
                     }
 
                     return responses;

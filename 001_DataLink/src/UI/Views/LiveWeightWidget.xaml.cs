@@ -217,7 +217,7 @@ namespace DataLink.UI.Views
             if (IsAnimating && _bounds != null)
             {
                 _animationAngle = (_animationAngle + 6) % 360;
-                canvas.DrawArc(_bounds.Value, _animationAngle, 45, false, palette.OutterCircleColorGreen);
+                canvas.DrawArc(_bounds.Value, _animationAngle, 45, false, palette.OuterCircleColorGreen);
             }
             canvasDone = true;
         }
@@ -266,7 +266,7 @@ namespace DataLink.UI.Views
             {
                 var topMargin = 6;
                 var sideMargin = 2;
-                var curveStroke = palette.OutterCircleColorGreen.StrokeWidth / 2d;
+                var curveStroke = palette.OuterCircleColorGreen.StrokeWidth / 2d;
                 var boxX = (float)(leftAnglePoint.X + sideMargin);
                 // The box top starts below the circle's lowest point, clearing half of the ring
                 // stroke plus the margin.
@@ -287,7 +287,7 @@ namespace DataLink.UI.Views
             // This leaves the stroke width plus 4 pixels of padding on each side so the ring is
             // not clipped. For example, a 400×600 surface with a 10-pixel stroke gives a radius of
             // (400 − 28) / 2 = 186.
-            var radius = (width - 2 * (palette.OutterCircleColorGreen.StrokeWidth + padding)) / 2;
+            var radius = (width - 2 * (palette.OuterCircleColorGreen.StrokeWidth + padding)) / 2;
             _bounds = new SKRect(info.Width / 2 - (float)radius,
                                  info.Height / 2 - (float)radius,
                                  info.Width / 2 + (float)radius,
@@ -298,7 +298,7 @@ namespace DataLink.UI.Views
             if (ShowsEntryBox) DrawEntry(canvas, info, _bounds.Value, (float)radius);
             // The ring is green only when Stable is true and LinkLost is false. LinkLost always
             // forces gray.
-            canvas.DrawOval(_bounds.Value, !(!Stable || LinkLost) ? palette.OutterCircleColorGreen : palette.OutterCircleColorGray);
+            canvas.DrawOval(_bounds.Value, !(!Stable || LinkLost) ? palette.OuterCircleColorGreen : palette.OuterCircleColorGray);
         }
 
         // Draw the DrawTextInTextCentreCoordinates using skia canvas

@@ -36,7 +36,7 @@ namespace DataLink.Hardware.Scales.DataModel
 		/// Returns an empty string when both parts match. Otherwise it returns one line for a Meta
 		/// mismatch and then the table's own description.
 		/// </summary>
-		public string DescribeDiscrepanices(Session other)
+		public string DescribeDiscrepancies(Session other)
 		{
 			var message = "";
 
@@ -44,7 +44,7 @@ namespace DataLink.Hardware.Scales.DataModel
 				message += Meta+" != "+other.Meta+"\n";
 
 			if (!SessionData.Equals(other.SessionData))
-				message += SessionData.DescribeDiscrepanices(other.SessionData);
+				message += SessionData.DescribeDiscrepancies(other.SessionData);
 			
 			return message;
 		}

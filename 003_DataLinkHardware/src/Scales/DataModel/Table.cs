@@ -10,7 +10,7 @@ namespace DataLink.Hardware.Scales.DataModel
         public List<Header> Headers { get; set; }
         public List<Dictionary<Header, ValueType>> Rows { get; set; }
 
-        public string DescribeDiscrepanices(Table other)
+        public string DescribeDiscrepancies(Table other)
         {
             var result = "";
             if (!Headers.SequenceEqual(other.Headers))

@@ -17,7 +17,7 @@ namespace DraviNex.Portable.HardwareDrivers.Ble
     {
         Guid id;
         ICharacteristic writeCharacteristic;
-        ICharacteristic seperateNotifyCharacteristic;
+        ICharacteristic separateNotifyCharacteristic;
         byte[] firstReadBuffer = null;
         bool firstReadNotificationSent = false;
         BleHardwareDevice device;
@@ -25,7 +25,7 @@ namespace DraviNex.Portable.HardwareDrivers.Ble
 
         public bool CharacteristicUpdatesBroken { get; set; }
 
-        public BleChannel(ICharacteristic writeCharacteristic, ICharacteristic seperateNotifyCharacteristic, BleHardwareDriver driver, BleHardwareDevice device)
+        public BleChannel(ICharacteristic writeCharacteristic, ICharacteristic separateNotifyCharacteristic, BleHardwareDriver driver, BleHardwareDevice device)
         {
             if (Xamarin.Forms.Device.IsInvokeRequired)
                 throw new InvalidOperationException("BleChannel should only operate on the main thread.");
@@ -34,19 +34,19 @@ namespace DraviNex.Portable.HardwareDrivers.Ble
             this.writeCharacteristic = writeCharacteristic;
             // Without a separate notify characteristic, reads and notifications use the write
             // characteristic itself.
-            this.seperateNotifyCharacteristic = seperateNotifyCharacteristic ?? writeCharacteristic;
+            this.separateNotifyCharacteristic = separateNotifyCharacteristic ?? writeCharacteristic;
             this.driver = driver;
             this.device = device;
 
             if (!CharacteristicUpdatesBroken)
-                this.seperateNotifyCharacteristic.ValueUpdated += Characteristic_ValueUpdated;
+                this.separateNotifyCharacteristic.ValueUpdated += Characteristic_ValueUpdated;
         }
 
 
         //Non-Standard Method - Bluetooth Specific To ReadBytes from Peripheral
         public async Task<byte[]> ReadBytesAsync()
         {
-            var buffer = await this.seperateNotifyCharacteristic.ReadAsync();
+            var buffer = await this.separateNotifyCharacteristic.ReadAsync();
             return buffer;
         }
 
@@ -66,7 +66,7 @@ namespace DraviNex.Portable.HardwareDrivers.Ble
                     try
                     {
                         await Task.Delay(100);
-                        firstReadBuffer = await seperateNotifyCharacteristic.ReadAsync();
+                        firstReadBuffer = await separateNotifyCharacteristic.ReadAsync();
                         await Task.Delay(100);
                         break;
                     }
@@ -91,7 +91,7 @@ namespace DraviNex.Portable.HardwareDrivers.Ble
                 try
                 {
                     await Task.Delay(100);
-                    await seperateNotifyCharacteristic.StartUpdatesAsync();
+                    await separateNotifyCharacteristic.StartUpdatesAsync();
                     await Task.Delay(100);
                     break;
                 }
@@ -116,14 +116,14 @@ namespace DraviNex.Portable.HardwareDrivers.Ble
 
             // Detaching the handler comes first, so no BytesReceived fires while updates stop,
             // even if stopping fails.
-            this.seperateNotifyCharacteristic.ValueUpdated -= Characteristic_ValueUpdated;
+            this.separateNotifyCharacteristic.ValueUpdated -= Characteristic_ValueUpdated;
 
             for (var i = 0; i < 3; ++i)
             {
                 try
                 {
                     await Task.Delay(100);
-                    await seperateNotifyCharacteristic.StopUpdatesAsync();
+                    await separateNotifyCharacteristic.StopUpdatesAsync();
                     await Task.Delay(100);
                     break;
                 }

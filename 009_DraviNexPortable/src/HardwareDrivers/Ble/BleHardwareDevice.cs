@@ -370,7 +370,7 @@ namespace DraviNex.Portable.HardwareDrivers.Ble
         {
             Guid serviceId = Guid.Empty;
             Guid writeCharacteristicId = Guid.Empty;
-            Guid seperateNotifyCharacteristicId = Guid.Empty;
+            Guid separateNotifyCharacteristicId = Guid.Empty;
 
             if (!bleAdapter.ConnectedDevices.Contains(this.device))
                 throw new NoDeviceConnectedException("The device is not connected. You have to connect it in order to get the channel");
@@ -382,7 +382,7 @@ namespace DraviNex.Portable.HardwareDrivers.Ble
                 writeCharacteristicId = new Guid(guids[1]);
                 if (guids.Count() > 2)
                 {
-                    seperateNotifyCharacteristicId = new Guid(guids[2]);
+                    separateNotifyCharacteristicId = new Guid(guids[2]);
                 }
             }
             catch (Exception ex)
@@ -415,13 +415,13 @@ namespace DraviNex.Portable.HardwareDrivers.Ble
                 throw new NullReferenceException(string.Format("Could not get characteristic: {0}", writeCharacteristicId));
             }
 
-            ICharacteristic seperateNotifyCharacteristic = null;
-            if (seperateNotifyCharacteristicId != Guid.Empty)
+            ICharacteristic separateNotifyCharacteristic = null;
+            if (separateNotifyCharacteristicId != Guid.Empty)
             {
-                seperateNotifyCharacteristic = await service.GetCharacteristicAsync(seperateNotifyCharacteristicId);
+                separateNotifyCharacteristic = await service.GetCharacteristicAsync(separateNotifyCharacteristicId);
             }
 
-            var channel = new BleChannel(writeCharacteristic, seperateNotifyCharacteristic, this.driver, this);
+            var channel = new BleChannel(writeCharacteristic, separateNotifyCharacteristic, this.driver, this);
 
             // on iOS, the initial ReadAsync + StartUpdatesAsync thing mysteriously *breaks* NCPlus (the gray scale indicator).
             // to avoid that, as a special case, we only do it when user clicks a button on a page to open the channel
