@@ -186,7 +186,7 @@ namespace DataLink.Droid
 
         IList<Android.App.Job.JobInfo> jobInfos = jobScheduler.AllPendingJobs;
 
-        foreach (var byf in jobInfos)
+        foreach (var jobInfo in jobInfos)
         {
         }
 
@@ -216,7 +216,7 @@ namespace DataLink.Droid
 
         jobInfos = jobScheduler.AllPendingJobs;
 
-        foreach (var byf in jobInfos)
+        foreach (var jobInfo in jobInfos)
         {
         }
       }

@@ -131,11 +131,11 @@ namespace DataLink.Hardware.ScaleSync
                         // a single scale type, overriding the scaleTypes argument. A name matching
                         // both takes the XRS2i path.
                         var isXRP2i = device.Name?.Contains("XRP2i") ?? false;
-                        var ser = isXRP2i ? "6e400001-b5a3-f393-e0a9-e50e24dcca9e:6e400002-b5a3-f393-e0a9-e50e24dcca9e:6e400003-b5a3-f393-e0a9-e50e24dcca9e" : null;
+                        var channelKey = isXRP2i ? "6e400001-b5a3-f393-e0a9-e50e24dcca9e:6e400002-b5a3-f393-e0a9-e50e24dcca9e:6e400003-b5a3-f393-e0a9-e50e24dcca9e" : null;
                         var isXRS2i = device.Name?.Contains("XRS2i") == true || device.Name?.Contains("SRS2i") == true;
                         if (isXRS2i)
-                            ser = "6e400001-b5a3-f393-e0a9-e50e24dcca9e:6e400002-b5a3-f393-e0a9-e50e24dcca9e:6e400003-b5a3-f393-e0a9-e50e24dcca9e";
-                        var channel = await device.GetChannelAsync(ser);
+                            channelKey = "6e400001-b5a3-f393-e0a9-e50e24dcca9e:6e400002-b5a3-f393-e0a9-e50e24dcca9e:6e400003-b5a3-f393-e0a9-e50e24dcca9e";
+                        var channel = await device.GetChannelAsync(channelKey);
                         _syncResult.Complete = false;
                         var scaleTypesForTesting = isXRP2i ? new Type[] { typeof(Scales.LegacyScpDevices.Xrp2OrLegacyXrsDevice) } : scaleTypes;
                         if (isXRS2i)
@@ -185,7 +185,7 @@ namespace DataLink.Hardware.ScaleSync
                             throw new Exception("Failed to identify any device.");
                         ISessionRetrieval sessionRetriever = deviceIdentification as ISessionRetrieval;
                         _retrieval = sessionRetriever;
-                        var count3 = deviceIdentification.DeviceLogs.Count;
+                        var logCountBeforeMetaDownload = deviceIdentification.DeviceLogs.Count;
                         HashSet<SessionMeta> iMetaData;
                         try
                         {
@@ -195,7 +195,7 @@ namespace DataLink.Hardware.ScaleSync
                         }
                         catch (Exception Ex)
                         {
-                            var logs = deviceIdentification.DeviceLogs.Skip(count3).ToList();
+                            var logs = deviceIdentification.DeviceLogs.Skip(logCountBeforeMetaDownload).ToList();
                             var dcEx = new DeviceCommunicationException(Ex, logs, deviceIdentification.DeviceLogs, DeviceCommunicationType.MetasDownload);
                             var dcAuditFromException = new DeviceCommunicationAudit(DeviceCommunicationType.MetasDownload, logs, new ExceptionWrapper(dcEx), null, null);
                             await auditStorage.SaveObjectAsync(dcAuditFromException, true);
@@ -214,7 +214,7 @@ namespace DataLink.Hardware.ScaleSync
 
                         System.GC.Collect();
                         System.GC.WaitForPendingFinalizers();
-                        var metaDownloadLogs = deviceIdentification.DeviceLogs.Skip(count3).ToList();
+                        var metaDownloadLogs = deviceIdentification.DeviceLogs.Skip(logCountBeforeMetaDownload).ToList();
                         DeviceCommunicationAudit metaAuditLog = new DeviceCommunicationAudit(DeviceCommunicationType.MetasDownload, metaDownloadLogs, null, null, iMetaData.ToList());
                         await auditStorage.SaveObjectAsync(metaAuditLog, true);
                         _syncResult.MetaDataAudit = metaAuditLog;
@@ -306,7 +306,7 @@ namespace DataLink.Hardware.ScaleSync
                         while (_queue.Length > 0 && !_isCancelled)
                         {
                             var metaFromQueue = _queue.Dequeue().Item2;
-                            var count2 = sessionRetriever.DeviceLogs.Count;
+                            var logCountBeforeSessionDownload = sessionRetriever.DeviceLogs.Count;
                             var syncReport = (await GetSessionSynchronisationProgressReportAsync(_progressReports.Value, metaFromQueue, auditStorage));
                             syncReport.Status.Value = SessionSynchronisationStatus.DownloadInProgress;
 
@@ -318,7 +318,7 @@ namespace DataLink.Hardware.ScaleSync
                                     session.Latitude = gpsLocation?.Latitude;
                                     session.Longitude = gpsLocation?.Longitude;
                                 }
-                                DeviceCommunicationAudit audit = new DeviceCommunicationAudit(DeviceCommunicationType.SessionDownload, sessionRetriever.DeviceLogs.Skip(count2).ToList(), null, session, null, metaFromQueue);
+                                DeviceCommunicationAudit audit = new DeviceCommunicationAudit(DeviceCommunicationType.SessionDownload, sessionRetriever.DeviceLogs.Skip(logCountBeforeSessionDownload).ToList(), null, session, null, metaFromQueue);
                                 audit.Session.SessionAuditKey = audit.UniqueIdentifier;
                                 await auditStorage.SaveObjectAsync(audit, true);
 
@@ -341,22 +341,22 @@ namespace DataLink.Hardware.ScaleSync
                                 await storage.SaveObjectAsync(audit.Session, true);
                                 results[metaFromQueue] = audit;
                                 successfullySynced.Add(metaFromQueue);
-                                var cl = (await GetSessionSynchronisationProgressReportAsync(_progressReports.Value, metaFromQueue, auditStorage));
-                                cl.Audit.Value = audit;
-                                cl.StoredMeta = metaFromQueue;
-                                cl.Status.Value = SessionSynchronisationStatus.Downloaded;
+                                var progressReport = (await GetSessionSynchronisationProgressReportAsync(_progressReports.Value, metaFromQueue, auditStorage));
+                                progressReport.Audit.Value = audit;
+                                progressReport.StoredMeta = metaFromQueue;
+                                progressReport.Status.Value = SessionSynchronisationStatus.Downloaded;
                             }
                             catch (Exception Ex)
                             {
-                                var dcEx = new DeviceCommunicationException(Ex, sessionRetriever.DeviceLogs.Skip(count2).ToList(), deviceIdentification.DeviceLogs, DeviceCommunicationType.SessionDownload);
-                                var dcAWDL = new DeviceCommunicationAudit(DeviceCommunicationType.SessionDownload, sessionRetriever.DeviceLogs.Skip(count2).ToList(), new ExceptionWrapper(dcEx), null, null, metaFromQueue);
-                                await auditStorage.SaveObjectAsync(dcAWDL, true);
+                                var dcEx = new DeviceCommunicationException(Ex, sessionRetriever.DeviceLogs.Skip(logCountBeforeSessionDownload).ToList(), deviceIdentification.DeviceLogs, DeviceCommunicationType.SessionDownload);
+                                var failureAudit = new DeviceCommunicationAudit(DeviceCommunicationType.SessionDownload, sessionRetriever.DeviceLogs.Skip(logCountBeforeSessionDownload).ToList(), new ExceptionWrapper(dcEx), null, null, metaFromQueue);
+                                await auditStorage.SaveObjectAsync(failureAudit, true);
                                 // Unlike the success path, this indexer throws if the meta has no
                                 // report. That exception escapes the loop and is wrapped by the
                                 // outer handler.
-                                var cl = _progressReports.Value[metaFromQueue];
-                                cl.Audit.Value = dcAWDL;
-                                cl.Status.Value = SessionSynchronisationStatus.FailedToDownload;
+                                var progressReport = _progressReports.Value[metaFromQueue];
+                                progressReport.Audit.Value = failureAudit;
+                                progressReport.Status.Value = SessionSynchronisationStatus.FailedToDownload;
                             }
                             finally
                             {

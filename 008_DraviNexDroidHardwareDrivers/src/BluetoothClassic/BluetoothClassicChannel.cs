@@ -31,12 +31,12 @@ namespace DraviNex.Droid.HardwareDrivers.BluetoothClassic
             EventHandler<ReceivedEventArgs> handler = BytesReceived;
             if (handler != null)
             {
-                var rea = new ReceivedEventArgs(bytes);
+                var eventArgs = new ReceivedEventArgs(bytes);
 
                 // Listeners always run on the main looper, never on the receiving thread; the same
                 // byte array is handed over, not copied.
                 new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() =>
-                    handler(this, rea)
+                    handler(this, eventArgs)
                 );
             }
         }

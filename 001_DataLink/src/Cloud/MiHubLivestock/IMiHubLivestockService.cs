@@ -62,7 +62,7 @@ namespace DataLink.Cloud.MiHubLivestock
 
         #region Register New User
 
-        Task RegisterUserAsync(RegisterUserModel rum);
+        Task RegisterUserAsync(RegisterUserModel registration);
 
         #endregion
 
@@ -83,7 +83,7 @@ namespace DataLink.Cloud.MiHubLivestock
         /// <summary>
         /// Returns the upload error instead of throwing it; the caller decides how to handle it.
         /// </summary>
-        Task<UploadErrorException> UploadSessionToCloudAsync(SessionUpload sup);
+        Task<UploadErrorException> UploadSessionToCloudAsync(SessionUpload upload);
 
         #endregion
 

@@ -719,11 +719,11 @@ namespace DataLink.Cloud.MiHubLivestock
         /// A 400 carrying error.message becomes ArgumentException with the server's text. A 400
         /// without a message falls through to EnsureSuccessStatusCode.
         /// </summary>
-        public async Task RegisterUserAsync(RegisterUserModel rum)
+        public async Task RegisterUserAsync(RegisterUserModel registration)
         {
             string url = $"{BaseUrl}/jwt/register";
             var request = new HttpRequestMessage(HttpMethod.Post, url);
-            string json = await JsonConvertEx.SerializeObjectAsync(rum);
+            string json = await JsonConvertEx.SerializeObjectAsync(registration);
             request.Content = new StringContent(json, Encoding.UTF8, "application/json");
 
             var response = await ClientSendAsync(request);
@@ -813,7 +813,7 @@ namespace DataLink.Cloud.MiHubLivestock
         /// generic error. The status code always overwrites ErrorCode. A success status returns the
         /// error, which may be non-null; otherwise it is thrown.
         /// </summary>
-        public async Task<UploadErrorException> UploadSessionToCloudAsync(SessionUpload sup)
+        public async Task<UploadErrorException> UploadSessionToCloudAsync(SessionUpload upload)
         {
             string url = $"{BaseUrl}/json/session";
             var request = new HttpRequestMessage(HttpMethod.Post, url);
@@ -821,12 +821,12 @@ namespace DataLink.Cloud.MiHubLivestock
             // "en".
             request.Headers.Add("Accept-Language", System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName);
 
-            var sup2 = new SessionUploadWithSession(sup);
-            sup2.Session = await sup.GetSession();
-            string json = await sup2.GetJsonForUploadAsync();
+            var uploadWithSession = new SessionUploadWithSession(upload);
+            uploadWithSession.Session = await upload.GetSession();
+            string json = await uploadWithSession.GetJsonForUploadAsync();
 
-            string endTime = sup.SessionMeta.EndTimestamp.HasValue ?
-                sup.SessionMeta.EndTimestamp.Value.ToString("yyyy-MM-dd HH:mm:ss}") : "null";
+            string endTime = upload.SessionMeta.EndTimestamp.HasValue ?
+                upload.SessionMeta.EndTimestamp.Value.ToString("yyyy-MM-dd HH:mm:ss}") : "null";
 
             request.Content = new StringContent(json, Encoding.UTF8, "application/json");
 
@@ -837,10 +837,10 @@ namespace DataLink.Cloud.MiHubLivestock
             var error = await JsonConvertEx.DeserializeObjectAsync<UploadErrorException>(responseJson, new UploadErrorExceptionConverter());
             if (error != null && error.Errors.Any(e=>e.ErrorType == UploadErrorType.EntityAlreadyUploaded))
             {
-                return sup.LastLivestockUploadException == null ? null : new UploadErrorException(sup.LastLivestockUploadException.Message)
+                return upload.LastLivestockUploadException == null ? null : new UploadErrorException(upload.LastLivestockUploadException.Message)
                 {
-                    Errors = sup.LastLivestockUploadException.UploadErrors,
-                    ErrorCode = sup.LastLivestockUploadException.Code
+                    Errors = upload.LastLivestockUploadException.UploadErrors,
+                    ErrorCode = upload.LastLivestockUploadException.Code
                 };
             }
             if(error == null && response.StatusCode != System.Net.HttpStatusCode.OK) {
@@ -1240,10 +1240,10 @@ namespace DataLink.Cloud.MiHubLivestock
                     var nodes = doc.GetElementsByTagName("Software");
                     foreach (var node in nodes) {
                         if ((node as XmlElement).InnerXml.Contains($">{device}<")) {
-                            var chlds = (node as XmlElement).ChildNodes;
-                            foreach (var chld in chlds) {
-                                if ((chld as XmlElement).Name == "Version") {
-                                    return (chld as XmlElement).InnerText;
+                            var children = (node as XmlElement).ChildNodes;
+                            foreach (var child in children) {
+                                if ((child as XmlElement).Name == "Version") {
+                                    return (child as XmlElement).InnerText;
                                 }
                             }
                         }

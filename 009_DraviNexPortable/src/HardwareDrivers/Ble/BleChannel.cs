@@ -214,16 +214,16 @@ namespace DraviNex.Portable.HardwareDrivers.Ble
 
                     // wrap the write and its exception handling in a separate task
                     // so the exception does not get thrown on main thread
-                    List<Exception> lst = new List<Exception>();
-                    Task writeTask = this.WriteWithErrorHandling(buffer, lst);
+                    List<Exception> writeErrors = new List<Exception>();
+                    Task writeTask = this.WriteWithErrorHandling(buffer, writeErrors);
 
                     // A write that times out is not cancelled and may still complete after the
                     // next attempt has started.
                     Task result = await Task.WhenAny(writeTask, delay);
                     if (writeTask != result)
                         throw new InvalidOperationException("BleChannel.SendBytesAsync failed on timeout");
-                    if (lst.Any()) // if there was an exception on the write, re-throw it
-                        throw lst.First();
+                    if (writeErrors.Any()) // if there was an exception on the write, re-throw it
+                        throw writeErrors.First();
 
                     break;
                 }
@@ -241,7 +241,7 @@ namespace DraviNex.Portable.HardwareDrivers.Ble
         /// Stores the write exception instead of throwing it, so SendBytesAsync can rethrow it
         /// after Task.WhenAny.
         /// </summary>
-        async Task WriteWithErrorHandling(byte[] buffer, List<Exception> lst)
+        async Task WriteWithErrorHandling(byte[] buffer, List<Exception> writeErrors)
         {
             try
             {
@@ -249,7 +249,7 @@ namespace DraviNex.Portable.HardwareDrivers.Ble
             }
             catch (Exception ex)
             {
-                lst.Add(ex);
+                writeErrors.Add(ex);
             }
         }
     }
