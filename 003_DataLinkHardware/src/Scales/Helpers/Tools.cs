@@ -115,7 +115,7 @@ namespace DataLink.Hardware.Scales.Helpers
             return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, dateTime.Minute, dateTime.Second, dateTime.Millisecond, DateTimeKind.Utc);
         }
 
-        // NLPTAT-3529:  See that in general, we're usually casting times from DateTimes that are local relative to the
+        // See that in general, we're usually casting times from DateTimes that are local relative to the
         // XRP/legacy XRS, NOT UTC. So we need a method that doesn't do toUniversalTime() on offsets - some classes in the app
         // may assume otherwise, so use sparingly.
         public static DateTime CastToUnspecifiedTimeZone(this DateTime dateTime)

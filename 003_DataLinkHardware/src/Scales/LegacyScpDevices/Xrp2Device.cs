@@ -195,7 +195,7 @@ namespace DataLink.Hardware.Scales.LegacyScpDevices
                         {
                             DeviceFirmwareVersion = firmwareVersion,
                             DeviceModel = type,
-                            // NLPTAT-3529: NOTE: These dates are not UTC, they're actually site local time, which the XRP stores
+                            // NOTE: These dates are not UTC, they're actually site local time, which the XRP stores
                             // in the clock. So we mark them with "Unspecified" timezone type, so they'll compare correctley with
                             // ConvertUnixTimestampMillis output from the mobile device.
                             DeviceSerialNumber = string.IsNullOrWhiteSpace(serialNumber) ? "0" : serialNumber,
