@@ -448,7 +448,7 @@ namespace DataLink.Hardware.Scp
 			var (result, logEntry) = await SendScpCommandAndGetResponseWithRetryAsync(command, (res => 
 			{ 
 				if (!IsAckResponse(res)) throw new InvalidDataException($"Instead of '^' we have received: '{res}'");
-			}), timeout: timeout, retries: shouldRetry ?2 : 0);
+			}), timeout: timeout, retries: shouldRetry ? extraRetries : 0);
 
 		}
 
@@ -457,7 +457,7 @@ namespace DataLink.Hardware.Scp
 			var (result, logEntry) = await SendScpCommandAndGetResponseWithRetryAsync(command, (res =>
 			{
 				if (!IsContentResponse(res)) throw new InvalidDataException($"Instead of '[...`....]' we have received: '{res}'");
-			}), timeout: timeout, retries: shouldRetry ? 2 : 0);
+			}), timeout: timeout, retries: shouldRetry ? extraRetries : 0);
 
 			return ExtractInnerResponse(result);
 		}
@@ -660,7 +660,7 @@ namespace DataLink.Hardware.Scp
 			{
 				if (res.StartsWith("(", StringComparison.CurrentCulture)) throw (new ScaleException(res));
 				if (!IsAckResponse(res) && !IsContentResponse(res)) throw (new InvalidDataException($"Received an unknown result: {res}"));
-			}), timeout: timeout, retries: shouldRetry ? 2 : 0);
+			}), timeout: timeout, retries: shouldRetry ? extraRetries : 0);
 
 			if (result.StartsWith("[", StringComparison.CurrentCulture))
 			{

@@ -64,9 +64,9 @@ namespace DataLink.UI.Pages
             // Android filters its scan on one service UUID. Other platforms get a
             // semicolon-separated list of three.
             if (Device.RuntimePlatform == Device.Android)
-                bluetoothLowEnergyDriver.ConnectionParameter = "0000181d-0000-1000-8000-00805f9b34fb";
+                bluetoothLowEnergyDriver.ConnectionParameter = DriverParameters.KWeighScaleServiceGuid;
             else
-                bluetoothLowEnergyDriver.ConnectionParameter = "65333333-a115-11e2-9e9a-0800200ca100;0000181d-0000-1000-8000-00805f9b34fb;6e400001-b5a3-f393-e0a9-e50e24dcca9e";
+                bluetoothLowEnergyDriver.ConnectionParameter = DriverParameters.kXrp2iServiceGuid + ";" + DriverParameters.KWeighScaleServiceGuid + ";" + DriverParameters.kXrs2iSrs2iServiceGuid;
 
             var wifiDriver = DriverManagerExtensions.GetWifiDriver();
 
