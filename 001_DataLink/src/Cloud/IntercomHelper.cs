@@ -23,8 +23,7 @@ namespace DataLink.Cloud
                 newString.Append(c);
             }
 
-            var n = newString.ToString();
-            return n;
+            return newString.ToString();
         }
 
         static string Capitalize(string s)
@@ -45,8 +44,7 @@ namespace DataLink.Cloud
                
             }
 
-            var n = newString.ToString();
-            return n;
+            return newString.ToString();
         }
 
         static Dictionary<string, string> translations = new Dictionary<string, string>{

@@ -928,8 +928,7 @@ namespace DataLink.Hardware.Scales
         {
             using (await _mutex.LockAsync())
             {
-                var cc = await GetStringResponseAsync("SCCC", retry: true, scaleNotReadyRetries: 2);
-                return cc;
+                return await GetStringResponseAsync("SCCC", retry: true, scaleNotReadyRetries: 2);
             }
         }
 

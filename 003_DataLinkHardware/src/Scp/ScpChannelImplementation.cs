@@ -157,8 +157,7 @@ namespace DataLink.Hardware.Scp
 				{
 					// ISO-8859-1 maps byte values 0–255 to the same char codes, so no byte is lost
 					// or merged.
-					var bs = Encoding.GetEncoding("ISO-8859-1").GetString(new byte[] { b }, 0, 1)[0];
-					return bs;
+					return Encoding.GetEncoding("ISO-8859-1").GetString(new byte[] { b }, 0, 1)[0];
 				}
 				lock (lockObj)
 				{

@@ -537,8 +537,7 @@ namespace DraviNex.Droid.HardwareDrivers.BluetoothClassic
             {
                 memberExpression = (System.Linq.Expressions.MemberExpression)lambdaExpression.Body;
             }
-            System.Reflection.MemberInfo mi = memberExpression.Member;
-            return mi;
+            return memberExpression.Member;
 
         }
 

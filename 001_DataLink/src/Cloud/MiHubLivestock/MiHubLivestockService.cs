@@ -431,8 +431,7 @@ namespace DataLink.Cloud.MiHubLivestock
                     throw new Exception("Illegal base64url string!");
             }
 
-            var converted2 = Convert.FromBase64String(output);
-            return converted2;
+            return Convert.FromBase64String(output);
         }
 
 
@@ -576,7 +575,7 @@ namespace DataLink.Cloud.MiHubLivestock
                 var epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
                 var timestamp = (DateTime.UtcNow - epoch).TotalSeconds;
 
-                string url = BaseUrl + string.Format($"/manifest.json?v={timestamp}");
+                string url = BaseUrl + $"/manifest.json?v={timestamp}";
 
                 var response = await quickClient.GetAsync(url);
 
@@ -671,8 +670,7 @@ namespace DataLink.Cloud.MiHubLivestock
 
             var request = new HttpRequestMessage(HttpMethod.Get, BaseUrl + "/" + endpoint);
             request.Headers.Add("Authorization", "Bearer " + (await GetTokenAsync()).AccessToken);
-            var response = await ClientSendAsync(request);
-            return response;
+            return await ClientSendAsync(request);
         }
 
         /// <summary>
@@ -687,8 +685,7 @@ namespace DataLink.Cloud.MiHubLivestock
             }
             
             request.Headers.Add("Authorization", "Bearer " + (await GetTokenAsync()).AccessToken);
-            var response = await ClientSendAsync(request);
-            return response;
+            return await ClientSendAsync(request);
         }
 
         /// <summary>
@@ -700,18 +697,15 @@ namespace DataLink.Cloud.MiHubLivestock
             if (LoginCredentialsValid)
             {
                 try {
-                    var response = await SignAndSendRequestAsync(request);
-                    return response;
+                    return await SignAndSendRequestAsync(request);
                 }
                 catch(UnauthorizedAccessException) {
-                    var response = await ClientSendAsync(request);
-                    return response;
+                    return await ClientSendAsync(request);
                 }
             }
             else
             {
-                var response = await ClientSendAsync(request);
-                return response;
+                return await ClientSendAsync(request);
             }
         }
 

@@ -55,7 +55,7 @@ namespace DataLink.Hardware.Scales.DataModel
                 var consume = conversions[(string)key];
 
                 reader.Read();
-                consume((object)reader.Value);
+                consume(reader.Value);
                 // Moves to the next key, or to EndObject, which ends the loop.
                 reader.Read();
             }

@@ -209,7 +209,7 @@ namespace DraviNex.Portable.HardwareDrivers.Ble
                 // Pauses before each attempt grow with the attempt number: 0, 250, 500 and 750 ms
                 // for attempts 0 to 3. From attempt 2 on, forceBleTransport is set.
                 if (attempt > 0) // add a bit of a delay in for any retry
-                    await Task.Delay((int)(250 * attempt));
+                    await Task.Delay(250 * attempt);
 
                 // Connect, optionally going to basic unencrypted link if user is not "paired" (bonded) controller
                 await bleAdapter.ConnectToDeviceAsync(device, 
