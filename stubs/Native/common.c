@@ -1,6 +1,6 @@
 /* Stand-in for the native firmware loader Lib\Common (GetFirmwares) that the fast-upgrade views
- * (xianshi3, xianshi4) call with a firmware row of the settings database. Written from those
- * callers: it turns the row's firmware text into link.bin and app.bin in the current directory
+ * (CanFastUpgradeView, UartFastUpgradeView) call with a firmware row of the settings database.
+ * Written from those callers: it turns the row's firmware text into link.bin and app.bin in the current directory
  * and returns 6 on success, 1 for a length error, 2 for a hash error, 3 for a hex-to-data error
  * (the codes the callers report). Built as libCommon.so; the desktop App.config maps
  * "Lib\Common" to it.
