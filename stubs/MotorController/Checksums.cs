@@ -1,5 +1,5 @@
 // Stand-in for the motor-controller link device: the check values its frames carry, the same ones
-// the desktop tool checks (001_DataLink/src/CRC.cs). Two-byte values go on the wire low byte first.
+// the desktop tool checks (DataLink/src/CRC.cs). Two-byte values go on the wire low byte first.
 namespace MotorController
 {
     public static class Checksums

@@ -5,7 +5,7 @@
  * (the codes the callers report). Built as libCommon.so; the desktop App.config maps
  * "Lib\Common" to it.
  *
- * Firmware text (software.file, see 001_DataLink/Desktop/Data/AIRCRAFT_ESC_settings.sql):
+ * Firmware text (software.file, see DataLink/Desktop/Data/AIRCRAFT_ESC_settings.sql):
  *   "<link hex>:<app hex>:<checksum>", the checksum being the 32-bit sum of all link and app bytes
  *   as 8 hex digits. The rows are stored plain, so the flag (both callers pass false) and the
  *   key are not needed. */

@@ -1,5 +1,5 @@
 // Stand-in for the XR5000/ID5000 indicator's web service: the HTTP requests that the weighing
-// app's Wi-Fi driver and channel (008) and XrOrId5000Device send, served on 127.0.0.1 from an
+// app's Wi-Fi driver and channel (DraviNex.Droid.HardwareDrivers) and XrOrId5000Device send, served on 127.0.0.1 from an
 // Indicator.
 using System;
 using System.Globalization;

@@ -21,7 +21,7 @@ namespace DataLink.Tests
         static async Task<IHardwareDevice> FindOverBleAsync(ScpScale scale, string name)
         {
             var manager = DraviNexManager.SharedInstance;
-            // The classic Bluetooth driver turns the adapter on; 002 registers the Android one. The
+            // The classic Bluetooth driver turns the adapter on; DataLink.Droid registers the Android one. The
             // simulator stands in for it during this scan only, so the app's classic driver stays in use.
             var simulator = manager.BluetoothSimulatorDriver;
             manager.BluetoothSimulatorDriver = simulator ?? new MockBleHardwareDriver();

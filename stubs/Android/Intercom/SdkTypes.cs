@@ -1,4 +1,4 @@
-// Stand-in for the Intercom Android SDK types that the binding code in 004 refers to and no file
+// Stand-in for the Intercom Android SDK types that the binding code in IO.Intercom refers to and no file
 // defines: Java peers that carry only their handle (with no Java VM here nothing can be called on them).
 using System;
 using Android.Runtime;
