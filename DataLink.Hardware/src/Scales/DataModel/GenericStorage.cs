@@ -472,7 +472,7 @@ namespace DataLink.Hardware.Scales.DataModel
             // moved, and only while this type has no folder yet.
             Regex reg = new Regex("\\." + type.Split('.').Last() + "$");
             var folders = await dataLinkFolder.GetFoldersAsync();
-            IFolder oldFolder = folders.Any(f => f.Name == folderName) ? null : folders.Where(f => reg.IsMatch(f.Name)).Where(f => f.Name != folderName).FirstOrDefault();
+            IFolder oldFolder = folders.Any(f => f.Name == folderName) ? null : folders.Where(f => reg.IsMatch(f.Name)).FirstOrDefault();
             if (oldFolder != null)
             {
                 var oldPath = oldFolder.Path;
