@@ -856,10 +856,7 @@ namespace DataLink
 
                 ChartEndUpdate(true);
 
-                Invoke(new Action(() =>
-                {
-                    TbMove.Focus();
-                }));
+                TbMove.Focus();
             }
         }
 

@@ -924,10 +924,7 @@ namespace DataLink
                 ChartEndUpdate(true);
                 // Focus moves to TbMove so the arrow keys page the chart straight after a load or
                 // channel switch.
-                this.Invoke(new Action(() =>
-                {
-                    TbMove.Focus();
-                }));
+                TbMove.Focus();
             }
         }
 

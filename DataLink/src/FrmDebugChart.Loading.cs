@@ -522,11 +522,7 @@ namespace DataLink
                 }
 
                 ChartEndUpdate(true);
-                // This path runs on the UI thread, so this Invoke runs inline.
-                this.Invoke(new Action(() =>
-                {
-                    TbMove.Focus();
-                }));
+                TbMove.Focus();
             }
         }
 

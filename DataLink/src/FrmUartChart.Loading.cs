@@ -293,12 +293,7 @@ namespace DataLink
                 }
                 ChartEndUpdate(true);
 
-                // This can be called from the BackgroundWorker thread, so the focus call goes
-                // through Invoke.
-                Invoke(new Action(() =>
-                {
-                    TbMove.Focus();
-                }));
+                TbMove.Focus();
             }
         }
 
