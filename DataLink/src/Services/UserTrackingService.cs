@@ -218,7 +218,7 @@ namespace DataLink.Services
                     UserActivities activities;
                     // A key that is listed but fails to load starts a fresh list instead of failing
                     // the save.
-                    if ((await storage.GetPrimaryKeysForAllStoredObjectsAsync()).Any(a => a == UserTrackingKey)) {
+                    if (allKeys.Any(a => a == UserTrackingKey)) {
                         //load the stored userTracking.
                         activities = await storage.TryLoadObjectAsync(UserTrackingKey) ?? new UserActivities();
                     }
