@@ -10,10 +10,17 @@ namespace Com.Intercom.Composer {
 	public partial interface IComposerAnimationStateListener : IJavaObject {
 		
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.intercom.composer']/interface[@name='ComposerAnimationStateListener']/method[@name='onAnimationStateChanged' and count(parameter)=1 and parameter[1][@type='com.intercom.composer.animation.AnimationStatus']]"
+		/// <summary>
+		/// The signature must match the Java method exactly, or the runtime cannot bind the
+		/// callback when Java calls in.
+		/// </summary>
 		[Register ("onAnimationStateChanged", "(Lcom/intercom/composer/animation/AnimationStatus;)V", "GetOnAnimationStateChanged_Lcom_intercom_composer_animation_AnimationStatus_Handler:Com.Intercom.Composer.IComposerAnimationStateListenerInvoker, GarvoBex")]
 		void OnAnimationStateChanged (Com.Intercom.Composer.Animation.AnimationStatus p0);
 		
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.intercom.composer']/interface[@name='ComposerAnimationStateListener']/method[@name='setSendButtonVisibility' and count(parameter)=1 and parameter[1][@type='int']]"
+		/// <summary>
+		/// The parameter is a Java int. This interface does not restrict which values are passed.
+		/// </summary>
 		[Register ("setSendButtonVisibility", "(I)V", "GetSetSendButtonVisibility_IHandler:Com.Intercom.Composer.IComposerAnimationStateListenerInvoker, GarvoBex")]
 		void SetSendButtonVisibility (int p0);
 	}

@@ -58,13 +58,16 @@ namespace DataLink
         /// </summary>
         /// <param name="queryString"></param>
         /// <returns></returns>
-        public DataTable ExecuteQueryTable(string queryString)
+        public DataTable ExecuteQueryTable(string queryString, params string[] values)
         {
             // On any error the exception is logged and rethrown to the caller.
             try
             {
                 dbCommand = dbConnection.CreateCommand();
                 dbCommand.CommandText = queryString;
+                // Each value is bound to its placeholder @v0, @v1, ... in order.
+                for (int i = 0; i < values.Length; i++)
+                    dbCommand.Parameters.AddWithValue("@v" + i, values[i]);
                 SQLiteDataAdapter da = new SQLiteDataAdapter(dbCommand);
                 data = new DataTable();
                 da.Fill(data);
@@ -87,21 +90,21 @@ namespace DataLink
         /// <returns></returns>
         public DataTable GetTable(string tableName, string[] items, string[] colNames, string[] operations, string[] colValues)
         {
-            // Builds the statement by plain concatenation, so values must already carry their own
-            // quotes; items and colNames must each hold at least one entry.
+            // Builds the statement by concatenation, with each value bound as a parameter; items and
+            // colNames must each hold at least one entry.
             string queryString = "SELECT " + items[0];
             for (int i = 1; i < items.Length; i++)
             {
                 queryString += ", " + items[i];
             }
-            queryString += " FROM " + tableName + " WHERE " + colNames[0] + " " + operations[0] + " " + colValues[0];
+            queryString += " FROM " + tableName + " WHERE " + colNames[0] + " " + operations[0] + " @v0";
             // colNames, operations and colValues are read by the same index, so operations and
             // colValues must be at least as long as colNames.
             for (int i = 1; i < colNames.Length; i++)
             {
-                queryString += " AND " + colNames[i] + " " + operations[i] + " " + colValues[i] + " ";
+                queryString += " AND " + colNames[i] + " " + operations[i] + " @v" + i + " ";
             }
-            return ExecuteQueryTable(queryString);
+            return ExecuteQueryTable(queryString, colValues);
         }
     }
 }

@@ -10,6 +10,11 @@ namespace Com.Intercom.Composer.Watcher {
 	public partial interface IOnSendButtonStateChangedListener : IJavaObject {
 		
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.intercom.composer.watcher']/interface[@name='OnSendButtonStateChangedListener']/method[@name='animateSendButtonVisibility' and count(parameter)=1 and parameter[1][@type='boolean']]"
+		/// <summary>
+		/// The JNI signature "(Z)V" means one Java boolean and no return value. The third Register
+		/// argument names the invoker type and assembly that supply the native callback, so
+		/// renaming either breaks the binding.
+		/// </summary>
 		[Register ("animateSendButtonVisibility", "(Z)V", "GetAnimateSendButtonVisibility_ZHandler:Com.Intercom.Composer.Watcher.IOnSendButtonStateChangedListenerInvoker, GarvoBex")]
 		void AnimateSendButtonVisibility (bool p0);
 	}

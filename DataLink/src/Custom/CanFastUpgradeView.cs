@@ -1359,14 +1359,6 @@ namespace DataLink.Custom
 
         }
         /// <summary>
-        /// Doubles embedded quotes and wraps the value in quotes: O'Neil becomes 'O''Neil', and
-        /// null becomes ''.
-        /// </summary>
-        private static string QuoteSql(string value)
-        {
-            return "'" + (value ?? "").Replace("'", "''") + "'";
-        }
-        /// <summary>
         /// Looks up the firmware for max_con, max_har and the chosen version, then builds
         /// FirmwareBuf. Returns false, after reporting, for no row, a native error code or any
         /// exception.
@@ -1381,7 +1373,7 @@ namespace DataLink.Custom
             //controller.name 设备型号 而model.name 对应设备型号+电机极数 硬件型号
             DataTable DT = dddl.GetTable("software a left join controller b on a.controller_key=b.key left join splash c on b.splash_key=c.key",
                  new string[] { "*" }, new string[] { "c.title", "b.name", "a.version" },
-                 new string[] { "=", "=", "=" }, new string[] { QuoteSql(max_con), QuoteSql(max_har), QuoteSql(version) });
+                 new string[] { "=", "=", "=" }, new string[] { max_con, max_har, version });
             byte[] link_byte = null;
             byte[] app_byte = null;
             byte[] myEncodeKey = null;

@@ -1260,10 +1260,9 @@ namespace DataLink.Custom
             List<string> name = new List<string>();
             SQLiteHelper sqLiteHelper = new SQLiteHelper(Tools.GetConnStr(max_con));
             // Matches c.title to max_con, b.name to max_har and a.version to the chosen version.
-            // Single quotes are doubled so each value stays inside its SQL string literal.
             DataTable dataTable = sqLiteHelper.GetTable("software a left join controller b on a.controller_key=b.key left join splash c on b.splash_key=c.key",
                 new string[] { "*" }, new string[] { "c.title", "b.name", "a.version" }, new string[] { "=", "=", "=" },
-                new string[] { "'" + (max_con ?? "").Replace("'", "''") + "'", "'" + (max_har ?? "").Replace("'", "''") + "'", "'" + (version ?? "").Replace("'", "''") + "'" });
+                new string[] { max_con, max_har, version });
             byte[] Buf1 = null;
             byte[] app_byte = null;
             byte[] bt = null;

@@ -226,8 +226,8 @@ namespace DataLink.Hardware.Scales.WifiBasedScales
         /// <summary>
         /// Numbers every treatment header with one shared T counter in dictionary order: with an
         /// expiry header a treatment uses five numbers, without one four, so two full treatments
-        /// give T0-T4 and T5-T9. Substring(2) assumes each RawFormat starts with a two-character
-        /// placeholder.
+        /// give T0-T4 and T5-T9. Each RawFormat keeps what follows its current id, so a renumbered
+        /// header is renumbered again on the next call.
         /// </summary>
         private void RenumberTreatments()
         {
@@ -236,27 +236,27 @@ namespace DataLink.Hardware.Scales.WifiBasedScales
             {
                 var treatment = _treatments[key];
 
+                treatment.DoseHeader.RawFormat = string.Format("T{0}{1}", headerCount, treatment.DoseHeader.RawFormat.Substring(treatment.DoseHeader.FieldId.Length));
                 treatment.DoseHeader.FieldId = string.Format("T{0}", headerCount);
-                treatment.DoseHeader.RawFormat = string.Format("T{0}{1}", headerCount, treatment.DoseHeader.RawFormat.Substring(2));
                 headerCount = headerCount + 1;
 
+                treatment.BatchHeader.RawFormat = string.Format("T{0}{1}", headerCount, treatment.BatchHeader.RawFormat.Substring(treatment.BatchHeader.FieldId.Length));
                 treatment.BatchHeader.FieldId = string.Format("T{0}", headerCount);
-                treatment.BatchHeader.RawFormat = string.Format("T{0}{1}", headerCount, treatment.BatchHeader.RawFormat.Substring(2));
                 headerCount = headerCount + 1;
 
                 if (treatment.ExpiryDateHeader != null)
                 {
+                    treatment.ExpiryDateHeader.RawFormat = string.Format("T{0}{1}", headerCount, treatment.ExpiryDateHeader.RawFormat.Substring(treatment.ExpiryDateHeader.FieldId.Length));
                     treatment.ExpiryDateHeader.FieldId = string.Format("T{0}", headerCount);
-                    treatment.ExpiryDateHeader.RawFormat = string.Format("T{0}{1}", headerCount, treatment.ExpiryDateHeader.RawFormat.Substring(2));
                     headerCount = headerCount + 1;
                 }
 
+                treatment.DomesticSlaughterWithHoldingDateHeader.RawFormat = string.Format("T{0}{1}", headerCount, treatment.DomesticSlaughterWithHoldingDateHeader.RawFormat.Substring(treatment.DomesticSlaughterWithHoldingDateHeader.FieldId.Length));
                 treatment.DomesticSlaughterWithHoldingDateHeader.FieldId = string.Format("T{0}", headerCount);
-                treatment.DomesticSlaughterWithHoldingDateHeader.RawFormat = string.Format("T{0}{1}", headerCount, treatment.DomesticSlaughterWithHoldingDateHeader.RawFormat.Substring(2));
                 headerCount = headerCount + 1;
 
+                treatment.ExportSlaughterWithHoldingDateHeader.RawFormat = string.Format("T{0}{1}", headerCount, treatment.ExportSlaughterWithHoldingDateHeader.RawFormat.Substring(treatment.ExportSlaughterWithHoldingDateHeader.FieldId.Length));
                 treatment.ExportSlaughterWithHoldingDateHeader.FieldId = string.Format("T{0}", headerCount);
-                treatment.ExportSlaughterWithHoldingDateHeader.RawFormat = string.Format("T{0}{1}", headerCount, treatment.ExportSlaughterWithHoldingDateHeader.RawFormat.Substring(2));
                 headerCount = headerCount + 1;
             }
         }
