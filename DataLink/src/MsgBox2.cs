@@ -27,8 +27,8 @@ namespace DataLink {
         #endregion
 
         /// <summary>
-        /// The owner must be a non-null Form: it is cast and disabled here, and re-enabled only
-        /// when a button is clicked or the auto-close timer fires.
+        /// The owner must be a non-null Form: it is cast and disabled here, and re-enabled when
+        /// the box closes.
         /// </summary>
         private MsgBox2(IWin32Window owner,
             string text = "", string caption = "",
@@ -60,6 +60,9 @@ namespace DataLink {
             StartPosition = FormStartPosition.CenterScreen;
             form = (Form)owner;
             form.Enabled = false;
+            // A box closed from its title bar (or Alt+F4) clicks no button; its owner is released
+            // all the same.
+            FormClosed += (sender, e) => ((Form)owner).Enabled = true;
         }
 
         #region SetupWindowMembers

@@ -19,16 +19,22 @@ namespace DataLink.Desktop.Tests
         }
 
         [Fact]
+        public void AMessageClosedFromItsTitleBarReleasesTheMainWindow()
+        {
+            app.Ui(() => MsgBox2.Show2(app.Main, "已存在数据", "温馨提示"));
+            Assert.False(app.Ui(() => app.Main.Enabled));
+            // Close, as the title bar's close button does: no button of the box is clicked.
+            app.CloseMessages();
+            Assert.True(app.Ui(() => app.Main.Enabled));
+        }
+
+        [Fact]
         public void EveryPageOpensFromItsMenuEntry()
         {
             FrmSerial serial = SerialLinkFixture.Field<FrmSerial>(app.Main, "frmSerial");
             // Whatever another test left locked is released first.
             app.CloseMessages();
-            app.Ui(() =>
-            {
-                app.Main.Enabled = true;
-                app.Main.SetMenuEnabled(null, true);
-            });
+            app.Ui(() => app.Main.SetMenuEnabled(null, true));
             ToolStripMenuItem[] items = app.Ui(() => app.Main.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>().ToArray());
             Assert.Equal(8, items.Length);
             foreach (ToolStripMenuItem item in items)

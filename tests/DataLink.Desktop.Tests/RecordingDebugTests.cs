@@ -153,13 +153,16 @@ namespace DataLink.Desktop.Tests
             string copy = Path.Combine(RecordingSteps.NewFolder(), "auto.csv");
             File.Copy(saved, copy);
             File.Delete(saved);
-            Assert.StartsWith("1-包号,1-转速,1-油门,1-电流,1-电压", File.ReadLines(copy).First().TrimStart('\uFEFF'));
-            // Channel 1's rows: those whose first cell is filled (channels may differ by a sample).
+            // The channels stand in the order their first frames came in.
+            string header = File.ReadLines(copy).First().TrimStart('\uFEFF');
+            string id = header.Substring(0, header.IndexOf('-'));
+            Assert.StartsWith($"{id}-包号,{id}-转速,{id}-油门,{id}-电流,{id}-电压", header);
+            // The first channel's rows: those whose first cell is filled (channels may differ by a sample).
             int rows = File.ReadLines(copy).Skip(1).Count(l => !l.StartsWith(","));
             Assert.Null(app.Load(page, copy));
-            Drone[] channel1 = Data()[0];
-            Assert.Equal(rows, channel1.Length);
-            Assert.All(channel1, d => Assert.InRange(d.Volt, 40, 51));
+            Drone[] first = Data()[0];
+            Assert.Equal(rows, first.Length);
+            Assert.All(first, d => Assert.InRange(d.Volt, 40, 51));
             Directory.Delete(Path.GetDirectoryName(copy), true);
         }
     }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -125,12 +127,21 @@ namespace DataLink.Desktop.Tests
                 WaitUntil(() => !Ui(() => Main.IsOpen), 10, "port closed");
             }
             // a page closed while hidden ignores the close, so its reader of the shared MyQueue runs on
+            List<BackgroundWorker> workers = new List<BackgroundWorker>();
             foreach (FieldInfo field in typeof(FrmMain).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => typeof(Form).IsAssignableFrom(f.FieldType)))
             {
                 object page = field.GetValue(Main);
                 FieldInfo worker = field.FieldType.GetField("OnOffWorker", BindingFlags.Instance | BindingFlags.NonPublic);
-                (worker?.GetValue(page) as System.ComponentModel.BackgroundWorker)?.CancelAsync();
+                if (worker?.GetValue(page) is BackgroundWorker w)
+                {
+                    w.CancelAsync();
+                    workers.Add(w);
+                }
             }
+            // a reader drains the frames it holds before it stops, and its acks may show notes
+            // (MsgBox2 keeps one result, which a note shown under a later prompt would replace)
+            WaitUntil(() => workers.All(w => !Ui(() => w.IsBusy)), 10, "readers stopped");
+            CloseMessages();
         }
 
         /// <summary>Closes the message boxes the pages leave open.</summary>

@@ -125,9 +125,15 @@ namespace DataLink.Desktop.Tests
                     // controller type "brushless on the extended-id protocol" (mode 2), whatever an earlier load left
                     app.Ui(() => SerialLinkFixture.Field<RadioButton>(page, "RbSf").Checked = true);
                     app.Ui(() => SerialLinkFixture.Field<RadioButton>(page, "RbHw").Checked = true);
+                    // the throttle goes to the chosen channel: channel 1
+                    Func<RadioButton> channel1 = () => SerialLinkFixture.Field<FlowLayoutPanel>(page, "ChannelPanel").Controls.OfType<RadioButton>().FirstOrDefault(b => b.Text == "1");
+                    SerialLinkFixture.WaitUntil(() => app.Ui(() => channel1() != null), 10, "channel 1 in the channel list");
+                    app.Ui(() => channel1().Checked = true);
                     app.Ui(() => SerialLinkFixture.Field<RadioButton>(page, "RbHigh").Checked = true);
                     SerialLinkFixture.WaitUntil(() => device.Motors[0].ThrottleIn > 0.99, 10, "full throttle at the device");
-                    SerialLinkFixture.WaitUntil(() => Samples<Drone>(page, 0) > 0 && Last<Drone>(page, 0).Rpm > 2000, 20, "rpm rising on channel 1");
+                    // the channels stand in the order their first frames came in
+                    Func<int> index = () => app.Ui(() => SerialLinkFixture.Field<List<int>>(page, "IdList").IndexOf(1));
+                    SerialLinkFixture.WaitUntil(() => index() >= 0 && Samples<Drone>(page, index()) > 0 && Last<Drone>(page, index()).Rpm > 2000, 20, "rpm rising on channel 1");
                     Assert.Equal(0, device.Motors[1].ThrottleIn);
 
                     app.Ui(() => SerialLinkFixture.Field<RadioButton>(page, "RbClose").Checked = true);
