@@ -139,8 +139,7 @@ namespace DataLink.Desktop.Tests
                 }
             }
             // a reader drains the frames it holds before it stops, and its acks may show notes
-            // (MsgBox2 keeps one result, which a note shown under a later prompt would replace)
-            WaitUntil(() => workers.All(w => !Ui(() => w.IsBusy)), 10, "readers stopped");
+            WaitUntil(() => workers.All(w => !w.IsBusy), 10, "readers stopped");
             CloseMessages();
         }
 

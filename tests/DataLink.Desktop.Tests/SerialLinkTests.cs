@@ -132,8 +132,11 @@ namespace DataLink.Desktop.Tests
                     app.Ui(() => SerialLinkFixture.Field<RadioButton>(page, "RbHigh").Checked = true);
                     SerialLinkFixture.WaitUntil(() => device.Motors[0].ThrottleIn > 0.99, 10, "full throttle at the device");
                     // the channels stand in the order their first frames came in
-                    Func<int> index = () => app.Ui(() => SerialLinkFixture.Field<List<int>>(page, "IdList").IndexOf(1));
-                    SerialLinkFixture.WaitUntil(() => index() >= 0 && Samples<Drone>(page, index()) > 0 && Last<Drone>(page, index()).Rpm > 2000, 20, "rpm rising on channel 1");
+                    SerialLinkFixture.WaitUntil(() =>
+                    {
+                        int index = app.Ui(() => SerialLinkFixture.Field<List<int>>(page, "IdList").IndexOf(1));
+                        return index >= 0 && Samples<Drone>(page, index) > 0 && Last<Drone>(page, index).Rpm > 2000;
+                    }, 20, "rpm rising on channel 1");
                     Assert.Equal(0, device.Motors[1].ThrottleIn);
 
                     app.Ui(() => SerialLinkFixture.Field<RadioButton>(page, "RbClose").Checked = true);
